@@ -1,0 +1,23 @@
+using DroneDataLibary.DroneManage;
+using DroneDataLibary.DroneManage.Drone;
+using DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant;
+using DroneDataLibary.Proxy;
+using DroneDataLibary.Proxy.Event;
+using DroneDataLibary.Proxy.Data;
+using DroneDataLibary.Proxy.ApiAction;
+using PhysicalInterface.Base_UART;
+using PhysicalInterface.Base_Socket;
+using PhysicalInterface.DataReader;
+using PhysicalInterface.Interface.Event;
+using PhysicalInterface.Interface.EventData;
+using PhysicalInterface.Message.QuarofenPak;
+using PhysicalInterface.Message.QuarofenMessage;
+using PhysicalInterface.Parameter;
+
+namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
+{
+    /// <summary>
+    /// Two-state marker for whether a reader is running.
+    /// </summary>
+    public enum State : int {idle,reading}
+}

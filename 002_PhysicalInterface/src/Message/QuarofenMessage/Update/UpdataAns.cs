@@ -1,0 +1,53 @@
+using System;
+using PhysicalInterface.Message.QuarofenPak;
+
+namespace PhysicalInterface.Message.QuarofenMessage.Update
+{
+    public class UpdataAns : QuarofenMessages
+    {
+        public static byte QUAROFEN_MAG_TYPE = 0x1;
+        public byte DNode = 0x5;
+        public static byte SNode = 0x93;
+
+        /// <summary>
+        /// 0x84&lt;&lt;8 | 0x08 = 0x8408, matched in unpack as unchecked((short)0x8408).
+        /// </summary>
+        public static ushort IMU_GCS_DATA_STATE = 0x84<<8 | 0x08;
+
+        public UpdataAns(QuarofenPacket quarofenPacket)
+        {
+            frmctrl = quarofenPacket.frmctrl;
+            DstNode = quarofenPacket.DstNode;
+            SrcNode = quarofenPacket.SrcNode;
+            payloadlen = Convert.ToByte(quarofenPacket.payload.size());
+            uAFN_MSB = quarofenPacket.uAFN_MSB;
+            uAFN_LSB = quarofenPacket.uAFN_LSB;
+            unpack(quarofenPacket.payload);
+        }
+
+        /// <summary>
+        /// Takes the frame type from UpdataAsk, not from this class, and carries no payload.
+        /// </summary>
+        public override QuarofenPacket pack()
+        {
+            return new QuarofenPacket {
+                frmctrl = UpdataAsk.QUAROFEN_MAG_TYPE,
+                DstNode = DNode,
+                SrcNode = SNode,
+                payloadlen = 0,
+                uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xFF),
+                uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xFF)
+            };
+        }
+
+        public override void unpack(QuarofenPayload payload)
+        {
+            payload.resetIndex();
+        }
+
+        public string toString()
+        {
+            return "QUAROFEN_MSG_IMU ";
+        }
+    }
+}

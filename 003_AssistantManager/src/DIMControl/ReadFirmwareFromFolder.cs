@@ -1,0 +1,70 @@
+namespace AssistantManager.DIMControl
+{
+    using AssistantManager.UAVDevice;
+    using System;
+    using System.IO;
+    using System.Threading;
+
+    /// <summary>
+    /// Loads one firmware image from the local Firmwares folder on a background thread and raises
+    /// ReadFirmwareFinish with the bytes.
+    /// </summary>
+    public class ReadFirmwareFromFolder
+    {
+        private string DeviceIdInstance;
+        private UAVUpToolNode DeviceNodeInstance;
+        private string FirmwareFolder = (AppDomain.CurrentDomain.BaseDirectory + @"Firmwares");
+        public event EventHandler<ReadFirmwareFinishEventArgs> ReadFirmwareFinish;
+        private string SelectVersionInstance;
+
+        public ReadFirmwareFromFolder(UAVUpToolNode DeviceNode, string DeviceId, string SelectVersion)
+        {
+            this.DeviceNodeInstance = DeviceNode;
+            this.DeviceIdInstance = DeviceId;
+            this.SelectVersionInstance = SelectVersion;
+        }
+
+        /// <summary>
+        /// The file name is DeviceId_Version.bin, so with DeviceId "A" and version "1.2.3" it reads
+        /// "A_1.2.3.bin".
+        /// </summary>
+        private void ReadProcess()
+        {
+            byte[] buffer;
+            bool flag = false;
+            string name = this.DeviceIdInstance + "_" + this.SelectVersionInstance + ".bin";
+            string path = System.IO.Path.Combine(this.FirmwareFolder, name);
+            try
+            {
+                buffer = System.IO.File.ReadAllBytes(path);
+                flag = true;
+                // The event is raised only on a successful read; if the read throws, no event is
+                // raised at all, so a listener waiting for it gets nothing.
+                if (this.ReadFirmwareFinish != null)
+                {
+                    ReadFirmwareFinishEventArgs args = new ReadFirmwareFinishEventArgs {
+                        DeviceNode = this.DeviceNodeInstance,
+                        IsFirmwareReady = flag,
+                        FirmwareName = name,
+                        FirmwareData = buffer,
+                        FirmwareMD5 = null,
+                        FirmwareNote = null
+                    };
+                    this.ReadFirmwareFinish(this, args);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Returns at once; the result arrives later on the worker thread, not on the caller's
+        /// thread.
+        /// </summary>
+        public void Start()
+        {
+            new Thread(new ThreadStart(this.ReadProcess)).Start();
+        }
+    }
+}

@@ -1,0 +1,263 @@
+using System;
+using AssistantManager.UpgradeControl.InterfaceDate;
+using AssistantManager.UAVDevice;
+
+namespace AssistantManager.UpgradeControl.Interface
+{
+    public abstract class IUpgrade : IDisposable
+    {
+        private IUpgradeObserver clientHandle;
+        private IUpgradeIO ioHandle;
+
+        event EventHandler<UpdateVersionEventArgs> updateVersion;
+        event EventHandler<StatusChangeEventArgs> statusChange;
+        event EventHandler<DeviceOnlineEventArgs> deviceOnline;
+        event EventHandler<DeviceOfflineEventArgs> deviceOffline;
+        event EventHandler<VersionUpdateEventArgs> versionUpdate;
+        event EventHandler<ProgressUpdateEventArgs> progressUpdate;
+        event EventHandler<YModemUpdateEventArgs> yModemUpdate;
+        event EventHandler<FirmwareStatusChangeEventArgs> firmwareStatusChange;
+
+        /// <summary>
+        /// Subclasses receive incoming device packets here and drive the upgrade from them.
+        /// </summary>
+        public abstract void ReceivedPacket(object sender, UAVReceivedPacketEventArgs even);
+        public abstract void ProcessControl(bool Args);
+        public abstract void setUpgradeDevNum(int Args);
+        public abstract void setUpgradeSwitch(bool Args);
+        public abstract void Dispose();
+
+        protected int myState = 5;
+
+        #region Interface Event
+        /// <summary>
+        /// A handler that throws is swallowed here, so the upgrade flow never sees it. Any handlers
+        /// after it in the invocation list are not called for that event. The other raise methods
+        /// below follow the same rule.
+        /// </summary>
+        protected void UpdateVersion(object sender, UpdateVersionEventArgs even)
+        {
+            try
+            {
+                if (updateVersion != null)
+                {
+                    updateVersion(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void StatusChange(object sender, StatusChangeEventArgs even)
+        {
+            try
+            {
+                if (statusChange != null)
+                {
+                    statusChange(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void DeviceOnline(object sender, DeviceOnlineEventArgs even)
+        {
+            try
+            {
+                if (deviceOnline != null)
+                {
+                    deviceOnline(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void DeviceOffline(object sender, DeviceOfflineEventArgs even)
+        {
+            try
+            {
+                if (deviceOffline != null)
+                {
+                    deviceOffline(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void VersionUpdate(object sender, VersionUpdateEventArgs even)
+        {
+            try
+            {
+                if (versionUpdate != null)
+                {
+                    versionUpdate(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void ProgressUpdate(object sender, ProgressUpdateEventArgs even)
+        {
+            try
+            {
+                if (progressUpdate != null)
+                {
+                    progressUpdate(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void YModemUpdate(object sender, YModemUpdateEventArgs even)
+        {
+            try
+            {
+                if (yModemUpdate != null)
+                {
+                    yModemUpdate(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        protected void FirmwareStatusChange(object sender, FirmwareStatusChangeEventArgs even)
+        {
+            try
+            {
+                if (firmwareStatusChange != null)
+                {
+                    firmwareStatusChange(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public abstract void SetSelectVersion(UAVUpToolNode DeviceNode, string SelectVersion);
+        #endregion
+        #region External Event
+        protected event EventHandler<UAVSendPacketEventArgs> sendPacket;
+        /// <summary>
+        /// Outgoing packets go only to transports attached through addAction. With none attached
+        /// the packet is silently dropped.
+        /// </summary>
+        protected void SendPacket(object sender, UAVSendPacketEventArgs even)
+        {
+            try
+            {
+                if (sendPacket != null)
+                {
+                    sendPacket(sender, even);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion
+        #region 注册UI函数
+        /// <summary>
+        /// This subscribes all eight observer handlers, then records the observer. A null observer
+        /// throws on the first line, before anything is subscribed, so this returns false. Adding
+        /// the same observer twice subscribes it twice, and each event then reaches it twice.
+        /// Adding a second observer keeps the first one subscribed, but clientHandle then holds
+        /// only the second.
+        /// </summary>
+        public bool addStateNotify(IUpgradeObserver observer)
+        {
+            try
+            {
+                this.updateVersion += observer.updateVersion;
+                this.statusChange += observer.statusChange;
+                this.deviceOnline += observer.deviceOnline;
+                this.deviceOffline += observer.deviceOffline;
+                this.versionUpdate += observer.versionUpdate;
+                this.progressUpdate += observer.progressUpdate;
+                this.yModemUpdate += observer.yModemUpdate;
+                this.firmwareStatusChange += observer.firmwareStatusChange;
+                this.clientHandle = observer;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+        /// <summary>
+        /// The observer passed in, not clientHandle, decides which handlers are removed. Removing
+        /// handlers that were never added changes nothing. clientHandle is cleared either way.
+        /// </summary>
+        public bool deleteStateNotify(IUpgradeObserver observer)
+        {
+            // With no recorded observer this returns true without unsubscribing. An observer added
+            // before an earlier delete cleared clientHandle therefore stays subscribed.
+            if (clientHandle == null)
+            {
+                return true;
+            }
+            try
+            {
+                this.updateVersion -= observer.updateVersion;
+                this.statusChange -= observer.statusChange;
+                this.deviceOnline -= observer.deviceOnline;
+                this.deviceOffline -= observer.deviceOffline;
+                this.versionUpdate -= observer.versionUpdate;
+                this.progressUpdate -= observer.progressUpdate;
+                this.yModemUpdate -= observer.yModemUpdate;
+                this.firmwareStatusChange -= observer.firmwareStatusChange;
+                this.clientHandle = null;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+        /// <summary>
+        /// This replaces ioHandle but adds to sendPacket. Several transports can be subscribed at
+        /// once, and each one receives every packet.
+        /// </summary>
+        public bool addAction(IUpgradeIO upgradeIO)
+        {
+            try
+            {
+                this.sendPacket += upgradeIO.SendPacket;
+                this.ioHandle = upgradeIO;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+        /// <summary>
+        /// Only upgradeIO's handler is removed, yet ioHandle is cleared even when it held a
+        /// different transport. After that, later deletes return true without unsubscribing.
+        /// </summary>
+        public bool deleteAction(IUpgradeIO upgradeIO)
+        {
+            if (ioHandle == null)
+            {
+                return true;
+            }
+            try
+            {
+                this.sendPacket -= upgradeIO.SendPacket;
+                this.ioHandle = null;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace UserInterface
+{
+    public partial class App : Application
+    {
+    }
+}
