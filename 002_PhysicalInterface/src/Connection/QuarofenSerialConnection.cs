@@ -4,7 +4,6 @@ using System.Linq;
 using PhysicalInterface.Interface;
 using System.IO.Ports;
 using PhysicalInterface.Parameter;
-using PhysicalInterface.Parameter.ConnectionTypes;
 using System.Threading.Tasks;
 using System.Threading;
 
@@ -225,7 +224,7 @@ namespace PhysicalInterface.Connection
          */
         public int getConnectionType()
         {
-            return ConnectionTypes.Type.COMSERIAL;
+            return (int)ConnectionTypes.Type.COMSERIAL;
         }
     }
 }

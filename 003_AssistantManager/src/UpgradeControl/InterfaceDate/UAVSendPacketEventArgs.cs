@@ -1,0 +1,17 @@
+namespace AssistantManager.UpgradeControl.InterfaceDate
+{
+    using System;
+
+    /// <summary>
+    /// Carries one packet to be sent on the aircraft bus, with its routing nodes, function code and
+    /// packet type.
+    /// </summary>
+    public class UAVSendPacketEventArgs : EventArgs
+    {
+        public byte[] LoadData;
+        public AssistantManager.UAVDevice.UAVUpToolNode DestinationNode;
+        public AssistantManager.UpgradeControl.UAVLoadFunction LoadFunction;
+        public AssistantManager.UpgradeControl.UAVPacketType PacketType;
+        public AssistantManager.UAVDevice.UAVUpToolNode SourceNode;
+    }
+}
