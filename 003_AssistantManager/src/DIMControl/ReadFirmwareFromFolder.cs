@@ -38,8 +38,6 @@ namespace AssistantManager.DIMControl
             {
                 buffer = System.IO.File.ReadAllBytes(path);
                 flag = true;
-                // The event is raised only on a successful read; if the read throws, no event is
-                // raised at all, so a listener waiting for it gets nothing.
                 if (this.ReadFirmwareFinish != null)
                 {
                     ReadFirmwareFinishEventArgs args = new ReadFirmwareFinishEventArgs {
@@ -55,6 +53,11 @@ namespace AssistantManager.DIMControl
             }
             catch (Exception)
             {
+                // A failed read is reported too, with IsFirmwareReady false and no data.
+                if (!flag && this.ReadFirmwareFinish != null)
+                {
+                    this.ReadFirmwareFinish(this, new ReadFirmwareFinishEventArgs { DeviceNode = this.DeviceNodeInstance });
+                }
             }
         }
 

@@ -213,6 +213,29 @@ namespace AssistantManager.UpgradeControl
             }
         }
 
+        /// <summary>
+        /// Re-reads the version lists in the firmware folder for every online device.
+        /// </summary>
+        public override void FileUpdate()
+        {
+            for (int i = 0; i < DeviceInfoListInstance.Count; i++)
+            {
+                if (DeviceInfoListInstance[i].IsOnline == true)
+                {
+                    FirmwareStatusChangeWithCheck(DeviceInfoListInstance[i].DeviceNode, FirmwareStatus.BeginRead);
+                    DeviceInfoListInstance[i].IsVersionReady = false;
+
+                    ReadVersionFromFolder ReadVersionInstance = new ReadVersionFromFolder(
+                        DeviceInfoListInstance[i].DeviceNode,
+                        DeviceInfoListInstance[i].DeviceId,
+                        DeviceInfoListInstance.Find(UAVUpToolNode.NODE_ID_FCS).DeviceId,
+                        DeviceInfoListInstance.Find(UAVUpToolNode.NODE_ID_FCS).SelectVersion);
+                    ReadVersionInstance.ReadVersionFinish += ReadVersionInstance_ReadVersionFinish;
+                    ReadVersionInstance.Start();
+                }
+            }
+        }
+
         private void YModemInstance_StatusChange(object sender, AssistantManager.YModemControl.StatusChangeEventArgs e)
         {
             switch (e.CurrentStatus)
@@ -508,11 +531,11 @@ namespace AssistantManager.UpgradeControl
                     CannelCommand = false;
 
                     StatusChangeWithCheck(UpdateStatus.StartUpdate);
-                    // In this branch only list entry 4 is flashed, and only if it is online.
-                    if (DeviceInfoListInstance[4].IsOnline == true)
+                    // In this branch only the DGNS_A entry is flashed, and only if it is online.
+                    if (DeviceInfoListInstance.Find(UAVUpToolNode.NODE_ID_DGNS_A).IsOnline == true)
                     {
-                        UpgradeOneDeviceFirmware(DeviceInfoListInstance[4].DeviceNode);
-                        DeviceInfoListInstance[4].IsUpdate = true;
+                        UpgradeOneDeviceFirmware(UAVUpToolNode.NODE_ID_DGNS_A);
+                        DeviceInfoListInstance.Find(UAVUpToolNode.NODE_ID_DGNS_A).IsUpdate = true;
                     }
 
                     // The pause comes before the final status, and a cancel that arrives during it

@@ -141,6 +141,10 @@ namespace AssistantManager.UpgradeControl.Interface
         }
 
         public abstract void SetSelectVersion(UAVUpToolNode DeviceNode, string SelectVersion);
+        /// <summary>
+        /// Re-reads the firmware folder's version lists for the devices that are online.
+        /// </summary>
+        public abstract void FileUpdate();
         #endregion
         #region External Event
         protected event EventHandler<UAVSendPacketEventArgs> sendPacket;
