@@ -4,19 +4,11 @@ using System.Collections.Concurrent;
 using DroneDataLibary.DroneManage;
 using PhysicalInterface.Interface;
 using DroneDataLibary.Proxy;
-using DroneDataLibary.DroneManage.Utils;
 using PhysicalInterface.Parameter;
 using DroneDataLibary.DroneManage.Drone;
-using DroneDataLibary.Utils;
 using PhysicalInterface.Interface.EventData;
-using PhysicalInterface.Util;
 using System.IO.Ports;
-using DroneDataLibary.Config;
-using DroneServices.Common;
-using DroneDataLibary.QuarofenDroneManage.GPSParser;
 using PhysicalInterface.Message.QuarofenMessage;
-using DroneDataLibary.Utils.Logger.Logger2;
-using DroneDataLibary.Utils.Logger;
 
 namespace DroneDataLibary
 {

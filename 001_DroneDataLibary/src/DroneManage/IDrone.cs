@@ -2,7 +2,6 @@ using DroneDataLibary.Proxy;
 using DroneDataLibary.Proxy.Data;
 using DroneDataLibary.Proxy.ApiAction;
 using PhysicalInterface.Parameter;
-using PhysicalInterface.Interface.Event;
 using DroneDataLibary.DroneManage.Drone;
 
 namespace DroneDataLibary.DroneManage

@@ -7,9 +7,7 @@ using DroneDataLibary.Proxy.Data;
 using PhysicalInterface.Parameter;
 using DroneDataLibary.Proxy.Event;
 using System.Threading;
-using AssistantManager.AssistantProtocol;
 using PhysicalInterface.Message;
-using ClassLibrary1;
 
 namespace DroneDataLibary.Proxy
 {

@@ -4,7 +4,6 @@ using DroneDataLibary.Proxy.Data;
 using DroneDataLibary.Proxy.Event;
 using DroneDataLibary.DroneManage;
 using DroneDataLibary.Proxy.ApiAction;
-using PhysicalInterface.Interface.Event;
 
 namespace DroneDataLibary.Proxy
 {

@@ -3,11 +3,9 @@ using PhysicalInterface.Message;
 using PhysicalInterface.Message.QuarofenMessage;
 using PhysicalInterface.Message.QuarofenMessage.APUState;
 using PhysicalInterface.Message.QuarofenMessage.IMUState;
-using PhysicalInterface.Message.QuarofenMessage.QuarofenDevice;
 using PhysicalInterface.Message.QuarofenPak;
 using PhysicalInterface.Parameter;
 using PhysicalInterface.Interface.EventData;
-using PhysicalInterface.Message.QuarofenMessage.QuarofenDevice.QuarofenDeviceParamAll;
 using DroneDataLibary.DroneManage;
 using DroneDataLibary.DroneManage.Drone;
 using DroneDataLibary.Proxy;
@@ -16,7 +14,6 @@ using DroneDataLibary.Proxy.Event;
 using DroneDataLibary.Proxy.Data;
 using DroneDataLibary.QuarofenDroneManage.QuarofenDrone;
 using DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant;
-using DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.Vision;
 
 
 namespace DroneDataLibary.QuarofenDroneManage

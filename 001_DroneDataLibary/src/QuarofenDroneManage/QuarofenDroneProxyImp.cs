@@ -38,6 +38,9 @@ namespace DroneDataLibary.QuarofenDroneManage
                 case QuarofenDroneEventsType.DISCONNECTED:
                     tmp = new ProxyEvent(ProxyEventType.Type.EVENT_DISCONNECT);
                     break;
+                case QuarofenDroneEventsType.CONERROR:
+                    tmp = new ProxyEvent(ProxyEventType.Type.EVENT_CONERROR);
+                    break;
 
                 case QuarofenDroneEventsType.QUAROFEN_ASSISTANT_IMU:
                     tmp = new ProxyEvent(ProxyEventType.Type.EVENT_ASSISTANT_IMU);

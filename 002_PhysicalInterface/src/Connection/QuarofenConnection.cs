@@ -92,6 +92,7 @@ namespace PhysicalInterface.Connection
                 StringMes strMes = new StringMes(ee.Message);
                 onComErrorListener(strMes);
             }
+            onDisconnectListener();
         }
 
         public override void addLoggingFile(string loggingFilePath)

@@ -1,7 +1,5 @@
 using System;
 using PhysicalInterface.Common;
-using ProxyType;
-using PhysicalInterface.Logic;
 using PhysicalInterface.Interface;
 using PhysicalInterface.Parameter;
 using PhysicalInterface.Connection;

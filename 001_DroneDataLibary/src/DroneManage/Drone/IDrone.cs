@@ -1,8 +1,6 @@
-using DroneDataLibary.DroneManage.Drone.Firmware;
 using DroneDataLibary.Proxy;
 using PhysicalInterface.Interface.EventData;
 using PhysicalInterface.Message;
-using PhysicalInterface.DataReader;
 namespace DroneDataLibary.DroneManage.Drone
 {
     /// <summary>

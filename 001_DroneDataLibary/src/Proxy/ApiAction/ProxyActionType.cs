@@ -29,6 +29,7 @@ namespace DroneDataLibary.Proxy.ApiAction
             ACTION_UPDATA_DEVNUM,
             ACTION_UPDATA_SELECTVERSION,
             ACTION_UPDATA_DISPOSE,
+            ACTION_UPDATA_FILE_UPDATE,
         };
     }
 }

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using DroneDataLibary.General;
-using DroneDataLibary.Actions.Apis.IFLY_10Protocol;
-using DroneDataLibary.Actions.Apis;
-using DroneDataLibary.Actions.Apis.IFLY_9Protocol;
-using AssistantManager.AssistantProtocol;
 
 namespace DroneDataLibary.Proxy.Event
 {

@@ -36,6 +36,7 @@ namespace DroneDataLibary.Proxy.Event
             QUAROFEN_CONFIG_WRITE_OK,
             EVENT_ASSISTANT_APU_HEARTBEAT_FRIST,
             EVENT_ASSISTANT_IMU_HEARTBEAT_FRIST,
+            EVENT_CONERROR,
         };
     }
 }

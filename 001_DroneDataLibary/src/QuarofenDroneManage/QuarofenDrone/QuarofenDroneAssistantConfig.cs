@@ -5,7 +5,6 @@ using DroneDataLibary.Proxy.ApiAction;
 using DroneDataLibary.DroneManage;
 using DroneDataLibary.DroneManage.Drone;
 using DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant;
-using DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.ApuConfig.ApuDataStructurePower;
 using PhysicalInterface.Types;
 using PhysicalInterface.Message.QuarofenMessage.APUState;
 using PhysicalInterface.Message.QuarofenMessage.IMUState;
@@ -1102,11 +1101,9 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.m_lp_roll = Apu1.Gain.advancesGainData.Lp.Roll;
             msg.m_lp_yaw = Apu1.Gain.advancesGainData.Lp.Yaw;
             msg.m_lp_vert = Apu1.Gain.advancesGainData.Lp.Vert;
-            // The speed limits are assigned to these message fields in this cross order.
-            // EqApu1data compares the message fields themselves, so the order does not affect
-            // confirmation.
-            msg.m_vel_lon_max = Apu1.Gain.speedLimit.MaxLatVert;
-            msg.m_vel_lat_max = Apu1.Gain.speedLimit.MaxLonVert;
+            // Each speed limit goes to its own field, as the received state stores them.
+            msg.m_vel_lat_max = Apu1.Gain.speedLimit.MaxLatVert;
+            msg.m_vel_lon_max = Apu1.Gain.speedLimit.MaxLonVert;
             msg.m_vel_vert_max = Apu1.Gain.speedLimit.MaxVerVert;
             msg.m_pitch_max = Apu1.Gain.attrLimit.PitchLimit;
             msg.m_roll_max = Apu1.Gain.attrLimit.RollLimit;
@@ -1361,9 +1358,11 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                     manage.onDroneEvent(new QuarofenDroneEventsType("quarofen_assistant_config_read_fault"), null);
                     return;
                 }
-                // Both timers are stopped and started again so the next round begins together.
+                // The state goes back to reading so this round's echoes count. Both timers are
+                // stopped and started again so the next round begins together.
                 // SendTimer sends again at once on its own 800 ms period, and ReadTimer gets a
                 // fresh 3 s window.
+                lock (lockHelper) { myState = State.reading; }
                 ReadTimer.Stop();
                 ReadTimer.Start();
                 SendTimer.Stop();
@@ -1412,12 +1411,12 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             switch ((QuarofenMessageUtil.QuarofenMessageType)(byte)frmctrl)
             {
                 //YISIA
-                case QuarofenMessageUtil.QuarofenMessageType.YISIA:
+                case QuarofenMessageUtil.QuarofenMessageType.data:
                     #region YISIA协议命令
                     switch ((QuarofenMessageUtil.QuarofenDataAction)(ushort)msgId)
                     {
                         //IMU状态
-                        case QuarofenMessageUtil.QuarofenDataAction.GCSToIMU:
+                        case QuarofenMessageUtil.QuarofenDataAction.IMU_GCS_DATA_STATE:
                             GCSToIMU imu_msg = (GCSToIMU)message;
                             // Every echo updates GUID, even when the state is not reading, so the
                             // next set built uses the latest aircraft id.
@@ -1434,7 +1433,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             }
                             break;
                         //APU1状态
-                        case QuarofenMessageUtil.QuarofenDataAction.GCSToAPU1:
+                        case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE1:
                             GCSToAPU1 apu1_msg = (GCSToAPU1)message;
                             GUID = apu1_msg.GUID;
                             lock (lockHelper)
@@ -1446,7 +1445,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             }
                             break;
                         //APU2状态
-                        case QuarofenMessageUtil.QuarofenDataAction.GCSToAPU2:
+                        case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE2:
                             GCSToAPU2 apu2_msg = (GCSToAPU2)message;
                             GUID = apu2_msg.GUID;
                             lock (lockHelper)
@@ -1458,7 +1457,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             }
                             break;
                         //APU3状态
-                        case QuarofenMessageUtil.QuarofenDataAction.GCSToAPU3:
+                        case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_CHANNEL:
                             // APU3 echoes are used only to pick up the GUID. They play no part in
                             // confirmation.
                             APUChannel apu3_msg = (APUChannel)message;

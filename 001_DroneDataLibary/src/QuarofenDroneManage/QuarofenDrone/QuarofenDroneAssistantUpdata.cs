@@ -22,7 +22,6 @@ using PhysicalInterface.Message;
 using PhysicalInterface.Message.QuarofenMessage;
 using PhysicalInterface.Interface.EventData;
 using PhysicalInterface.Message.QuarofenMessage.Update;
-using DroneDataLibary.DroneManage.OS;
 
 namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
 {
@@ -188,13 +187,13 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             packMes pk = null;
             switch (e.LoadFunction)
             {
-                case UAVLoadFunction.UAV_LDF_FIND_NODES://0x5555
+                case UAVLoadFunction.SEND_POOL_DEVICE_INFO://0x5555
                     {
                         SendPoolDeviceInfo pa = new SendPoolDeviceInfo(Convert.ToByte(e.DestinationNode));
                         pk = new packMes(pa.pack());
                     }
                     break;
-                case UAVLoadFunction.UAV_LDF_YMODEM_1PSC://0x5562
+                case UAVLoadFunction.SEND_RESP_YMODEM_1PCS://0x5562
                     {
                         // Convert.ToByte throws OverflowException when the payload is longer than
                         // 255 bytes, so each Y-Modem packet body must fit in one byte of length.
@@ -202,31 +201,31 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         pk = new packMes(pa.pack());
                     }
                     break;
-                case UAVLoadFunction.UAV_LDF_YMODEM_5PSC0://0x5563
+                case UAVLoadFunction.SEND_YMODEM_5PCS_0://0x5563
                     {
                         Ymodem5psc0 pa = new Ymodem5psc0(Convert.ToByte(e.DestinationNode), Convert.ToByte(e.LoadData.Length), e.LoadData);
                         pk = new packMes(pa.pack());
                     }
                     break;
-                case UAVLoadFunction.UAV_LDF_YMODEM_5PSC1://0x5564
+                case UAVLoadFunction.SEND_YMODEM_5PCS_1://0x5564
                     {
                         Ymodem5psc1 pa = new Ymodem5psc1(Convert.ToByte(e.DestinationNode), Convert.ToByte(e.LoadData.Length), e.LoadData);
                         pk = new packMes(pa.pack());
                     }
                     break;
-                case UAVLoadFunction.UAV_LDF_YMODEM_5PSC2://0x5565
+                case UAVLoadFunction.SEND_YMODEM_5PCS_2://0x5565
                     {
                         Ymodem5psc2 pa = new Ymodem5psc2(Convert.ToByte(e.DestinationNode), Convert.ToByte(e.LoadData.Length), e.LoadData);
                         pk = new packMes(pa.pack());
                     }
                     break;
-                case UAVLoadFunction.UAV_LDF_YMODEM_5PSC3://0x5566
+                case UAVLoadFunction.SEND_YMODEM_5PCS_3://0x5566
                     {
                         Ymodem5psc3 pa = new Ymodem5psc3(Convert.ToByte(e.DestinationNode), Convert.ToByte(e.LoadData.Length), e.LoadData);
                         pk = new packMes(pa.pack());
                     }
                     break;
-                case UAVLoadFunction.UAV_LDF_YMODEM_5PSC4://0x5567
+                case UAVLoadFunction.SEND_YMODEM_5PCS_4://0x5567
                     {
                         Ymodem5psc4 pa = new Ymodem5psc4(Convert.ToByte(e.DestinationNode), Convert.ToByte(e.LoadData.Length), e.LoadData);
                         pk = new packMes(pa.pack());
@@ -299,50 +298,50 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             #region Falsh
             switch ((QuarofenMessageUtil.QuarofenMessageType)frametype)
             {
-                case QuarofenMessageUtil.QuarofenMessageType.QUAROFEN_DOWNLINK_FRAMECTRL://反馈0
+                case QuarofenMessageUtil.QuarofenMessageType.data://反馈0
                     {
                         switch ((QuarofenMessageUtil.QuarofenDataAction)loadfunction)
                         {
                             // Each cast assumes a message with this load function was parsed as
                             // the matching class; a different runtime type throws
                             // InvalidCastException.
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_YMODEM_1PSC:
+                            case QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
                                 {
                                     Ymodem1psc mesx = (Ymodem1psc)mes;
                                     e.LoadData = mesx.payload;
                                 }
                                 break;
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_YMODEM_5PSC0:
+                            case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_0:
                                 {
                                     Ymodem5psc0 mesx = (Ymodem5psc0)mes;
                                     e.LoadData = mesx.payload;
                                 }
                                 break;
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_YMODEM_5PSC1:
+                            case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_1:
                                 {
                                     Ymodem5psc1 mesx = (Ymodem5psc1)mes;
                                     e.LoadData = mesx.payload;
                                 }
                                 break;
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_YMODEM_5PSC2:
+                            case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_2:
                                 {
                                     Ymodem5psc2 mesx = (Ymodem5psc2)mes;
                                     e.LoadData = mesx.payload;
                                 }
                                 break;
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_YMODEM_5PSC3:
+                            case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_3:
                                 {
                                     Ymodem5psc3 mesx = (Ymodem5psc3)mes;
                                     e.LoadData = mesx.payload;
                                 }
                                 break;
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_YMODEM_5PSC4:
+                            case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_4:
                                 {
                                     Ymodem5psc4 mesx = (Ymodem5psc4)mes;
                                     e.LoadData = mesx.payload;
                                 }
                                 break;
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_FIND_NODES:
+                            case QuarofenMessageUtil.QuarofenDataAction.RESP_POOL_DEVICE_INFO:
                                 {
                                     RespPoolDeviceInfo mesx = (RespPoolDeviceInfo)mes;
                                     e.LoadData = mesx.payload;
@@ -351,14 +350,14 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         }
                     }
                     break;
-                case QuarofenMessageUtil.QuarofenMessageType.QUAROFEN_UPLINK_FRAMECTRL://推送
+                case QuarofenMessageUtil.QuarofenMessageType.cmd://推送
                     {
                         switch ((QuarofenMessageUtil.QuarofenDataAction)loadfunction)
                         {
                             // Uplink pushes carry a payload only for the single-packet Y-Modem
                             // function; other uplink functions reach the upgrader with LoadData
                             // unset.
-                            case QuarofenMessageUtil.QuarofenDataAction.QUAROFEN_YMODEM_1PSC:
+                            case QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
                                 {
                                     Ymodem1psc mesx = (Ymodem1psc)mes;
                                     e.LoadData = mesx.payload;
@@ -441,6 +440,11 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             byte node = (byte)action.getData()[0];
                             string version = action.getData()[1] as string;
                             this.upgrade.SetSelectVersion((UAVUpToolNode)node, version);
+                        }
+                        break;
+                    case ProxyActionType.Type.ACTION_UPDATA_FILE_UPDATE:
+                        {
+                            this.upgrade.FileUpdate();
                         }
                         break;
                     case ProxyActionType.Type.ACTION_UPDATA_DISPOSE:

@@ -6,7 +6,6 @@ using PhysicalInterface.Interface.EventData;
 using PhysicalInterface.Message;
 using PhysicalInterface.Message.QuarofenMessage.IMUState;
 using PhysicalInterface.Message.QuarofenMessage.APUState;
-using PhysicalInterface.Message.QuarofenMessage.QuarofenMessageUtil;
 using DroneDataLibary.Proxy.ApiAction;
 using DroneDataLibary.Proxy.Data;
 using DroneDataLibary.General;
@@ -160,6 +159,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                 case ProxyActionType.Type.ACTION_UPDATA_DEVNUM:
                 case ProxyActionType.Type.ACTION_UPDATA_SELECTVERSION:
                 case ProxyActionType.Type.ACTION_UPDATA_DISPOSE:
+                case ProxyActionType.Type.ACTION_UPDATA_FILE_UPDATE:
                     this.updata.executeAsyncAction(action);
                     break;
                 case ProxyActionType.Type.ACTION_CONFIG_WRITE:
@@ -168,9 +168,9 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                     this.config.executeAsyncAction(action);
                     break;
                 case ProxyActionType.Type.ACTION_APU_UP1:
-                    // An upload is sent only while configuration is in the Normal state. Otherwise
+                    // An upload is sent only while configuration is in the idle state. Otherwise
                     // the action is dropped silently, with no retry and no signal to the caller.
-                    if (this.config.MyState == Enum_State.Normal)
+                    if (this.config.MyState == State.idle)
                     {
                         
                         // Takes only the first data element. If it is not a GCSToAPU1, the "as"
@@ -183,7 +183,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                     }
                     break;
                 case ProxyActionType.Type.ACTION_APU_UP2:
-                    if (this.config.MyState == Enum_State.Normal)
+                    if (this.config.MyState == State.idle)
                     {
                         
                         // Takes only the first data element. If it is not a GCSToAPU2, the "as"
@@ -196,7 +196,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                     }
                     break;
                 case ProxyActionType.Type.ACTION_IMU_UP:
-                    if (this.config.MyState == Enum_State.Normal)
+                    if (this.config.MyState == State.idle)
                     {
                         
                         // Takes only the first data element. If it is not a GCSToIMU, the "as"
@@ -233,12 +233,12 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
 
             switch ((QuarofenMessageUtil.QuarofenMessageType)((byte)nMessageType))
             {
-                case QuarofenMessageUtil.QuarofenMessageType.REQUEST://请求
+                case QuarofenMessageUtil.QuarofenMessageType.data://请求
 
                     switch ((QuarofenMessageUtil.QuarofenDataAction)(ushort)nAFN)
                     {
                         //IMU请求状态
-                        case QuarofenMessageUtil.QuarofenDataAction.ASSISTANT_IMU_STATE:
+                        case QuarofenMessageUtil.QuarofenDataAction.IMU_GCS_DATA_STATE:
 
                             //转换类型
                             GCSToIMU imu = (GCSToIMU)message;
@@ -251,7 +251,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             break;
 
                         //APU1请求状态
-                        case QuarofenMessageUtil.QuarofenDataAction.ASSISTANT_APU1_STATE:
+                        case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE1:
 
                             //转换类型
                             GCSToAPU1 Apu1msg = (GCSToAPU1)message;
@@ -260,7 +260,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             this.config.onMessageReceived(Apu1msg);
                             break;
                         //APU2请求状态
-                        case QuarofenMessageUtil.QuarofenDataAction.ASSISTANT_APU2_STATE:
+                        case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE2:
 
                             //转换类型
                             GCSToAPU2 Apu2msg = (GCSToAPU2)message;
@@ -270,7 +270,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             break;
 
                         //APU通道状态
-                        case QuarofenMessageUtil.QuarofenDataAction.APU_STATE:
+                        case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_CHANNEL:
 
                             //转换类型
                             APUChannel Casemsg = (APUChannel)message;
@@ -281,13 +281,13 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
 
                         // Update-protocol replies go only to the update helper. They do not change
                         // the stored IMU or APU state.
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_BEGIN:
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_DEVICE_NUM:
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_DEVICE_NUM_SELECTED:
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_PROGRESS:
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_TRANSMIT_START:
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_TRANSMIT_ACKNOWLEDGE:
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_TRANSMIT_FINISH:
+                        case QuarofenMessageUtil.QuarofenDataAction.RESP_POOL_DEVICE_INFO:
+                        case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_0:
+                        case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_1:
+                        case QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
+                        case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_2:
+                        case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_3:
+                        case QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_4:
                             this.updata.onMessageReceived(message);
                             break;
 
@@ -302,12 +302,12 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
 
                 // For a one-shot frame, only the update progress is handled. All other AFNs are
                 // ignored here.
-                case QuarofenMessageUtil.QuarofenMessageType.ONESHOT://实时
+                case QuarofenMessageUtil.QuarofenMessageType.cmd://实时
 
                     switch ((QuarofenMessageUtil.QuarofenDataAction)(ushort)nAFN)
                     {
 
-                        case QuarofenMessageUtil.QuarofenDataAction.UPDATE_PROGRESS:
+                        case QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
 
 
                             this.updata.onMessageReceived(message);
@@ -372,6 +372,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         /// <param name="msg"></param>
         private void processImudata(GCSToIMU msg)
         {
+            this.Imu.Guid = msg.GUID;
             
 
             //加速度状态

@@ -1,6 +1,4 @@
 using System;
-using DroneDataLibary.Entity.Lib.QuarofenDrone;
-using DroneDataLibary.Entity.Lib.QuarofenDrone.QuarofenApu1;
 
 namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
 {

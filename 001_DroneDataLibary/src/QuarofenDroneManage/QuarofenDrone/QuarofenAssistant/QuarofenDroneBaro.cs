@@ -1,5 +1,4 @@
 using System;
-using ClassLibrary1;
 
 namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
 {
