@@ -14,7 +14,8 @@ namespace PhysicalInterface.Parameter
             UDP = 1,
             TCP = 2,
             BLUETOOTH = 3,
-            COMSERIAL = 4
+            COMSERIAL = 4,
+            NONE = 5
         } ;
 
         //usb连接参数常量
