@@ -1,10 +1,8 @@
 using DroneDataLibary;
-using DroneDataLibary.Dispatcher;
 using DroneDataLibary.Proxy;
 using DroneDataLibary.Proxy.ApiAction;
 using DroneDataLibary.Proxy.Data;
 using DroneDataLibary.Proxy.Event;
-using DroneDataLibary.Proxy.ProxyData;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -91,7 +89,7 @@ namespace UserInterface.Client
         private void InitialClient()
         {
             // proxyId is kept because DeleteClient needs it to unregister this proxy.
-            myProxy = myServer.registerProxy(out proxyId, ProxyType.Type.View);   //注册ViewProxy，同时获得对应的proxyId         
+            myProxy = myServer.registerProxy(out proxyId, ProxyType.Type.API_QUAROFEN);   //注册ViewProxy，同时获得对应的proxyId         
             // From here on, proxy events reach notifyAttributeUpdate. Any window change made there
             // is routed through the window's dispatcher.
             myProxy.addAttrNotify(this);
@@ -101,7 +99,7 @@ namespace UserInterface.Client
         {
             List<object> paraList = new List<object>();
             paraList.Add(ConnectPara);
-            ProxyAction action = new ProxyAction(ProxyActionType.Type.ConnectNewPort, paraList);
+            ProxyAction action = new ProxyAction(ProxyActionType.Type.ACTION_CONNECT, paraList);
             myProxy.executeAction(action);
         }
 
@@ -120,7 +118,7 @@ namespace UserInterface.Client
                         PhysicalInterface.Parameter.ConnectionParameter p = new PhysicalInterface.Parameter.ConnectionParameter(PhysicalInterface.Parameter.ConnectionTypes.Type.NONE, null);
                         List<object> list = new List<object>();
                         list.Add(p);
-                        ProxyAction action = new ProxyAction(ProxyActionType.Type.CloseConnection, list);
+                        ProxyAction action = new ProxyAction(ProxyActionType.Type.ACTION_DISCONNECT, list);
                         // The close action goes out before unregistering, while the proxy is still
                         // registered.
                         myProxy.executeAction(action);
@@ -139,21 +137,21 @@ namespace UserInterface.Client
         {
             // APU1 and APU2 requests are dropped silently while the APU gate is Timeout, and the
             // caller gets no indication.
-            if (myAction.getType() == ProxyActionType.Type.SendAPU1Request)
+            if (myAction.getType() == ProxyActionType.Type.ACTION_APU_UP1)
             {
                 if (apuState == (int)APUState.Ready)
                 {
                     myProxy.executeAction(myAction);
                 }
             }
-            else if (myAction.getType() == ProxyActionType.Type.SendAPU2Request)
+            else if (myAction.getType() == ProxyActionType.Type.ACTION_APU_UP2)
             {
                 if (apuState == (int)APUState.Ready)
                 {
                     myProxy.executeAction(myAction);
                 }
             }
-            else if (myAction.getType() == ProxyActionType.Type.SendIMUFixed)
+            else if (myAction.getType() == ProxyActionType.Type.ACTION_IMU_UP)
             {
                 // IMU requests are forwarded only while imuState is Ready.
                 if (imuState == (int)APUState.Ready)
@@ -161,7 +159,7 @@ namespace UserInterface.Client
                     myProxy.executeAction(myAction);
                 }
             }
-            else if (myAction.getType() == ProxyActionType.Type.ReFlushInstallDirection)
+            else if (myAction.getType() == ProxyActionType.Type.ACTION_CONFIG_WRITE)
             {
                 // The caller's own data list is extended in place. Apu1, Apu2 and Imu are appended
                 // in that order after the caller's items, so a list reused by the caller grows by
@@ -171,7 +169,7 @@ namespace UserInterface.Client
                 paraList.Add(this.BackData.Apu1);
                 paraList.Add(this.BackData.Apu2);
                 paraList.Add(this.BackData.Imu);
-                ProxyAction action = new ProxyAction(ProxyActionType.Type.ReFlushInstallDirection, paraList);
+                ProxyAction action = new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_WRITE, paraList);
                 myProxy.executeAction(action);
             }
             else
@@ -189,32 +187,32 @@ namespace UserInterface.Client
         {
             switch (attr.getType())
             {
-                case ProxyEventType.Type.IMUUpdate:
+                case ProxyEventType.Type.EVENT_ASSISTANT_IMU:
                     {
-                        this.backData.Imu = (DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.QuarofenAssistantImu)DroneDataLibary.General.GeneralSerial.Reserialize(myProxy.getAttribute(new ProxyDataType(ProxyDataType.Type.ProIMU)));
+                        this.backData.Imu = (DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.QuarofenAssistantImu)DroneDataLibary.General.GeneralSerial.Reserialize(myProxy.getAttribute(new ProxyDataType(ProxyDataType.Type.DATA_ASSISTANT_IMU)));
                         // Any IMU update marks the IMU as connected, whatever imuState is.
                         this.connectState.ImuState = new UserInterface.Modle.BackGround.StateEventArgs(true);
                         break;
                     }
-                case ProxyEventType.Type.APU1Update:
+                case ProxyEventType.Type.EVENT_ASSISTANT_APU1:
                     {
                         // APU data is ignored while the gate is Timeout, so stored values stay
                         // unchanged until APU1FixedReady.
                         if (apuState == (int)APUState.Ready)
                         {
-                            this.backData.Apu1 = (DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.QuarofenAssistantApu1)DroneDataLibary.General.GeneralSerial.Reserialize(myProxy.getAttribute(new ProxyDataType(ProxyDataType.Type.ProAPU1)));
+                            this.backData.Apu1 = (DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.QuarofenAssistantApu1)DroneDataLibary.General.GeneralSerial.Reserialize(myProxy.getAttribute(new ProxyDataType(ProxyDataType.Type.DATA_ASSISTANT_APU1)));
                         }
                         break;
                     }
-                case ProxyEventType.Type.APU2Update:
+                case ProxyEventType.Type.EVENT_ASSISTANT_APU2:
                     {
                         if (apuState == (int)APUState.Ready)
                         {
-                            this.backData.Apu2 = (DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.QuarofenAssistantApu2)DroneDataLibary.General.GeneralSerial.Reserialize(myProxy.getAttribute(new ProxyDataType(ProxyDataType.Type.ProAPU2)));
+                            this.backData.Apu2 = (DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.QuarofenAssistantApu2)DroneDataLibary.General.GeneralSerial.Reserialize(myProxy.getAttribute(new ProxyDataType(ProxyDataType.Type.DATA_ASSISTANT_APU2)));
                         }
                         break;
                     }
-                case ProxyEventType.Type.Disconnect:
+                case ProxyEventType.Type.EVENT_DISCONNECT:
                     {
                         // Disconnect clears both shown states but leaves apuState and imuState
                         // unchanged; only the FixedReady and FixedTimout events move those gates.
@@ -222,80 +220,80 @@ namespace UserInterface.Client
                         this.connectState.ImuState = new UserInterface.Modle.BackGround.StateEventArgs(false);
                         break;
                     }
-                case ProxyEventType.Type.APU1FixedTimout:
+                case ProxyEventType.Type.EVENT_ASSISTANT_APU_TIMEOUT:
                     { 
                         this.connectState.ApuState = new UserInterface.Modle.BackGround.StateEventArgs(false);
                         Interlocked.Exchange(ref apuState, (int)APUState.Timeout);
                         break;
                     }
-                case ProxyEventType.Type.APU1FixedReady:
+                case ProxyEventType.Type.EVENT_ASSISTANT_APU_READY:
                     {
                         this.connectState.ApuState = new UserInterface.Modle.BackGround.StateEventArgs(true);
                         Interlocked.Exchange(ref apuState, (int)APUState.Ready);
                         break;
                     }
-                case ProxyEventType.Type.IMUFixedTimout:
+                case ProxyEventType.Type.EVENT_ASSISTANT_IMU_TIMEOUT:
                     {
                         this.connectState.ImuState = new UserInterface.Modle.BackGround.StateEventArgs(false);
                         Interlocked.Exchange(ref imuState, (int)APUState.Timeout);
                         break;
                     }
-                case ProxyEventType.Type.IMUFixedReady:
+                case ProxyEventType.Type.EVENT_ASSISTANT_IMU_READY:
                     {
                         // Unlike APU1FixedReady, this does not set ImuState; the IMU shows as
                         // connected only when the next IMUUpdate arrives.
                         Interlocked.Exchange(ref imuState, (int)APUState.Ready);
                         break;
                     }
-                case ProxyEventType.Type.UpdatePackage:
+                case ProxyEventType.Type.QUAROFEN_UPDATE_VERSION:
                     {
                         backData.doUpdateVersion(attr);
                         break;
                     }
-                case ProxyEventType.Type.StatusChange:
+                case ProxyEventType.Type.QUAROFEN_STATUS_CHANGE:
                     {
                         backData.doStatusChange(attr);
                         break;
                     }
-                case ProxyEventType.Type.DeviceOnline:
+                case ProxyEventType.Type.QUAROFEN_DEVICE_ONLINE:
                     {
                         backData.doDeviceOnline(attr);
                         break;
                     }
-                case ProxyEventType.Type.DeviceOffline:
+                case ProxyEventType.Type.QUAROFEN_DEVICE_OFFLINE:
                     {
                         backData.doDeviceOffline(attr);
                         break;
                     }
-                case ProxyEventType.Type.VersionUpdate:
+                case ProxyEventType.Type.QUAROFEN_VERSION_UPDATA:
                     {
                         backData.doVersionUpdate(attr);
                         break;
                     }
-                case ProxyEventType.Type.Progress:
+                case ProxyEventType.Type.QUAROFEN_PROGRESS_UPDATA:
                     {
                         backData.doProgress(attr);
                         break;
                     }
-                case ProxyEventType.Type.YmodeUpdata:
+                case ProxyEventType.Type.QUAROFEN_YMODE_UPDATA:
                     {
                         backData.doYmodeUpdata(attr);
                         break;
                     }
-                case ProxyEventType.Type.FirmwareStatus:
+                case ProxyEventType.Type.QUAROFEN_FIRMWARE_STATUS:
                     {
                         backData.doFirmwareStatus(attr);
                         break;
                     }
                 // These three event types share one configuration handler.
-                case ProxyEventType.Type.ConfigReady:
-                case ProxyEventType.Type.OnlyConfig:
-                case ProxyEventType.Type.OnlyInitial:
+                case ProxyEventType.Type.QUAROFEN_CONFIG_READ_OK:
+                case ProxyEventType.Type.QUAROFEN_CONFIG_READ_FALUT:
+                case ProxyEventType.Type.QUAROFEN_CONFIG_WRITE_OK:
                     {
                         backData.doConfigStatus(attr);
                         break;
                     }
-                case ProxyEventType.Type.APU1Complate:
+                case ProxyEventType.Type.EVENT_ASSISTANT_APU_HEARTBEAT_FRIST:
                     {
                         try
                         {
@@ -315,7 +313,7 @@ namespace UserInterface.Client
                         catch { }
                         break;
                     }
-                case ProxyEventType.Type.APU2Complate:
+                case ProxyEventType.Type.EVENT_ASSISTANT_IMU_HEARTBEAT_FRIST:
                     {
                         try
                         {
@@ -333,7 +331,7 @@ namespace UserInterface.Client
                         catch { }
                         break;
                     }
-                case ProxyEventType.Type.CommunicationLink:
+                case ProxyEventType.Type.EVENT_CONNECT:
                     {
                         try
                         {
@@ -350,7 +348,7 @@ namespace UserInterface.Client
                         catch { }
                         break;
                     }
-                case ProxyEventType.Type.ConnectFail:
+                case ProxyEventType.Type.EVENT_CONERROR:
                     {
                         try
                         {

@@ -1,5 +1,4 @@
 using System;
-using DroneDataLibary.ControlViewItems;
 using DroneDataLibary;
 using UserInterface.Modle;
 

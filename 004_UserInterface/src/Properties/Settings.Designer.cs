@@ -16,5 +16,28 @@ namespace UserInterface.Properties
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// Address and port the "WIFI" button connects to.
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("10.10.100.254")]
+        public string TcpServerIp
+        {
+            get
+            {
+                return ((string)(this["TcpServerIp"]));
+            }
+        }
+
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("8899")]
+        public string TcpServerPort
+        {
+            get
+            {
+                return ((string)(this["TcpServerPort"]));
+            }
+        }
     }
 }

@@ -14,9 +14,7 @@ using System.Threading;
 using UserInterface.View.Main;
 using UserInterface.View.Main.Interface;
 using UserInterface.View.Base;
-using UserInterface.View.Base.Interface;
 using UserInterface.View.Tool;
-using UserInterface.View.Tool.Interface;
 using UserInterface.Modle.ForeGround;
 using UserInterface.Modle.BackGround;
 using UserInterface.View.Advance;
@@ -389,7 +387,7 @@ namespace UserInterface.View
             // The close action goes out before the client is deleted, while the link still exists.
             // The port watcher is then stopped so its loop does not keep polling after the window
             // closes.
-            this.client.excuteAction(new ProxyAction(ProxyActionType.Type.SYNTHRONIC_CLOSE));
+            this.client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_DISPOSE));
             client.DeleteClient();
             Dispose();
             this.Close();
@@ -476,7 +474,7 @@ namespace UserInterface.View
                 // The serial link always uses 115200 baud.
                 parameters.Add("extra_com_baud_rate", "115200");
                 ConnectionParameter param = new ConnectionParameter(
-                    ConnectionTypes.Type.SERIAL,
+                    ConnectionTypes.Type.COMSERIAL,
                     parameters);
                 // If connecting throws, the catch discards it, and CommLinkType and the device
                 // mode stay as before.
@@ -516,17 +514,17 @@ namespace UserInterface.View
                         List<Object> advPages = new List<Object>();
                         bool isAdv = true;
                         advPages.Add(isAdv);
-                        client.excuteAction(new ProxyAction(ProxyActionType.Type.SYNTHRONIC_LIMIT_STATUS, advPages));
+                        client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_APU_HEARTBEAT, advPages));
 
                         List<Object> isIMUChecked = new List<Object>();
                         bool pstate = true;
                         isIMUChecked.Add(pstate);
-                        client.excuteAction(new ProxyAction(ProxyActionType.Type.SYNTHRONIC_FIX_IMU_ON, isIMUChecked));
+                        client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_IMU_HEARTBEAT, isIMUChecked));
 
                         List<Object> isFirmChecked = new List<Object>();
                         bool fstate = false;
                         isFirmChecked.Add(fstate);
-                        client.excuteAction(new ProxyAction(ProxyActionType.Type.SYNTHRONIC_FIRM_UPDATE, isFirmChecked));
+                        client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_ALLCONTROL, isFirmChecked));
                         // Records the last mode sent. It stays 0 until a mode has been sent.
                         this.PageSeleType = type;
                         break;
@@ -536,17 +534,17 @@ namespace UserInterface.View
                         List<Object> advPages = new List<Object>();
                         bool isAdv = false;
                         advPages.Add(isAdv);
-                        client.excuteAction(new ProxyAction(ProxyActionType.Type.SYNTHRONIC_LIMIT_STATUS, advPages));
+                        client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_APU_HEARTBEAT, advPages));
 
                         List<Object> isIMUChecked = new List<Object>();
                         bool pstate = false;
                         isIMUChecked.Add(pstate);
-                        client.excuteAction(new ProxyAction(ProxyActionType.Type.SYNTHRONIC_FIX_IMU_ON, isIMUChecked));
+                        client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_IMU_HEARTBEAT, isIMUChecked));
 
                         List<Object> isFirmChecked = new List<Object>();
                         bool fstate = true;
                         isFirmChecked.Add(fstate);
-                        client.excuteAction(new ProxyAction(ProxyActionType.Type.SYNTHRONIC_FIRM_UPDATE, isFirmChecked));
+                        client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_ALLCONTROL, isFirmChecked));
                         this.PageSeleType = type;
                         break;
                     }
@@ -565,8 +563,8 @@ namespace UserInterface.View
                 System.Threading.Thread.Sleep(1000);
                 Dictionary<string, string> parameters =
                   new Dictionary<string, string>();
-                parameters.Add("extra_tcp_server_ip", "10.10.100.254");
-                parameters.Add("extra_tcp_server_port", "8899");
+                parameters.Add("extra_tcp_server_ip", Properties.Settings.Default.TcpServerIp);
+                parameters.Add("extra_tcp_server_port", Properties.Settings.Default.TcpServerPort);
                 ConnectionParameter param =
                     new ConnectionParameter(ConnectionTypes.Type.TCP, parameters);
                 client.ConnectNewPort(param);

@@ -572,13 +572,13 @@ namespace UserInterface.Modle.ForeGround
                 if (Convert.ToInt16(basePageData.SpeedLimit.MaxLatVert) >= 2 && Convert.ToInt16(basePageData.SpeedLimit.MaxLatVert) <= 15)
                     apu1.m_vel_lon_max = Convert.ToInt16(basePageData.SpeedLimit.MaxLatVert);
                 else
-                    apu1.m_vel_lon_max =parent.getBackgroundData().Apu1.Gain.speedLimit.MaxLatVert;
+                    apu1.m_vel_lon_max =parent.getBackgroundData().Apu1.Gain.speedLimit.MaxLonVert;
 
 
                 if (Convert.ToInt16(basePageData.SpeedLimit.MaxLonVert) >= 2 && Convert.ToInt16(basePageData.SpeedLimit.MaxLonVert) <= 6)
                     apu1.m_vel_lat_max = Convert.ToInt16(basePageData.SpeedLimit.MaxLonVert);
                 else
-                    apu1.m_vel_lat_max =parent.getBackgroundData().Apu1.Gain.speedLimit.MaxLonVert;
+                    apu1.m_vel_lat_max =parent.getBackgroundData().Apu1.Gain.speedLimit.MaxLatVert;
 
                 if (Convert.ToInt16(basePageData.SpeedLimit.MaxVerVert) >= 0.5 && Convert.ToInt16(basePageData.SpeedLimit.MaxVerVert) <= 2)
                     apu1.m_vel_vert_max = Convert.ToInt16(basePageData.SpeedLimit.MaxVerVert);
@@ -863,7 +863,7 @@ namespace UserInterface.Modle.ForeGround
                 // ParamDataAPU1 and is handed to the action supplied at creation.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(apu1);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ParamDataAPU1, paramdatas);
+                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP1, paramdatas);
                 action.excuteAction(ation);
             }
             catch
@@ -953,7 +953,7 @@ namespace UserInterface.Modle.ForeGround
                     apu2.Limit_height =parent.getBackgroundData().Apu2.Limit.LimitHeight;
 
                 apu2.Limit_length_state = Convert.ToByte(advancePageData.Limit.LimitLengthState);
-                if (Convert.ToInt16(advancePageData.Limit.myLimitLength) >= 10 && Convert.ToInt16(advancePageData.Limit.myLimitLength) <= 2000)
+                if (Convert.ToInt16(advancePageData.Limit.LimitLength) >= 10 && Convert.ToInt16(advancePageData.Limit.LimitLength) <= 2000)
                     apu2.Limit_length = Convert.ToInt16(advancePageData.Limit.LimitLength);
                 else
                     apu2.Limit_length =parent.getBackgroundData().Apu2.Limit.LimitLength;
@@ -1070,7 +1070,7 @@ namespace UserInterface.Modle.ForeGround
                 // base page message.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(apu2);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ParamDataAPU2, paramdatas);
+                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP2, paramdatas);
                 action.excuteAction(ation);
             }
             catch
@@ -1084,19 +1084,19 @@ namespace UserInterface.Modle.ForeGround
         /// </summary>
         public void UpdateDataImu()
         {
-            // The IMU message gathers fields from all three pages. The GUID and lidar flags come
-            // from the advanced page, the GNSS offsets and magnetic calibration from the base
-            // page, and the sensor switches from the tool page.
+            // The IMU message gathers fields from all three pages. The lidar flags come from the
+            // advanced page, the GUID, GNSS offsets and magnetic calibration from the base page,
+            // and the sensor switches from the tool page.
             GCSToIMU imu = new GCSToIMU();
 
-            // The header matches the APU messages, but the GUID comes from the advanced page's
-            // ImuGUID.
+            // The header matches the APU messages; the GUID is the base page's ImuGUID, the one
+            // the IMU syncs fill.
             imu.Version[0] = 1;
             imu.Version[1] = 0;
             imu.Version[2] = 1;
             imu.Enable = 0;
             imu.type = 0;
-            imu.GUID = advancePageData.ImuGUID;
+            imu.GUID = basePageData.ImuGUID;
 
             try
             {
@@ -1180,7 +1180,7 @@ namespace UserInterface.Modle.ForeGround
                 // This message is tagged ParamDataIMU and sent through the same action.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(imu);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ParamDataIMU, paramdatas);
+                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_IMU_UP, paramdatas);
                 action.excuteAction(ation);
             }
             catch

@@ -1,18 +1,10 @@
 using DroneDataLibary;
-using DroneDataLibary.DroneDataRef;
 using DroneDataLibary.QuarofenDroneManage;
 using DroneDataLibary.QuarofenDroneManage.QuarofenDrone;
 using DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant;
-using DroneDataLibary.QuarofenDroneManage.IQuarofenDroneSystem;
-using DroneDataLibary.FirmwareUpdate;
-using DroneDataLibary.HistoryDataManage;
 using System;
 using UserInterface.Client;
 using UserInterface.Modle.ForeGround.ToolPageItem;
-using DroneDataLibary.ConfigureManage;
-using DroneDataLibary.DroneMessage;
-using DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenHeart;
-using DroneDataLibary.FirmwareUpdate.FirmwareUpdater;
 
 namespace UserInterface.Modle.ForeGround
 {
@@ -107,8 +99,8 @@ namespace UserInterface.Modle.ForeGround
             gry.GyrMode = Convert.ToString((float)e.Gyr.GyrMode / 100);
 
             gry.GyrXTemp = Convert.ToString((float)e.Gyr.GyrXTemp / 100);
-            gry.GyrYTemp = Convert.ToString((float)e.Gyr.GyrXTemp / 100);
-            gry.GyrZTemp = Convert.ToString((float)e.Gyr.GyrXTemp / 100);
+            gry.GyrYTemp = Convert.ToString((float)e.Gyr.GyrYTemp / 100);
+            gry.GyrZTemp = Convert.ToString((float)e.Gyr.GyrZTemp / 100);
 
             // Only 0x01 means calibrating; every other value shows as finished.
             if (e.Acc.AccState == 0x01)

@@ -208,8 +208,8 @@ namespace UserInterface.View.Advance
         private UserInterface.TextInputIimit.Inputlimit AdvancePageFamingTextbox = new UserInterface.TextInputIimit.Inputlimit();
         private void splashSpeed_TextChanged(object sender, TextChangedEventArgs e)
         {
-            // Spray speed is limited to 10 by the shared decimal filter.
-            AdvancePageFamingTextbox.TextInputNull_Decimal(sender,e, splashSpeed, 10);
+            // Spray speed is limited to 0 to 10 by the shared decimal filter.
+            AdvancePageFamingTextbox.TextInputNull_Decimal(sender,e, splashSpeed, 10, 0);
         }
         /// <summary>
         /// Column and row limits depend on each other. The column box is limited to 15, with a
@@ -303,8 +303,8 @@ namespace UserInterface.View.Advance
         }
         private void LandWidth_TextChanged(object sender, TextChangedEventArgs e)
         {
-            // Field width is limited to 100.
-            AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, LandWidth, 100);
+            // Field width is limited to 0 to 100.
+            AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, LandWidth, 100, 0);
         }
         private void splashSpeed_KeyDown(object sender, KeyEventArgs e)
         {

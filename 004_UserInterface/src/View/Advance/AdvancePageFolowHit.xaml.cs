@@ -4,7 +4,6 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using DroneDataLibary;
 using UserInterface.Modle;
-using UserInterface.Modle.Background;
 using UserInterface.Modle.ForeGround.BasePageItem;
 using UserInterface.Modle.ForeGround.AdvancePageItems;
 

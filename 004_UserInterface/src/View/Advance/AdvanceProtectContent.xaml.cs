@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Media;
-using UserInterface.Modle.ForeGround.AvancePage;
 using UserInterface.TextInputIimit;
 
 namespace UserInterface.View.Advance

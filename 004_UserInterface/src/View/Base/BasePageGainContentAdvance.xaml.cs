@@ -4,9 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using UserInterface.BindingModel;
 using UserInterface.TextInputIimit;
-using UserInterface.Enum;
 
 namespace UserInterface.View.Base
 {

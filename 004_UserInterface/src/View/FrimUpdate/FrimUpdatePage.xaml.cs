@@ -1048,7 +1048,7 @@ namespace UserInterface.View.FrimUpdate
                     List<object> myData1 = new List<object>();
                     // true in update_firm starts the update and false cancels it.
                     myData1.Add(true);
-                    ProxyAction actionData1 = new ProxyAction(ProxyActionType.Type.update_firm, myData1);
+                    ProxyAction actionData1 = new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_UPGRADE_PROCESSCONTROL, myData1);
                     myParent.Client.excuteAction(actionData1);
                     break;
                 
@@ -1072,7 +1072,7 @@ namespace UserInterface.View.FrimUpdate
                             // has been reset on the UI thread.
                             List<object> myData2 = new List<object>();
                             myData2.Add(false);
-                            ProxyAction actionData2 = new ProxyAction(ProxyActionType.Type.update_firm, myData2);
+                            ProxyAction actionData2 = new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_UPGRADE_PROCESSCONTROL, myData2);
                             myParent.Client.excuteAction(actionData2);
                         }));
                     }
@@ -1084,7 +1084,7 @@ namespace UserInterface.View.FrimUpdate
         private void UpdataStateButton_Click(object sender, RoutedEventArgs e)
         {
             // file_update carries no data. Its results come back through the FirmwareStatus event.
-            ProxyAction actionData2 = new ProxyAction(ProxyActionType.Type.file_update, null);
+            ProxyAction actionData2 = new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_FILE_UPDATE, null);
             myParent.Client.excuteAction(actionData2);
         }
 

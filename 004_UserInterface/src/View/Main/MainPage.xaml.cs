@@ -6,7 +6,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using DroneDataLibary;
 using System.Windows.Media.Effects;
-using ClassLibrary1;
 
 namespace UserInterface.View.Main
 {

@@ -65,6 +65,8 @@ namespace UserInterface.View.Tool
                 Source = this.myParent.ForeGround.ToolPage.gry
             });
 
+            gryTemp.DataContext = this.myParent.ForeGround.ToolPage.gry;
+
             // Labels are bound through Content, not Text.
             gryState.SetBinding(ContentControl.ContentProperty, new Binding()
             {
@@ -173,7 +175,7 @@ namespace UserInterface.View.Tool
                 list.Add(filename);
                 // The path is the only list element. The status text changes only when the
                 // WriteConfig event arrives.
-                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.WriteConfig, list));
+                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_WRITE, list));
             }
         }
         /// <summary>
@@ -197,7 +199,7 @@ namespace UserInterface.View.Tool
                 list.Add(filename);
                 // The ReadConfig handler reads the flag. The flag has to be 1 by the time that
                 // event is handled, or the completion message is not shown.
-                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ReadConfig, list));
+                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_READ, list));
                 this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "配置文件导入中...";
                 this.iniConfigflag = 1;
             }
@@ -213,7 +215,7 @@ namespace UserInterface.View.Tool
                 this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "正在恢复出厂设置...";
                 // Completion is reported through ReadConfig or ReadConfigFail events, and the flag
                 // value 2 tells it apart from an import.
-                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.InitConfig));
+                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_DEFAULT));
                 this.iniConfigflag = 2;
             } 
         }
@@ -227,7 +229,7 @@ namespace UserInterface.View.Tool
             // Export has no failure message here. Event types not listed are ignored.
             switch (e.getType())
             {
-                case ProxyEventType.Type.ReadConfig:   //参数导入
+                case ProxyEventType.Type.QUAROFEN_CONFIG_READ_OK:   //参数导入
                     if (1 == this.iniConfigflag)
                     {
                         this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "导入完成";
@@ -237,7 +239,7 @@ namespace UserInterface.View.Tool
                         this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "恢复出厂设置完成";
                     }
                     break;
-                case ProxyEventType.Type.ReadConfigFail:   //参数导入失败
+                case ProxyEventType.Type.QUAROFEN_CONFIG_READ_FALUT:   //参数导入失败
                     if (1 == this.iniConfigflag)
                     {
                         this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "导入失败";
@@ -247,7 +249,7 @@ namespace UserInterface.View.Tool
                         this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "恢复出厂设置失败";
                     }
                     break;
-                case ProxyEventType.Type.WriteConfig:  //参数导出
+                case ProxyEventType.Type.QUAROFEN_CONFIG_WRITE_OK:  //参数导出
                     this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "导出完成";
                     break;
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Controls;
 using System.Diagnostics.CodeAnalysis;
-using UserInterface.Modle.Background;
 
 namespace UserInterface.Modle.ForeGround.AdvancePageItems
 {

@@ -1,5 +1,5 @@
-using UserInterface.Convert;  
 using System.ComponentModel;
+using UserInterface.Modle.ForeGround.AdvancePageItems;
 
 
 namespace UserInterface.Modle.ForeGround.BasePageItem

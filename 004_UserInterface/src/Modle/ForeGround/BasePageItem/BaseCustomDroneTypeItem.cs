@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Media;
+using UserInterface.Modle.ForeGround.AdvancePageItems;
 
 namespace UserInterface.Modle.ForeGround.BasePageItem
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
-using UserInterface.Business;
-using UserInterface.Modle.Background;
+using UserInterface.Modle.ForeGround.AdvancePageItems;
 using System.Diagnostics.CodeAnalysis;
 namespace UserInterface.Modle.ForeGround.BasePageItem
 {

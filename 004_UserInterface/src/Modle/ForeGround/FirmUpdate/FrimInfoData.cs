@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using DroneDataLibary.ModleBackGround.APU.Var;
-using DroneDataLibary.ModleBackGround.ApuManager.Var;
-using DroneDataLibary.ModleBackGround.ManagerVar.Var;
-using UserInterface.Core;
 using DroneDataLibary.Proxy.ApiAction;
 
 
@@ -97,7 +93,7 @@ namespace UserInterface.Modle.ForeGround.FirmUpdate
                     list.Add(nodeId);
                     list.Add(updataCurSoftName[im - 1].Name);
 
-                    imChange(this, new ProxyAction(ProxyActionType.Type.FIRM_TYPE_CHANGE, list));
+                    imChange(this, new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_SELECTVERSION, list));
                 }
             }
         }

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace UserInterface.View.Base
+{
+    public partial class BasePageFixIMUDirectionHit : Page
+    {
+        public BasePageFixIMUDirectionHit()
+        {
+            InitializeComponent();
+        }
+    }
+}
