@@ -64,6 +64,7 @@ namespace PhysicalInterface.Connection
             try
             {
                 TcpClient tcpclient = asyncresult.AsyncState as TcpClient;
+                tcpclient.EndConnect(asyncresult);
                 Socket socket = tcpclient.Client;
             }
             catch (Exception ex)
