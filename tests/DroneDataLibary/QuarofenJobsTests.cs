@@ -226,6 +226,12 @@ namespace DroneDataLibaryTests
                 Do(ProxyActionType.Type.ACTION_CONFIG_READ, path + ".missing");
                 Await(mark, ProxyEventType.Type.QUAROFEN_CONFIG_READ_FALUT, 3000);
 
+                // A file that is not an export, such as the program's own XML config.
+                File.WriteAllText(path + ".config", "<?xml version=\"1.0\"?>\n<appSettings>\n<add key=\"TcpServerIp\" value=\"127.0.0.1\"/>\n</appSettings>\n");
+                mark = Mark();
+                Do(ProxyActionType.Type.ACTION_CONFIG_READ, path + ".config");
+                Await(mark, ProxyEventType.Type.QUAROFEN_CONFIG_READ_FALUT, 3000);
+
                 // Values stand in file order; index 33 is the pitch base gain, 85 the splash speed.
                 string[] def = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DefConfig.ini"))
                     .Where(l => l.Contains("=")).Select(l => l.Substring(l.IndexOf('=') + 1)).ToArray();
@@ -238,6 +244,7 @@ namespace DroneDataLibaryTests
             finally
             {
                 File.Delete(path);
+                File.Delete(path + ".config");
             }
         }
 

@@ -55,7 +55,8 @@ namespace Config.ConfigFile
     }
 
     /// <summary>
-    /// Reads every key=value line in file order; values is null when the file cannot be read.
+    /// Reads the key=value lines of the [UserConfig] section in file order; values is null when
+    /// the file cannot be read or has no such section.
     /// </summary>
     public class ConfigLoad : IConfigLoad
     {
@@ -78,18 +79,29 @@ namespace Config.ConfigFile
             try
             {
                 List<string> k = new List<string>(), v = new List<string>();
+                bool found = false, inSection = false;
                 foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file)))
                 {
-                    int i = line.IndexOf('=');
-                    if (i < 0)
+                    string text = line.Trim();
+                    if (text.StartsWith("[") && text.EndsWith("]"))
+                    {
+                        inSection = text == "[" + ConfigFile.UserConfigIni + "]";
+                        found |= inSection;
+                        continue;
+                    }
+                    int i = text.IndexOf('=');
+                    if (!inSection || i < 0)
                     {
                         continue;
                     }
-                    k.Add(line.Substring(0, i).Trim());
-                    v.Add(line.Substring(i + 1).Trim());
+                    k.Add(text.Substring(0, i).Trim());
+                    v.Add(text.Substring(i + 1).Trim());
                 }
-                keys = k;
-                values = v;
+                if (found)
+                {
+                    keys = k;
+                    values = v;
+                }
             }
             catch (Exception)
             {

@@ -662,7 +662,8 @@ namespace UserInterface.Modle.ForeGround
             switch (e.Splash.BumpEleState)
             {
                 // This handler writes outside the mask brackets, unlike the Systhronic methods. It
-                // sets only display texts, plus the state reset in the default branch.
+                // sets display texts, plus the state reset in the default branch; the calibration
+                // voltage is stored under the voltage item's mask, so it sends nothing.
                 case STATE_START:
                     {
                         this.splash.PumpEleButtonShow = "开始标定";
@@ -711,7 +712,9 @@ namespace UserInterface.Modle.ForeGround
             //校准之前的电压值
             this.volate.CurVolate = Convert.ToString(((float)e.Volate.Volate) / 100);
             //校准电压值
+            this.volate.mask = true;
             this.volate.CaiVolate = Convert.ToString(((float)e.Volate.CaiVolate) / 100);
+            this.volate.mask = false;
             //校准后的电压值
             this.volate.CaiafterVolate = Convert.ToString((float)(((float)e.Volate.Volate) / 100f + ((float)e.Volate.CaiVolate) / 100f));
             //ELE电调设置值 UI
