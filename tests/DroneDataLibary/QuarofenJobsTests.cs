@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using AssistantManager.UAVDevice;
 using AssistantManager.UpgradeControl;
 using DroneDataLibary;
 using DroneDataLibary.General;
@@ -297,15 +298,41 @@ namespace DroneDataLibaryTests
                 Await(mark, ProxyEventType.Type.QUAROFEN_STATUS_CHANGE, 5000, d => UpdateStatus.CannelUpdate.Equals(d[0]));
                 Assert.Equal(small, Device.Firmware[1]);
 
+                // A version with no file in the folder is reported as not read.
+                mark = Mark();
+                Do(ProxyActionType.Type.ACTION_UPDATA_SELECTVERSION, (byte)1, "9.9.9");
+                Await(mark, ProxyEventType.Type.QUAROFEN_FIRMWARE_STATUS, 3000, d => FirmwareStatus.ReadTimeout.Equals(d[1]));
+
                 mark = Mark();
                 Do(ProxyActionType.Type.ACTION_UPDATA_FILE_UPDATE);
                 Await(mark, ProxyEventType.Type.QUAROFEN_FIRMWARE_STATUS, 3000, d => FirmwareStatus.BeginRead.Equals(d[1]));
                 Await(mark, ProxyEventType.Type.QUAROFEN_VERSION_UPDATA, 3000);
+
+                // A folder that cannot be read is reported, and read again until it can.
+                Directory.Move(folder, folder + ".aside");
+                File.WriteAllText(folder, "");
+                mark = Mark();
+                Do(ProxyActionType.Type.ACTION_UPDATA_FILE_UPDATE);
+                Await(mark, ProxyEventType.Type.QUAROFEN_FIRMWARE_STATUS, 3000, d => FirmwareStatus.ReadTimeout.Equals(d[1]));
+                File.Delete(folder);
+                Directory.Move(folder + ".aside", folder);
+                Await(mark, ProxyEventType.Type.QUAROFEN_VERSION_UPDATA, 3000, d => ((string[])d[1]).Length == 2);
             }
             finally
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void EachModuleIsNamedByItsOwnType()
+        {
+            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "Firmwares");
+            Device.Devices[0xA7] = new byte[] { 0x30, 2, 1, 0, 1, 0, 0 };
+            int mark = Mark();
+            Do(ProxyActionType.Type.ACTION_UPDATA_ALLCONTROL, true);
+            List<object> online = Await(mark, ProxyEventType.Type.QUAROFEN_DEVICE_ONLINE, 5000, d => UAVUpToolNode.NODE_ID_IMU_B.Equals(d[0])).getData();
+            Assert.Equal("Quarofen300_IMU-B_C1.0", online[1]);
         }
     }
 }

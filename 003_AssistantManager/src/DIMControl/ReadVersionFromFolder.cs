@@ -60,6 +60,12 @@ namespace AssistantManager.DIMControl
             catch (DirectoryNotFoundException)
             {
             }
+            catch (IOException)
+            {
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
             catch (SecurityException)
             {
             }

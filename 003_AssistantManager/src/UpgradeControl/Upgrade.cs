@@ -756,7 +756,7 @@ namespace AssistantManager.UpgradeControl
                     TypeId = "11";
                     break;
                 case UAVUpToolNode.NODE_ID_IMU_B:
-                    TypeId = "IMU";
+                    TypeId = "IMU-B";
                     break;
                 case UAVUpToolNode.NODE_ID_DGNS_A:
                     TypeId = "DGNS-A+";

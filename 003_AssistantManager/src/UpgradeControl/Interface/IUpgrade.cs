@@ -200,9 +200,8 @@ namespace AssistantManager.UpgradeControl.Interface
         /// </summary>
         public bool deleteStateNotify(IUpgradeObserver observer)
         {
-            // With no recorded observer this returns true without unsubscribing. An observer added
-            // before an earlier delete cleared clientHandle therefore stays subscribed.
-            if (clientHandle == null)
+            // With no observer given there is nothing to unsubscribe.
+            if (observer == null)
             {
                 return true;
             }
@@ -243,11 +242,11 @@ namespace AssistantManager.UpgradeControl.Interface
         }
         /// <summary>
         /// Only upgradeIO's handler is removed, yet ioHandle is cleared even when it held a
-        /// different transport. After that, later deletes return true without unsubscribing.
+        /// different transport.
         /// </summary>
         public bool deleteAction(IUpgradeIO upgradeIO)
         {
-            if (ioHandle == null)
+            if (upgradeIO == null)
             {
                 return true;
             }
