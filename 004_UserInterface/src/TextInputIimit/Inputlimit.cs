@@ -199,8 +199,9 @@ namespace UserInterface.TextInputIimit
             }
         }
         /// <summary>
-        /// Double overload, chosen whenever either bound is a double. Any exception here clears the
-        /// box, whether it comes from Substring on a lone "." or from parsing.
+        /// Double overload, chosen whenever either bound is a double. A leading "." before digits
+        /// becomes "0.", so ".5" reads "0.5". Any parse exception, such as for a lone ".", clears
+        /// the box.
         /// </summary>
         public void TextInputNull_Decimal(object sender, System.Windows.Controls.TextChangedEventArgs e, TextBox Textbox, double max, double min)
         {
@@ -208,10 +209,10 @@ namespace UserInterface.TextInputIimit
             {
                 if (Textbox.Text != "")
                 {
-                    if (Textbox.Text.Substring(0, 1) == ".")
+                    if (Textbox.Text.Substring(0, 1) == "." && Textbox.Text.Length > 1)
                     {
                         //数字格式化
-                        Textbox.Text = "0." + Textbox.Text.Substring(1, Textbox.Text.Length - 2);
+                        Textbox.Text = "0." + Textbox.Text.Substring(1, Textbox.Text.Length - 1);
                     }
                     double temp = Convert.ToDouble(Textbox.Text);
                     if (temp < min || temp > max)
@@ -264,7 +265,8 @@ namespace UserInterface.TextInputIimit
             {
                 // Keeps the first character and removes every later "-". For example, "5-3"
                 // becomes "53" and "-1-" becomes "-1". Text over the short range, such as "40000",
-                // is still range-checked as a double.
+                // is still range-checked as a double. Text that still does not parse, such as "5_",
+                // shows as out of range.
                 if (Textbox.Text.Length >= 2)
                 {
                     Textbox.Text = Textbox.Text.Substring(0, 1) + Textbox.Text.Substring(1, Textbox.Text.Length - 1).Replace("-", "");
@@ -273,8 +275,8 @@ namespace UserInterface.TextInputIimit
                         Textbox.Foreground = OutOfRangeColor;
                         return;
                     }
-                    double temp = Convert.ToDouble(Textbox.Text);
-                    if (temp < min || temp > max)
+                    double temp;
+                    if (!double.TryParse(Textbox.Text, out temp) || temp < min || temp > max)
                         Textbox.Foreground = OutOfRangeColor;
                     else
                         Textbox.Foreground = NormalColor;

@@ -132,6 +132,7 @@ namespace UserInterface.View
 
 
             SerialPortWatch = new Thread(SerialReflush);
+            SerialPortWatch.IsBackground = true;
             SerialPortWatch.Start();
 
             // The backing field starts false, so this assignment takes the setter's change path
@@ -147,7 +148,8 @@ namespace UserInterface.View
         private void SerialReflush()
         {
             // Polls the port list once a second for the life of the thread. Abort in Dispose is
-            // the only exit.
+            // the only exit; as a background thread it also ends with the process, however the
+            // window is closed.
             while (true)
             {
 
@@ -158,7 +160,9 @@ namespace UserInterface.View
                 bool isSame = false;
                 // isSame is set to true when the list has changed, either in count or in the name
                 // at any index. It is not set for the same names in a different order only if each
-                // index still matches.
+                // index still matches. The lock keeps the UI thread from rebuilding the list
+                // during the comparison.
+                lock (portName)
                 if (PortNamesOld.Length != portName.Count)
                 {
                     isSame = true;
@@ -188,10 +192,13 @@ namespace UserInterface.View
                                     // Clearing drops the selection to -1, which
                                     // ComboBox_SelectionChanged ignores. With no ports left, the
                                     // index below stays -1 and nothing connects.
-                                    portName.Clear();
-                                    for (int i = 0; i != PortNamesOld.Length; i++)
+                                    lock (portName)
                                     {
-                                        portName.Add(new PortInfo(i, PortNamesOld[i]));
+                                        portName.Clear();
+                                        for (int i = 0; i != PortNamesOld.Length; i++)
+                                        {
+                                            portName.Add(new PortInfo(i, PortNamesOld[i]));
+                                        }
                                     }
                                     Port.ItemsSource = portName;
                                     // Selecting the last port raises ComboBox_SelectionChanged, so

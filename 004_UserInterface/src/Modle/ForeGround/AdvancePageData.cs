@@ -631,6 +631,7 @@ namespace UserInterface.Modle.ForeGround
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
+            this.imuGUID = backdata.Imu.Guid;
             //激光断开
             this.lance.LanceSwitch = backdata.Imu.Lider.LiderState;
             //关闭所有子类的mask标志
@@ -645,6 +646,7 @@ namespace UserInterface.Modle.ForeGround
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
+            this.imuGUID = backdata.Imu.Guid;
             //激光断开
             this.lance.LanceSwitch = backdata.Imu.Lider.LiderState;
             //关闭所有子类的mask标志

@@ -385,7 +385,7 @@ namespace UserInterface.Modle.ForeGround
                 channel2.Current = 0;
             }
 
-            if (e.Rc.CH3.Max != e.Rc.CH3.Min)
+            if (channel3.Max != channel3.Min)
             {
                 if (e.Rc.CH3.Current > channel3.Mid)
                 {

@@ -120,22 +120,24 @@ namespace UserInterface.Modle.ForeGround
             // This is double-checked locking. The outer test skips the lock once the instance
             // exists, and the inner test stops two first callers from both building it. Only the
             // first call's action and parent are kept; later calls ignore their arguments and
-            // return the existing instance.
+            // return the existing instance. The instance is published only once it is fully
+            // built, so the unlocked test never hands out one without its pages.
             if (_instance == null)
             {
                 lock (lockHelper)
                 {
                     if (_instance == null)
                     {
-                        _instance = new ForeGroundData();
-                        _instance.action = action;
-                        _instance.parent = parent;
+                        ForeGroundData instance = new ForeGroundData();
+                        instance.action = action;
+                        instance.parent = parent;
 
                         //界面实例级联上背景数据
-                        _instance.advancePageData = AdvancePageData.CreateInstance(action, _instance);
-                        _instance.basePageData = BasePageData.CreateInstance(action,_instance);
-                        _instance.mainPageData = MainPageData.CreateInstance();
-                        _instance.toolPageData = ToolPageData.CreateInstance(action);
+                        instance.advancePageData = AdvancePageData.CreateInstance(action, instance);
+                        instance.basePageData = BasePageData.CreateInstance(action,instance);
+                        instance.mainPageData = MainPageData.CreateInstance();
+                        instance.toolPageData = ToolPageData.CreateInstance(action);
+                        _instance = instance;
                     }
                 }
             }

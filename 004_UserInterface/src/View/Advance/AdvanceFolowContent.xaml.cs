@@ -92,7 +92,7 @@ namespace UserInterface.View.Advance
             AdvancePageFolowTextbox.TextInputNull_Decimal(sender, e, LanceValue, 200,10);
         }
 
-        private void LanceValue_PreviewKeyUp(object sender, KeyEventArgs e)
+        private void LanceValue_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Space)
             {

@@ -264,10 +264,10 @@ namespace UserInterface.View.Advance
                 }
                 else
                     AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxRow, temp, 1);
-                 // The column box is then rechecked. Its lower bound becomes the row value only
-                 // when the row value is above 10. A row of 10 or less uses 1.
+                 // The column box is then rechecked. Its lower bound becomes the row value when
+                 // that is above 1, as in VelMaxColum_TextChanged. A row of 1 or less uses 1.
                  temp = Convert.ToSingle(VelMaxRow.Text);
-                if (temp > 10)
+                if (temp > 1)
                 {
                     XXX(VelMaxColum, 15, temp);
                 }

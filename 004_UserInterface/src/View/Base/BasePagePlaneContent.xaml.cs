@@ -374,6 +374,7 @@ namespace UserInterface.View.Base
             // button still shows as checked.
             if (custom != null)
             {
+                initColor();
                 myParent.myParent.ForeGround.BasePage.DroneType.SubType = 9;
                 custom(sender, e);
             }

@@ -414,9 +414,10 @@ namespace UserInterface.View.FrimUpdate
                 {
                     try
                     {
-                        // The index is found under the lock, but the removal runs later on the UI
-                        // thread. A row inserted or removed in between shifts the index, and the
-                        // catch swallows an out-of-range access.
+                        // The row is found under the lock, but the removal runs later on the UI
+                        // thread, so it removes that row itself, not whatever row then sits at
+                        // the index.
+                        FrimInfoData offlineInfo = this.myUpdataFrimInfo[curNode];
                         ThreadPool.QueueUserWorkItem(new WaitCallback(delegate (Object b)
                         {
                             this.Dispatcher.Invoke(
@@ -430,7 +431,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         UpdataNote.Text = "";
                                     }
-                                    this.myUpdataFrimInfo.Remove(this.myUpdataFrimInfo[curNode]);
+                                    this.myUpdataFrimInfo.Remove(offlineInfo);
                                 }
                                 catch
                                 {

@@ -198,10 +198,11 @@ namespace UserInterface.View.Tool
                 List<Object> list = new List<Object>();
                 list.Add(filename);
                 // The ReadConfig handler reads the flag. The flag has to be 1 by the time that
-                // event is handled, or the completion message is not shown.
-                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_READ, list));
+                // event is handled, or the completion message is not shown, so the text and the
+                // flag are set before the request goes out.
                 this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "配置文件导入中...";
                 this.iniConfigflag = 1;
+                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_READ, list));
             }
         }
         private void Default_Click(object sender, RoutedEventArgs e)
@@ -214,9 +215,9 @@ namespace UserInterface.View.Tool
             {
                 this.myParent.ForeGround.ToolPage.rwConfigItem.Hit = "正在恢复出厂设置...";
                 // Completion is reported through ReadConfig or ReadConfigFail events, and the flag
-                // value 2 tells it apart from an import.
-                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_DEFAULT));
+                // value 2, set before the request goes out, tells it apart from an import.
                 this.iniConfigflag = 2;
+                this.myParent.Client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_CONFIG_DEFAULT));
             } 
         }
         /// <summary>

@@ -90,8 +90,8 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
                     {
                         YawColor.Color = BaseData.LoadingColor;
                         BaseData.UpdateDataAPU1();
+                        BaseData.BaseApu1ReflushTimerRestart();
                     }
-                    BaseData.BaseApu1ReflushTimerRestart();
                 }
             } get { return yaw; }
         }

@@ -87,7 +87,7 @@ namespace UserInterface.Modle.ForeGround.FirmUpdate
                 // Valid values are -1 or 1 to the list count. For example, IM = 2 sends nodeId
                 // plus the second entry's Name as FIRM_TYPE_CHANGE. Setting -1 sends nothing, so a
                 // query can clear the selection without starting an upgrade.
-                if (im != -1)       //查询固件类型不能下发升级命令
+                if (im != -1 && imChange != null)       //查询固件类型不能下发升级命令
                 {
                     List<Object> list = new List<Object>();
                     list.Add(nodeId);
