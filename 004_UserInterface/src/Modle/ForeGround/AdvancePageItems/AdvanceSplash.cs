@@ -422,6 +422,10 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
                 if (value == i)
                 {
                     this.FlowmeterSele = 0;
+                    if (this.flowmeterSeleChanged != null)
+                    {
+                        this.flowmeterSeleChanged(this, null);
+                    }
                 }
 
                 int j = 4125;
