@@ -3,10 +3,12 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using PhysicalInterface.Connection;
 using PhysicalInterface.Interface;
 using PhysicalInterface.Interface.EventData;
 using PhysicalInterface.Message.QuarofenMessage.APUState;
+using PhysicalInterface.Message.QuarofenMessage.Update;
 using PhysicalInterface.Message.QuarofenPak;
 using PhysicalInterface.Parameter;
 using Xunit;
@@ -16,6 +18,7 @@ namespace Tests.PhysicalInterface
     public class QuarofenConnectionTests : IConnectionObserver, IDisposable
     {
         private readonly BlockingCollection<packMes> received = new BlockingCollection<packMes>();
+        private readonly ManualResetEventSlim disconnected = new ManualResetEventSlim();
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly QuarofenConnection connection = new QuarofenConnection();
         private readonly NetworkStream peer;
@@ -24,15 +27,20 @@ namespace Tests.PhysicalInterface
         {
             listener.Start();
             connection.addConnectionStateNotify(this);
-            connection.connect(new ConnectionParameter(ConnectionTypes.Type.TCP, new Dictionary<string, string>
-            {
-                { "extra_tcp_server_ip", "127.0.0.1" },
-                { "extra_tcp_server_port", ((IPEndPoint)listener.LocalEndpoint).Port.ToString() }
-            }));
+            connection.connect(Tcp(((IPEndPoint)listener.LocalEndpoint).Port));
             var accept = listener.AcceptTcpClientAsync();
             Assert.True(accept.Wait(5000));
             peer = accept.Result.GetStream();
             peer.ReadTimeout = 5000;
+        }
+
+        private static ConnectionParameter Tcp(int port)
+        {
+            return new ConnectionParameter(ConnectionTypes.Type.TCP, new Dictionary<string, string>
+            {
+                { "extra_tcp_server_ip", "127.0.0.1" },
+                { "extra_tcp_server_port", port.ToString() }
+            });
         }
 
         private static GCSToAPU1 Apu1(short baseGainPitch)
@@ -83,6 +91,47 @@ namespace Tests.PhysicalInterface
             Assert.Equal(0, received.Count);
         }
 
+        [Fact]
+        public void PeerClosingTheLinkDisconnects()
+        {
+            peer.Close();
+            Assert.True(disconnected.Wait(5000), "no disconnect after the peer closed the link");
+        }
+
+        [Fact]
+        public void RefusedConnectDisconnects()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            var observer = new Observer();
+            var refused = new QuarofenConnection();
+            refused.addConnectionStateNotify(observer);
+            refused.connect(Tcp(port));
+            Assert.True(observer.Disconnected.Wait(5000), "no disconnect after a refused connect");
+            Assert.Equal((int)IConnection.State.DISCONNECTED, refused.getConnectionStatus());
+        }
+
+        [Fact]
+        public void EachDeletedObserverStopsBeingNotified()
+        {
+            var first = new Observer();
+            var second = new Observer();
+            connection.addConnectionStateNotify(first);
+            connection.addConnectionStateNotify(second);
+            Assert.True(connection.deleteConnectionStateNotify(first));
+            Assert.True(connection.deleteConnectionStateNotify(second));
+            connection.onPortChangeListener(Tcp(1));
+            Assert.Equal(0, first.PortChanges + second.PortChanges);
+        }
+
+        [Fact]
+        public void PackedPoolDeviceReplyDecodesAsOne()
+        {
+            Assert.IsType<RespPoolDeviceInfo>(new RespPoolDeviceInfo().pack().unpack());
+        }
+
         public void Dispose()
         {
             connection.deleteConnectionStateNotify(this);
@@ -94,8 +143,21 @@ namespace Tests.PhysicalInterface
         public void startingConnectionUpdata(object sender, EventArgs e) { }
         public void receivePacketUpdata(object sender, packMes e) { received.Add(e); }
         public void connectUpdata(object sender, EventArgs e) { }
-        public void disconnectUpdata(object sender, EventArgs e) { }
+        public void disconnectUpdata(object sender, EventArgs e) { disconnected.Set(); }
         public void comErrorUpdata(object sender, StringMes e) { }
         public void portChangeUpdata(object sender, ConnectionParameter e) { }
+
+        private class Observer : IConnectionObserver
+        {
+            public readonly ManualResetEventSlim Disconnected = new ManualResetEventSlim();
+            public int PortChanges;
+
+            public void startingConnectionUpdata(object sender, EventArgs e) { }
+            public void receivePacketUpdata(object sender, packMes e) { }
+            public void connectUpdata(object sender, EventArgs e) { }
+            public void disconnectUpdata(object sender, EventArgs e) { Disconnected.Set(); }
+            public void comErrorUpdata(object sender, StringMes e) { }
+            public void portChangeUpdata(object sender, ConnectionParameter e) { PortChanges++; }
+        }
     }
 }

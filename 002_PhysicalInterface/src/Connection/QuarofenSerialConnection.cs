@@ -70,12 +70,14 @@ namespace PhysicalInterface.Connection
                 String[] PortNames = SerialPort.GetPortNames();
                 String sNewPortName = null;
                 // A shrinking but non-empty list means a port was removed. The first remaining
-                // port is chosen and the listener is notified. A drop to zero ports is ignored, so
-                // the baseline keeps the old list.
+                // port is chosen and the listener is notified; an open port keeps its name. A drop
+                // to zero ports notifies nobody but empties the baseline, so a port plugged back in
+                // is seen as added.
                 if (PortNames.Length < PortNamesOld.Length&&PortNames.Length!=0)
                 {
                     PortNamesOld = PortNames;
-                    mySerial.PortName = PortNames[0];
+                    if (!mySerial.IsOpen)
+                        mySerial.PortName = PortNames[0];
                     Dictionary<String, String> dic = new Dictionary<String, String>();
                     dic.Add("extra_com_name", PortNames[0]);
                     ConnectionParameter para = new ConnectionParameter(ConnectionTypes.Type.COMSERIAL, dic);
@@ -112,12 +114,17 @@ namespace PhysicalInterface.Connection
                     if (sNewPortName != null)
                     {
                         PortNamesOld = PortNames;
-                        mySerial.PortName = sNewPortName;
+                        if (!mySerial.IsOpen)
+                            mySerial.PortName = sNewPortName;
                         Dictionary<String, String> dic = new Dictionary<String, String>();
                         dic.Add("extra_com_name", sNewPortName);
                         ConnectionParameter para = new ConnectionParameter(ConnectionTypes.Type.COMSERIAL, dic);
                         myConnection.onPortChangeListener(para);
                     }
+                }
+                else if (PortNames.Length == 0)
+                {
+                    PortNamesOld = PortNames;
                 }
 
                 Thread.Sleep(200);

@@ -2,6 +2,7 @@ using System;
 using PhysicalInterface.Parameter;
 using PhysicalInterface.Interface;
 using System.Net.Sockets;
+using System.IO;
 
 namespace PhysicalInterface.Connection
 {
@@ -76,8 +77,7 @@ namespace PhysicalInterface.Connection
 
         /// <summary>
         /// Returns -1 when there is no connected socket, the byte count of one read otherwise, and
-        /// 0 when the stream cannot be read or the read throws. A read of 0 bytes also returns 0,
-        /// so callers cannot tell a closed peer from a failed read.
+        /// 0 when the stream cannot be read. A closed peer or a failed read throws IOException.
         /// </summary>
         public int readDataBlock(byte[] buffer)
         {
@@ -96,12 +96,14 @@ namespace PhysicalInterface.Connection
                         // Blocks until some data arrives; one call may return fewer bytes than the
                         // buffer holds.
                         bytesRead = nwStream.Read(buffer, 0, buffer.Length);
+                        if (bytesRead == 0)
+                            throw new IOException("peer closed the connection");
                         return bytesRead;
                     }
                 }
                 catch (Exception e)
                 {
-                    string ystring = e.Message;
+                    throw new IOException(e.Message);
                 }
             }
             return 0;
@@ -132,8 +134,7 @@ namespace PhysicalInterface.Connection
         {
             try
             {
-                if (socketComm.Connected)
-                    socketComm.Close();
+                socketComm.Close();
             }
             catch (Exception se)
             {

@@ -73,8 +73,8 @@ namespace PhysicalInterface.Interface
         }
 
         /// <summary>
-        /// Returns true without unsubscribing anything when no observer is recorded, even if
-        /// handlers are still attached.
+        /// Returns true without unsubscribing anything when no observer is recorded; the record is
+        /// cleared only once the last observer's handlers are removed.
         /// </summary>
         public bool deleteConnectionStateNotify(IConnectionObserver connectionStateData)
         {
@@ -92,7 +92,8 @@ namespace PhysicalInterface.Interface
                 onDisconnect -= new EventHandler<EventArgs>(connectionStateData.disconnectUpdata);
                 onComError -= new EventHandler<StringMes>(connectionStateData.comErrorUpdata);
                 onPortChange -= new EventHandler<ConnectionParameter>(connectionStateData.portChangeUpdata);
-                clientHandle = null;
+                if (onConnect == null)
+                    clientHandle = null;
             }
             catch (Exception)
             {

@@ -46,14 +46,18 @@ namespace PhysicalInterface.Message.QuarofenPak
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_HEADER_LSB:
-                    // A wrong second header byte does not return to HEADER_MSB. The parser keeps
-                    // waiting in this state until it sees the LSB value.
+                    // A wrong second header byte returns to HEADER_MSB, unless it is itself the
+                    // header MSB, which may start the real frame.
                     if (c == QuarofenPacket.Quarofen_Head_LSB)
                     {
                         state = Quarofen_states.QUAROFEN_PARSE_STATE_FRMCTRL;
                         // A fresh packet is created for each frame, so packets already returned
                         // are not changed by later bytes.
                         m = new QuarofenPacket();
+                    }
+                    else if (c != QuarofenPacket.Quarofen_Head_MSB)
+                    {
+                        state = Quarofen_states.QUAROFEN_PARSE_STATE_HEADER_MSB;
                     }
                     break;
 
