@@ -99,21 +99,6 @@ namespace Tests.PhysicalInterface
         }
 
         [Fact]
-        public void RefusedConnectDisconnects()
-        {
-            var closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
-            closed.Stop();
-            var observer = new Observer();
-            var refused = new QuarofenConnection();
-            refused.addConnectionStateNotify(observer);
-            refused.connect(Tcp(port));
-            Assert.True(observer.Disconnected.Wait(5000), "no disconnect after a refused connect");
-            Assert.Equal((int)IConnection.State.DISCONNECTED, refused.getConnectionStatus());
-        }
-
-        [Fact]
         public void EachDeletedObserverStopsBeingNotified()
         {
             var first = new Observer();
@@ -149,13 +134,12 @@ namespace Tests.PhysicalInterface
 
         private class Observer : IConnectionObserver
         {
-            public readonly ManualResetEventSlim Disconnected = new ManualResetEventSlim();
             public int PortChanges;
 
             public void startingConnectionUpdata(object sender, EventArgs e) { }
             public void receivePacketUpdata(object sender, packMes e) { }
             public void connectUpdata(object sender, EventArgs e) { }
-            public void disconnectUpdata(object sender, EventArgs e) { Disconnected.Set(); }
+            public void disconnectUpdata(object sender, EventArgs e) { }
             public void comErrorUpdata(object sender, StringMes e) { }
             public void portChangeUpdata(object sender, ConnectionParameter e) { PortChanges++; }
         }

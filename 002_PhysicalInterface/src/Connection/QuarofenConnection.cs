@@ -161,6 +161,9 @@ namespace PhysicalInterface.Connection
         {
             try
             {
+                // The connect event is raised a second time here, from the reader thread, after
+                // connecttingTask has already raised it.
+                onConnectListener();
                 // The writer thread is kept only in a local, so Dispose cannot abort it through
                 // sendingThread.
                 Thread presendingThread = new Thread(new ThreadStart(writttingTask));
