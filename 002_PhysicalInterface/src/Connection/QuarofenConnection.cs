@@ -316,6 +316,7 @@ namespace PhysicalInterface.Connection
             managerThread = null;
             sendingThread = null;
             loggingThread = null;
+            disconnect();
         }
     }
 }
