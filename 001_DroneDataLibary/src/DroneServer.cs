@@ -38,11 +38,12 @@ namespace DroneDataLibary
             uint tmpID = myID.getID();
             ID = tmpID;
 
-            // The ID is taken before the proxy is built, so a proxy rejected as empty returns null
-            // without ever releasing that ID back to myID.
+            // The ID is taken before the proxy is built, so a proxy rejected as empty releases
+            // that ID back to myID before returning null.
             IDroneProxy proxy = new DroneProxy(this, ID, type);
             if ((proxy as DroneProxy).isImpEmpty())
             {
+                myID.releseID(tmpID);
                 return null;
             }
 
@@ -104,7 +105,8 @@ namespace DroneDataLibary
                     return null;
                 }
 
-                droneManagers.TryAdd(connParams, drone);
+                // One stored meanwhile by a concurrent connect with equal parameters is used instead.
+                drone = droneManagers.GetOrAdd(connParams, drone);
 
 
 

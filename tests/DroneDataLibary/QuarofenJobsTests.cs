@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Threading;
 using AssistantManager.UpgradeControl;
 using DroneDataLibary;
+using DroneDataLibary.DroneManage;
 using DroneDataLibary.General;
 using DroneDataLibary.Proxy;
 using DroneDataLibary.Proxy.ApiAction;
@@ -31,13 +32,15 @@ namespace DroneDataLibaryTests
         private readonly DroneServer Server = new DroneServer();
         private readonly IDroneProxy Proxy;
         private readonly uint ProxyId;
+        private readonly ConnectionParameter Link;
         private readonly List<ProxyEvent> Events = new List<ProxyEvent>();
 
         public QuarofenJobsTests()
         {
             Proxy = Server.registerProxy(out ProxyId, ProxyType.Type.API_QUAROFEN);
             Proxy.addAttrNotify(this);
-            Do(ProxyActionType.Type.ACTION_CONNECT, Tcp(Device.Start(0)));
+            Link = Tcp(Device.Start(0));
+            Do(ProxyActionType.Type.ACTION_CONNECT, Link);
             Await(0, ProxyEventType.Type.EVENT_CONNECT, 3000);
         }
 
@@ -127,9 +130,35 @@ namespace DroneDataLibaryTests
         [Fact]
         public void DisconnectAndConnectionFailureAreReported()
         {
+            // Two apps on one link: when one leaves, the other is told nothing and the device is
+            // still polled for it.
+            HeartbeatOn();
+            uint otherId;
+            IDroneProxy other = Server.registerProxy(out otherId, ProxyType.Type.API_QUAROFEN);
+            other.executeAction(new ProxyAction(ProxyActionType.Type.ACTION_CONNECT, new List<object> { Link }));
+            // This app connects once more under its own ID.
+            Server.connectDroneManager(Link, ProxyId, (DroneProxy)Proxy, ProxyType.Type.API_QUAROFEN, new DroneTypeFactory(ProxyType.Type.API_QUAROFEN));
             int mark = Mark();
+            other.executeAction(new ProxyAction(ProxyActionType.Type.ACTION_DISCONNECT));
+            Thread.Sleep(500);
+            Await(Mark(), ProxyEventType.Type.EVENT_ASSISTANT_APU1, 2000);
+            lock (Events)
+            {
+                Assert.DoesNotContain(Events.Skip(mark), e => e.getType() == ProxyEventType.Type.EVENT_DISCONNECT);
+            }
+            other.executeAction(new ProxyAction(ProxyActionType.Type.ACTION_CONNECT, new List<object> { Link }));
+
+            mark = Mark();
             Do(ProxyActionType.Type.ACTION_DISCONNECT);
             Await(mark, ProxyEventType.Type.EVENT_DISCONNECT, 3000);
+            // Once this app has left, nothing reaches it while the other is still served.
+            Thread.Sleep(500);
+            mark = Mark();
+            uint ts = Device.Apu1.TS;
+            Assert.True(Within(2000, () => Device.Apu1.TS != ts));
+            Thread.Sleep(300);
+            Assert.Equal(mark, Mark());
+            Server.unregisterProxy(otherId);
 
             TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
             closed.Start();
@@ -240,6 +269,16 @@ namespace DroneDataLibaryTests
                 Await(mark, ProxyEventType.Type.QUAROFEN_CONFIG_READ_OK, 6000);
                 Assert.Equal(short.Parse(def[33]), Device.Apu1.m_base_gain_pitch);
                 Assert.Equal(float.Parse(def[85]), Device.Apu2.m_splash_speed);
+
+                // The device misses the first 3 s round; a later round confirms.
+                Device.Apu1.m_base_gain_pitch = 444;
+                Device.Mute = true;
+                mark = Mark();
+                Do(ProxyActionType.Type.ACTION_CONFIG_DEFAULT);
+                Thread.Sleep(3500);
+                Device.Mute = false;
+                Await(mark, ProxyEventType.Type.QUAROFEN_CONFIG_READ_OK, 6000);
+                Assert.Equal(short.Parse(def[33]), Device.Apu1.m_base_gain_pitch);
             }
             finally
             {

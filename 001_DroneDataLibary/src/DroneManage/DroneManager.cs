@@ -27,7 +27,7 @@ namespace DroneDataLibary.DroneManage
         public GeneralDrone drone = null;
         /// <summary>
         /// Keyed by owner ID. A second connect with the same ID keeps the first listener in the
-        /// map, but the listener is still subscribed to the event.
+        /// map, and the second subscription is taken back.
         /// </summary>
         protected ConcurrentDictionary<uint, IDroneEventObserver> connectedApps = new ConcurrentDictionary<uint, IDroneEventObserver>();
 
@@ -88,7 +88,8 @@ namespace DroneDataLibary.DroneManage
             this.addAttrNotify(listener);
 
             // 应用的连接信息
-            this.connectedApps.TryAdd(ownerID, listener);
+            if (!this.connectedApps.TryAdd(ownerID, listener))
+                this.deleteAttrNotify(listener);
 
             if (!this.client.isConnected())
             {
@@ -143,8 +144,10 @@ namespace DroneDataLibary.DroneManage
                 DroneEventsType type = new DroneEventsType("disconnected");                   
                 value.onDroneEventListener(this, type);
                 // Raised after value has been unsubscribed, so value is notified only once by the
-                // direct call above. If no app remains, the event may be null and throw.
-                this.eventListener(this, type);
+                // direct call above. Only when no app remains has the link closed; the drone's own
+                // helpers are then told.
+                if (this.connectedApps.IsEmpty && this.eventListener != null)
+                    this.eventListener(this, type);
             }
         }
 

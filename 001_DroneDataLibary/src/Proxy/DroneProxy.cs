@@ -118,6 +118,7 @@ namespace DroneDataLibary.Proxy
             catch (Exception)
             {
                 disconnect();
+                NotifyObservers(new ProxyEvent(ProxyEventType.Type.EVENT_CONERROR));
             }
         }
         protected void disconnect()

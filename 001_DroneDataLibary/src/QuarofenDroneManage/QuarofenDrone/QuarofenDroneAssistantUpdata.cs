@@ -371,9 +371,13 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             }
             #endregion
 
-            // upgrade is read here without the lock and may be null when upgrading was never
-            // started or was closed, so this call can throw.
-            this.upgrade.ReceivedPacket(this, e);
+            // upgrade is null when upgrading was never started or was closed; the lock keeps it
+            // from being disposed during the call.
+            lock (lockHelper)
+            {
+                if (this.upgrade != null)
+                    this.upgrade.ReceivedPacket(this, e);
+            }
 
         }
 
@@ -423,37 +427,41 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                     case ProxyActionType.Type.ACTION_UPDATA_UPGRADE_PROCESSCONTROL:
                         {
                             bool mark = (bool)action.getData()[0];
-                            // These actions use the upgrader without a null check or the lock; if
-                            // it is missing, the resulting exception is swallowed by the empty
-                            // catch below.
-                            this.upgrade.ProcessControl(mark);
+                            // These actions use the upgrader under the lock, without a null
+                            // check; if it is missing, the resulting exception is swallowed by the
+                            // empty catch below.
+                            lock (lockHelper) { this.upgrade.ProcessControl(mark); }
                         }
                         break;
                     case ProxyActionType.Type.ACTION_UPDATA_DEVNUM:
                         {
                             int num = (int)action.getData()[0];
-                            this.upgrade.setUpgradeDevNum(num);
+                            lock (lockHelper) { this.upgrade.setUpgradeDevNum(num); }
                         }
                         break;
                     case ProxyActionType.Type.ACTION_UPDATA_SELECTVERSION:
                         {
                             byte node = (byte)action.getData()[0];
                             string version = action.getData()[1] as string;
-                            this.upgrade.SetSelectVersion((UAVUpToolNode)node, version);
+                            lock (lockHelper) { this.upgrade.SetSelectVersion((UAVUpToolNode)node, version); }
                         }
                         break;
                     case ProxyActionType.Type.ACTION_UPDATA_FILE_UPDATE:
                         {
-                            this.upgrade.FileUpdate();
+                            lock (lockHelper) { this.upgrade.FileUpdate(); }
                         }
                         break;
                     case ProxyActionType.Type.ACTION_UPDATA_DISPOSE:
                         {
-                            // This only disposes; the field keeps the disposed upgrader, so a
-                            // later "on" request will not create a new one.
-                            if (this.upgrade != null)
+                            // The field is cleared as on the "off" request, so a later "on"
+                            // request creates a new upgrader.
+                            lock (lockHelper)
                             {
-                                this.upgrade.Dispose();
+                                if (this.upgrade != null)
+                                {
+                                    this.upgrade.Dispose();
+                                    this.upgrade = null;
+                                }
                             }
                         }
                         break;
