@@ -27,20 +27,15 @@ namespace Tests.PhysicalInterface
         {
             listener.Start();
             connection.addConnectionStateNotify(this);
-            connection.connect(Tcp(((IPEndPoint)listener.LocalEndpoint).Port));
+            connection.connect(new ConnectionParameter(ConnectionTypes.Type.TCP, new Dictionary<string, string>
+            {
+                { "extra_tcp_server_ip", "127.0.0.1" },
+                { "extra_tcp_server_port", ((IPEndPoint)listener.LocalEndpoint).Port.ToString() }
+            }));
             var accept = listener.AcceptTcpClientAsync();
             Assert.True(accept.Wait(5000));
             peer = accept.Result.GetStream();
             peer.ReadTimeout = 5000;
-        }
-
-        private static ConnectionParameter Tcp(int port)
-        {
-            return new ConnectionParameter(ConnectionTypes.Type.TCP, new Dictionary<string, string>
-            {
-                { "extra_tcp_server_ip", "127.0.0.1" },
-                { "extra_tcp_server_port", port.ToString() }
-            });
         }
 
         private static GCSToAPU1 Apu1(short baseGainPitch)
@@ -107,7 +102,7 @@ namespace Tests.PhysicalInterface
             connection.addConnectionStateNotify(second);
             Assert.True(connection.deleteConnectionStateNotify(first));
             Assert.True(connection.deleteConnectionStateNotify(second));
-            connection.onPortChangeListener(Tcp(1));
+            connection.onPortChangeListener(null);
             Assert.Equal(0, first.PortChanges + second.PortChanges);
         }
 
