@@ -371,13 +371,13 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             }
             #endregion
 
-            // upgrade is null when upgrading was never started or was closed; the lock keeps it
-            // from being disposed during the call.
-            lock (lockHelper)
-            {
-                if (this.upgrade != null)
-                    this.upgrade.ReceivedPacket(this, e);
-            }
+            // upgrade is null when upgrading was never started or was closed. It is read once
+            // under the lock, and the call runs outside it: a YModem reply sends the next block
+            // from inside the call, and holding the lock that long would keep a cancel waiting.
+            IUpgrade current;
+            lock (lockHelper) { current = this.upgrade; }
+            if (current != null)
+                current.ReceivedPacket(this, e);
 
         }
 
