@@ -34,10 +34,10 @@ namespace AssistantManager.DIMControl
             SqlConnection connection = new SqlConnection();
             SqlCommand command = new SqlCommand();
             SqlDataReader reader;
-            List<string> list;
-            string[] local = new string[0];
-            List<string> list2;
-            string[] local2 = new string[0];
+            List<string> bindingList;
+            string[] bindings = new string[0];
+            List<string> typeList;
+            string[] types = new string[0];
             bool isBindingReady = true;
             try
             {
@@ -49,8 +49,8 @@ namespace AssistantManager.DIMControl
                 command.Parameters.Add(new SqlParameter("APUVersion", this.SelectVersionInstance));
                 command.CommandText = "Select * From [BindingList] Where [APUId] = @APUId And [APUVersion] = @APUVersion";
                 reader = command.ExecuteReader();
-                list = new List<string>();
-                list2 = new List<string>();
+                bindingList = new List<string>();
+                typeList = new List<string>();
                 while (reader.Read())
                 {
                     // Column 4 is read below, so a row with only three or four columns throws and
@@ -62,29 +62,29 @@ namespace AssistantManager.DIMControl
                         // by row.
                         if (!reader.IsDBNull(3))
                         {
-                            list2.Add((string) reader[3]);
+                            typeList.Add((string) reader[3]);
                         }
                         if (!reader.IsDBNull(4))
                         {
-                            list.Add((string) reader[4]);
+                            bindingList.Add((string) reader[4]);
                         }
                     }
                 }
-                if (list.Count != 0)
+                if (bindingList.Count != 0)
                 {
-                    local = list.ToArray();
+                    bindings = bindingList.ToArray();
                 }
                 else
                 {
-                    local = new string[0];
+                    bindings = new string[0];
                 }
-                if (list2.Count != 0)
+                if (typeList.Count != 0)
                 {
-                    local2 = list2.ToArray();
+                    types = typeList.ToArray();
                 }
                 else
                 {
-                    local2 = new string[0];
+                    types = new string[0];
                 }
             }
             catch (Exception)
@@ -112,8 +112,8 @@ namespace AssistantManager.DIMControl
                 ReadBindingFinishEventArgs args = new ReadBindingFinishEventArgs {
                     DeviceNode = this.APUNodeInstance,
                     IsBindingReady = isBindingReady,
-                    BindingList = local,
-                    TypeList = local2
+                    BindingList = bindings,
+                    TypeList = types
                 };
                 this.ReadBindingFinish(this, args);
             }
