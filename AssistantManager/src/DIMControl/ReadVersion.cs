@@ -37,8 +37,8 @@ namespace AssistantManager.DIMControl
             SqlConnection connection = new SqlConnection();
             SqlCommand command = new SqlCommand();
             SqlDataReader reader;
-            List<string> list;
-            string[] local = new string[0];
+            List<string> versionList;
+            string[] versions = new string[0];
             bool isVersionReady = true;
             try
             {
@@ -65,25 +65,25 @@ namespace AssistantManager.DIMControl
                 command.Parameters.Add(new SqlParameter("ModuleId", this.DeviceIdInstance));
                 command.CommandText = "Select * From [VersionList] Where [ModuleId] = @ModuleId And [APUId] = @APUDeviceId And [APUVersion] = @APUSelectVersion";
                 reader = command.ExecuteReader();
-                list = new List<string>();
+                versionList = new List<string>();
                 while (reader.Read())
                 {
                     // Column 4 holds the version text; a row with only four columns throws on
                     // IsDBNull(4) and fails the whole read.
                     if ((reader.FieldCount >= 4) && !reader.IsDBNull(4))
                     {
-                        list.Add((string) reader[4]);
+                        versionList.Add((string) reader[4]);
                     }
                 }
-                if (list.Count != 0)
+                if (versionList.Count != 0)
                 {
                     // A version that is not three dot-separated integers throws here and fails the
                     // whole read.
-                    local = VersionSort(list.ToArray());
+                    versions = VersionSort(versionList.ToArray());
                 }
                 else
                 {
-                    local = new string[0];
+                    versions = new string[0];
                     isVersionReady = false;
                 }
             }
@@ -110,7 +110,7 @@ namespace AssistantManager.DIMControl
                 ReadVersionFinishEventArgs args = new ReadVersionFinishEventArgs {
                     DeviceNode = this.DeviceNodeInstance,
                     IsVersionReady = isVersionReady,
-                    VersionList = local
+                    VersionList = versions
                 };
                 this.ReadVersionFinish(this, args);
             }
@@ -130,39 +130,39 @@ namespace AssistantManager.DIMControl
         /// </summary>
         private static string[] VersionSort(string[] Value)
         {
-            int[] numArray = new int[Value.Length];
-            string[] strArray = new string[Value.Length];
+            int[] packed = new int[Value.Length];
+            string[] sorted = new string[Value.Length];
             for (int i = 0; i < Value.Length; i++)
             {
                 StringReader reader = new StringReader(Value[i].Replace(".", "\r\n"));
-                numArray[i] = int.Parse(reader.ReadLine());
-                numArray[i] *= 0x100;
-                numArray[i] += int.Parse(reader.ReadLine());
-                numArray[i] *= 0x100;
-                numArray[i] += int.Parse(reader.ReadLine());
+                packed[i] = int.Parse(reader.ReadLine());
+                packed[i] *= 0x100;
+                packed[i] += int.Parse(reader.ReadLine());
+                packed[i] *= 0x100;
+                packed[i] += int.Parse(reader.ReadLine());
                 reader.Dispose();
             }
             // Selection sort in descending order.
-            for (int j = 0; j < numArray.Length; j++)
+            for (int j = 0; j < packed.Length; j++)
             {
                 int index = j;
-                for (int k = j; k < numArray.Length; k++)
+                for (int k = j; k < packed.Length; k++)
                 {
-                    if (numArray[index] < numArray[k])
+                    if (packed[index] < packed[k])
                     {
                         index = k;
                     }
                 }
-                int num4 = numArray[j];
-                numArray[j] = numArray[index];
-                numArray[index] = num4;
+                int swap = packed[j];
+                packed[j] = packed[index];
+                packed[index] = swap;
             }
             for (int m = 0; m < Value.Length; m++)
             {
                 // Text is rebuilt from the packed value, so "01.2.3" comes back as "1.2.3".
-                strArray[m] = (((((numArray[m] >> 0x10) & 0xff).ToString() + ".") + ((numArray[m] >> 8) & 0xff).ToString()) + ".") + (numArray[m] & 0xff).ToString();
+                sorted[m] = (((((packed[m] >> 0x10) & 0xff).ToString() + ".") + ((packed[m] >> 8) & 0xff).ToString()) + ".") + (packed[m] & 0xff).ToString();
             }
-            return strArray;
+            return sorted;
         }
     }
 }
