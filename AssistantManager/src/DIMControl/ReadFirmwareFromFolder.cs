@@ -31,18 +31,18 @@ namespace AssistantManager.DIMControl
         private void ReadProcess()
         {
             byte[] buffer;
-            bool flag = false;
+            bool isFirmwareReady = false;
             string name = this.DeviceIdInstance + "_" + this.SelectVersionInstance + ".bin";
             string path = System.IO.Path.Combine(this.FirmwareFolder, name);
             try
             {
                 buffer = System.IO.File.ReadAllBytes(path);
-                flag = true;
+                isFirmwareReady = true;
                 if (this.ReadFirmwareFinish != null)
                 {
                     ReadFirmwareFinishEventArgs args = new ReadFirmwareFinishEventArgs {
                         DeviceNode = this.DeviceNodeInstance,
-                        IsFirmwareReady = flag,
+                        IsFirmwareReady = isFirmwareReady,
                         FirmwareName = name,
                         FirmwareData = buffer,
                         FirmwareMD5 = null,
@@ -54,7 +54,7 @@ namespace AssistantManager.DIMControl
             catch (Exception)
             {
                 // A failed read is reported too, with IsFirmwareReady false and no data.
-                if (!flag && this.ReadFirmwareFinish != null)
+                if (!isFirmwareReady && this.ReadFirmwareFinish != null)
                 {
                     this.ReadFirmwareFinish(this, new ReadFirmwareFinishEventArgs { DeviceNode = this.DeviceNodeInstance });
                 }

@@ -51,9 +51,9 @@ namespace AssistantManager.DIMControl
                     orderby this.VersionToInt(m.Value)
                     select m.Value;
                 // The query runs here, so errors from GetFiles are thrown inside the try.
-                foreach (string str2 in source)
+                foreach (string version in source)
                 {
-                    versionList.Add(str2);
+                    versionList.Add(version);
                 }
                 isVersionReady = true;
             }
@@ -97,8 +97,8 @@ namespace AssistantManager.DIMControl
         /// </summary>
         private int VersionToInt(string version)
         {
-            string[] strArray = version.Split(new char[] { '.' });
-            return (((int.Parse(strArray[0]) * 0xf4240) + (int.Parse(strArray[1]) * 0x3e8)) + int.Parse(strArray[2]));
+            string[] parts = version.Split(new char[] { '.' });
+            return (((int.Parse(parts[0]) * 0xf4240) + (int.Parse(parts[1]) * 0x3e8)) + int.Parse(parts[2]));
         }
     }
 }
