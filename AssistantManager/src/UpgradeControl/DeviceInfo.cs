@@ -23,7 +23,7 @@ namespace AssistantManager.UpgradeControl
         /// <summary>
         /// Starts at int.MaxValue, the largest value the field can hold.
         /// </summary>
-        public int OfflineTime = 0x7fffffff;
+        public int OfflineTime = int.MaxValue;
         public string SelectVersion = "";
         public string[] TypeList = new string[0];
         public string[] VersionList = new string[0];
