@@ -21,7 +21,7 @@ namespace AssistantManager.UpgradeControl.Interface
         /// <summary>
         /// Subclasses receive incoming device packets here and drive the upgrade from them.
         /// </summary>
-        public abstract void ReceivedPacket(object sender, UAVReceivedPacketEventArgs even);
+        public abstract void ReceivedPacket(object sender, UAVReceivedPacketEventArgs e);
         public abstract void ProcessControl(bool Args);
         public abstract void setUpgradeDevNum(int Args);
         public abstract void setUpgradeSwitch(bool Args);
@@ -35,104 +35,104 @@ namespace AssistantManager.UpgradeControl.Interface
         /// after it in the invocation list are not called for that event. The other raise methods
         /// below follow the same rule.
         /// </summary>
-        protected void UpdateVersion(object sender, UpdateVersionEventArgs even)
+        protected void UpdateVersion(object sender, UpdateVersionEventArgs e)
         {
             try
             {
                 if (updateVersion != null)
                 {
-                    updateVersion(sender, even);
+                    updateVersion(sender, e);
                 }
             }
             catch (Exception)
             {
             }
         }
-        protected void StatusChange(object sender, StatusChangeEventArgs even)
+        protected void StatusChange(object sender, StatusChangeEventArgs e)
         {
             try
             {
                 if (statusChange != null)
                 {
-                    statusChange(sender, even);
+                    statusChange(sender, e);
                 }
             }
             catch (Exception)
             {
             }
         }
-        protected void DeviceOnline(object sender, DeviceOnlineEventArgs even)
+        protected void DeviceOnline(object sender, DeviceOnlineEventArgs e)
         {
             try
             {
                 if (deviceOnline != null)
                 {
-                    deviceOnline(sender, even);
+                    deviceOnline(sender, e);
                 }
             }
             catch (Exception)
             {
             }
         }
-        protected void DeviceOffline(object sender, DeviceOfflineEventArgs even)
+        protected void DeviceOffline(object sender, DeviceOfflineEventArgs e)
         {
             try
             {
                 if (deviceOffline != null)
                 {
-                    deviceOffline(sender, even);
+                    deviceOffline(sender, e);
                 }
             }
             catch (Exception)
             {
             }
         }
-        protected void VersionUpdate(object sender, VersionUpdateEventArgs even)
+        protected void VersionUpdate(object sender, VersionUpdateEventArgs e)
         {
             try
             {
                 if (versionUpdate != null)
                 {
-                    versionUpdate(sender, even);
+                    versionUpdate(sender, e);
                 }
             }
             catch (Exception)
             {
             }
         }
-        protected void ProgressUpdate(object sender, ProgressUpdateEventArgs even)
+        protected void ProgressUpdate(object sender, ProgressUpdateEventArgs e)
         {
             try
             {
                 if (progressUpdate != null)
                 {
-                    progressUpdate(sender, even);
+                    progressUpdate(sender, e);
                 }
             }
             catch (Exception)
             {
             }
         }
-        protected void YModemUpdate(object sender, YModemUpdateEventArgs even)
+        protected void YModemUpdate(object sender, YModemUpdateEventArgs e)
         {
             try
             {
                 if (yModemUpdate != null)
                 {
-                    yModemUpdate(sender, even);
+                    yModemUpdate(sender, e);
                 }
             }
             catch (Exception)
             {
             }
         }
-        protected void FirmwareStatusChange(object sender, FirmwareStatusChangeEventArgs even)
+        protected void FirmwareStatusChange(object sender, FirmwareStatusChangeEventArgs e)
         {
             try
             {
                 if (firmwareStatusChange != null)
                 {
-                    firmwareStatusChange(sender, even);
+                    firmwareStatusChange(sender, e);
                 }
             }
             catch (Exception)
@@ -152,13 +152,13 @@ namespace AssistantManager.UpgradeControl.Interface
         /// Outgoing packets go only to transports attached through addAction. With none attached
         /// the packet is silently dropped.
         /// </summary>
-        protected void SendPacket(object sender, UAVSendPacketEventArgs even)
+        protected void SendPacket(object sender, UAVSendPacketEventArgs e)
         {
             try
             {
                 if (sendPacket != null)
                 {
-                    sendPacket(sender, even);
+                    sendPacket(sender, e);
                 }
             }
             catch (Exception)
@@ -241,7 +241,7 @@ namespace AssistantManager.UpgradeControl.Interface
             return true;
         }
         /// <summary>
-        /// Only upgradeIO's handler is removed, yet ioHandle is cleared even when it held a
+        /// Only upgradeIO's handler is removed, yet ioHandle is cleared e when it held a
         /// different transport.
         /// </summary>
         public bool deleteAction(IUpgradeIO upgradeIO)
