@@ -298,10 +298,10 @@ namespace AssistantManager.UpgradeControl
         void YModemInstance_SendBytes(object sender, SendBytesEventArgs e)
         {
             int i = 0;
-            int CurrentLength = e.Data.Length;
+            int RemainingLength = e.Data.Length;
             UAVLoadFunction LoadFunction = UAVLoadFunction.SEND_RESP_YMODEM_1PCS;//5个一组，这个一组不够5个还是叫这个功能
 
-            if (CurrentLength <= 255)
+            if (RemainingLength <= 255)
             {
                 sendPacket(UAVPacketType.Data, CurrentDeviceNode, UAVUpToolNode.NODE_ID_GCS, LoadFunction, e.Data);
                 Thread.Sleep(20);//单包情况下需要留够时间去索取下一个包
@@ -316,7 +316,7 @@ namespace AssistantManager.UpgradeControl
                 byte[] LoadData;
                 // The remainder reaches 0 only after a piece is sent, so the loop always sends at
                 // least one piece and stops once every byte is out.
-                if (CurrentLength >= 255)
+                if (RemainingLength >= 255)
                 {
                     LoadData = new byte[255];
                     for (int j = 0; j < 255; j++)
@@ -324,17 +324,17 @@ namespace AssistantManager.UpgradeControl
                         LoadData[j] = e.Data[i + j];
                     }
                     i += 255;
-                    CurrentLength -= 255;
+                    RemainingLength -= 255;
                 }
                 else
                 {
-                    LoadData = new byte[CurrentLength];
-                    for (int j = 0; j < CurrentLength; j++)
+                    LoadData = new byte[RemainingLength];
+                    for (int j = 0; j < RemainingLength; j++)
                     {
                         LoadData[j] = e.Data[i + j];
                     }
-                    i += CurrentLength;
-                    CurrentLength -= CurrentLength;
+                    i += RemainingLength;
+                    RemainingLength -= RemainingLength;
                 }
                 // The code is advanced before the send, so the first piece already carries 5PCS_0
                 // and never the single-packet code.
@@ -360,7 +360,7 @@ namespace AssistantManager.UpgradeControl
                 // The same 20 ms gap follows every piece, so the receiver gets pieces spaced in
                 // time and not in one burst.
                 Thread.Sleep(20);
-            } while (CurrentLength != 0);
+            } while (RemainingLength != 0);
         }
 
         private void ReadFirmwareInstance_ReadFirmwareFinish(object sender, ReadFirmwareFinishEventArgs e)
