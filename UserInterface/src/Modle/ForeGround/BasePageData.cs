@@ -745,12 +745,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (baseGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll))
             {
-                baseGain.RoolColor.Color = myParent.NormalColor;
+                baseGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 baseGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll);
-                baseGain.RoolColor.Color = myParent.ReflushColor;
+                baseGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (baseGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Yaw))
@@ -785,12 +785,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (attGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll))
             {
-                attGain.RoolColor.Color = myParent.NormalColor;
+                attGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 attGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll);
-                attGain.RoolColor.Color = myParent.ReflushColor;
+                attGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (attGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Yaw))
@@ -815,12 +815,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stabGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll))
             {
-                stabGain.RoolColor.Color = myParent.NormalColor;
+                stabGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stabGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll);
-                stabGain.RoolColor.Color = myParent.ReflushColor;
+                stabGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (stabGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Yaw))
@@ -855,12 +855,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stickGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll))
             {
-                stickGain.RoolColor.Color = myParent.NormalColor;
+                stickGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stickGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll);
-                stickGain.RoolColor.Color = myParent.ReflushColor;
+                stickGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (rotateGain.Pitch == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Pitch))
@@ -875,12 +875,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (rotateGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll))
             {
-                rotateGain.RoolColor.Color = myParent.NormalColor;
+                rotateGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 rotateGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll);
-                rotateGain.RoolColor.Color = myParent.ReflushColor;
+                rotateGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (rotateGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Yaw))
@@ -905,12 +905,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (velGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll))
             {
-                velGain.RoolColor.Color = myParent.NormalColor;
+                velGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 velGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll);
-                velGain.RoolColor.Color = myParent.ReflushColor;
+                velGain.RollColor.Color = myParent.ReflushColor;
             }
             if (velGain.Vert == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Vert))
             {
@@ -934,12 +934,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (lpGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll))
             {
-                lpGain.RoolColor.Color = myParent.NormalColor;
+                lpGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 lpGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll);
-                lpGain.RoolColor.Color = myParent.ReflushColor;
+                lpGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (lpGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Yaw))
@@ -1439,12 +1439,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (baseGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll))
             {
-                baseGain.RoolColor.Color = myParent.NormalColor;
+                baseGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 baseGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll);
-                baseGain.RoolColor.Color = myParent.NormalColor;
+                baseGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (baseGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Yaw))
@@ -1479,12 +1479,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (attGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll))
             {
-                attGain.RoolColor.Color = myParent.NormalColor;
+                attGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 attGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll);
-                attGain.RoolColor.Color = myParent.NormalColor;
+                attGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (attGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Yaw))
@@ -1509,12 +1509,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stabGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll))
             {
-                stabGain.RoolColor.Color = myParent.NormalColor;
+                stabGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stabGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll);
-                stabGain.RoolColor.Color = myParent.NormalColor;
+                stabGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (stabGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Yaw))
@@ -1549,12 +1549,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stickGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll))
             {
-                stickGain.RoolColor.Color = myParent.NormalColor;
+                stickGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stickGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll);
-                stickGain.RoolColor.Color = myParent.NormalColor;
+                stickGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (rotateGain.Pitch == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Pitch))
@@ -1569,12 +1569,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (rotateGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll))
             {
-                rotateGain.RoolColor.Color = myParent.NormalColor;
+                rotateGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 rotateGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll);
-                rotateGain.RoolColor.Color = myParent.NormalColor;
+                rotateGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (rotateGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Yaw))
@@ -1599,12 +1599,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (velGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll))
             {
-                velGain.RoolColor.Color = myParent.NormalColor;
+                velGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 velGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll);
-                velGain.RoolColor.Color = myParent.NormalColor;
+                velGain.RollColor.Color = myParent.NormalColor;
             }
             if (velGain.Vert == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Vert))
             {
@@ -1628,12 +1628,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (lpGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll))
             {
-                lpGain.RoolColor.Color = myParent.NormalColor;
+                lpGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 lpGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll);
-                lpGain.RoolColor.Color = myParent.NormalColor;
+                lpGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (lpGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Yaw))

@@ -91,11 +91,10 @@ namespace UserInterface.View.Base
                 Path = new PropertyPath("Color"),
                 Mode = System.Windows.Data.BindingMode.TwoWay
             });
-            // The colour source for roll is the member spelled RoolColor, here and in the other
-            // gain groups. Attitude limits use RollColor instead.
+            // The colour source for roll is RollColor, here and in the other gain groups.
             StickGainR.SetBinding(System.Windows.Controls.TextBox.ForegroundProperty, new System.Windows.Data.Binding()
             {
-                Source = this.myParent.myParent.ForeGround.BasePage.StickGain.RoolColor,
+                Source = this.myParent.myParent.ForeGround.BasePage.StickGain.RollColor,
                 Path = new PropertyPath("Color"),
                 Mode = System.Windows.Data.BindingMode.TwoWay
             });
@@ -135,7 +134,7 @@ namespace UserInterface.View.Base
             });
             RotateGainR.SetBinding(System.Windows.Controls.TextBox.ForegroundProperty, new System.Windows.Data.Binding()
             {
-                Source = this.myParent.myParent.ForeGround.BasePage.RotateGain.RoolColor,
+                Source = this.myParent.myParent.ForeGround.BasePage.RotateGain.RollColor,
                 Path = new PropertyPath("Color"),
                 Mode = System.Windows.Data.BindingMode.TwoWay
             });
@@ -181,7 +180,7 @@ namespace UserInterface.View.Base
             });
             VelGainR.SetBinding(System.Windows.Controls.TextBox.ForegroundProperty, new System.Windows.Data.Binding()
             {
-                Source = this.myParent.myParent.ForeGround.BasePage.VelGain.RoolColor,
+                Source = this.myParent.myParent.ForeGround.BasePage.VelGain.RollColor,
                 Path = new PropertyPath("Color"),
                 Mode = System.Windows.Data.BindingMode.TwoWay
             });
@@ -234,7 +233,7 @@ namespace UserInterface.View.Base
             });
             LpGainR.SetBinding(System.Windows.Controls.TextBox.ForegroundProperty, new System.Windows.Data.Binding()
             {
-                Source = this.myParent.myParent.ForeGround.BasePage.LpGain.RoolColor,
+                Source = this.myParent.myParent.ForeGround.BasePage.LpGain.RollColor,
                 Path = new PropertyPath("Color"),
                 Mode = System.Windows.Data.BindingMode.TwoWay
             });

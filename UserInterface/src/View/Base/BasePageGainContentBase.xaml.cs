@@ -31,14 +31,14 @@ namespace UserInterface.View.Base
         {
             var page = myParent.myParent.ForeGround.BasePage;
             bind(BaseGainP, page.BaseGain, "Pitch", page.BaseGain.PitchColor);
-            bind(BaseGainR, page.BaseGain, "Roll", page.BaseGain.RoolColor);
+            bind(BaseGainR, page.BaseGain, "Roll", page.BaseGain.RollColor);
             bind(BaseGainY, page.BaseGain, "Yaw", page.BaseGain.YawColor);
             bind(BaseGainV, page.BaseGain, "Vert", page.BaseGain.VertColor);
             bind(AttGainP, page.AttGain, "Pitch", page.AttGain.PitchColor);
-            bind(AttGainR, page.AttGain, "Roll", page.AttGain.RoolColor);
+            bind(AttGainR, page.AttGain, "Roll", page.AttGain.RollColor);
             bind(AttGainY, page.AttGain, "Yaw", page.AttGain.YawColor);
             bind(StabGainP, page.StabGain, "Pitch", page.StabGain.PitchColor);
-            bind(StabGainR, page.StabGain, "Roll", page.StabGain.RoolColor);
+            bind(StabGainR, page.StabGain, "Roll", page.StabGain.RollColor);
             bind(StabGainY, page.StabGain, "Yaw", page.StabGain.YawColor);
             bind(StabGainV, page.StabGain, "Vert", page.StabGain.VertColor);
         }

@@ -21,7 +21,7 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
         /// </summary>
         public bool mask = false;
         public EditColor PitchColor = new EditColor();
-        public EditColor RoolColor = new EditColor();
+        public EditColor RollColor = new EditColor();
         public EditColor YawColor = new EditColor();
         public EditColor VertColor = new EditColor();
         public event PropertyChangedEventHandler PropertyChanged;
@@ -69,7 +69,7 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
                     NotifyPropertyChange("Roll");
                     if (!mask)
                     {
-                        RoolColor.Color = BaseData.LoadingColor;
+                        RollColor.Color = BaseData.LoadingColor;
                         BaseData.UpdateDataAPU1();
                         BaseData.BaseApu1ReflushTimerRestart();
                     }
