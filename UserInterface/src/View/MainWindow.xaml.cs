@@ -331,8 +331,8 @@ namespace UserInterface.View
 
             // Copies the current back data into the page so it shows values received before it was
             // opened. Change events only cover later updates.
-            ForeGround.BasePage.SysthronicImu(client.BackData);
-            ForeGround.BasePage.SysthronicApu1(client.BackData);
+            ForeGround.BasePage.SyncImu(client.BackData);
+            ForeGround.BasePage.SyncApu1(client.BackData);
             // Every page except firmware sends the same AdvSele mode.
             StyleChange((int)ConfigData.Arryments.SeleType.AdvSele);
             APU_IMU_LED_Show();
@@ -345,8 +345,8 @@ namespace UserInterface.View
 
             this.contentFrame.Navigate(advPage);
 
-            ForeGround.AdvancePage.SysthronicApu2(client.BackData);
-            ForeGround.AdvancePage.SysthronicImu(client.BackData);
+            ForeGround.AdvancePage.SyncApu2(client.BackData);
+            ForeGround.AdvancePage.SyncImu(client.BackData);
 
             StyleChange((int)ConfigData.Arryments.SeleType.AdvSele);
             APU_IMU_LED_Show();

@@ -181,7 +181,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面数据同步方法,数据转移显示,不需要其中以红色方式显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicApu2(BackgroundData backdata)
+        public void SyncApu2(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -406,7 +406,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面数据同步方法,数据转移显示,其中变化的值以红色方式显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicApu2PurP(BackgroundData backdata)
+        public void SyncApu2PurP(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -423,7 +423,7 @@ namespace UserInterface.Modle.ForeGround
             {
                 this.splash.SplashSpeed = Convert.ToString(backdata.Apu2.Splash.SplashSpeed);
                 // Only this method uses ReflushColor. A value that differs from what is shown is
-                // replaced and highlighted. SysthronicApu2 or a later sync with the same value
+                // replaced and highlighted. SyncApu2 or a later sync with the same value
                 // clears the highlight.
                 this.splash.SplashSpeedColor.Color = this.myParent.ReflushColor;
             }//仰起速度速度严重报警值 OK
@@ -568,7 +568,7 @@ namespace UserInterface.Modle.ForeGround
             this.Eng.Rpm = backdata.Apu2.Eng.Rpm;
             //能手4副翼
             this.Sercali.Ch1.Mid = backdata.Apu2.SerCali.Ch1.Mid;
-            // Channels are copied into the existing objects just as in SysthronicApu2, with no
+            // Channels are copied into the existing objects just as in SyncApu2, with no
             // highlight.
             this.Sercali.Ch1.Max = backdata.Apu2.SerCali.Ch1.Max;
             this.Sercali.Ch1.Min = backdata.Apu2.SerCali.Ch1.Min;
@@ -627,7 +627,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面IMU数据同步方法,数据转移显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicImu(BackgroundData backdata)
+        public void SyncImu(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -642,7 +642,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面IMU数据同步方法,数据转移显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicImuPurP(BackgroundData backdata)
+        public void SyncImuPurP(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -663,7 +663,7 @@ namespace UserInterface.Modle.ForeGround
             //启动电调状态
             switch (e.Splash.BumpEleState)
             {
-                // This handler writes outside the mask brackets, unlike the Systhronic methods. It
+                // This handler writes outside the mask brackets, unlike the Sync methods. It
                 // sets display texts, plus the state reset in the default branch; the calibration
                 // voltage is stored under the voltage item's mask, so it sends nothing.
                 case STATE_START:

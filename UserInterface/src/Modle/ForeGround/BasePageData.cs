@@ -255,7 +255,7 @@ namespace UserInterface.Modle.ForeGround
         }
 
         /// <summary>
-        /// Sets the mask flag on every page item at once. Each Systhronic method sets it to true
+        /// Sets the mask flag on every page item at once. Each Sync method sets it to true
         /// before its batch of updates and back to false at the end. A new page item added to this
         /// class must also be added here, or it stays outside that bracket. The engine test item is
         /// not in this list.
@@ -485,7 +485,7 @@ namespace UserInterface.Modle.ForeGround
         /// is shown is replaced and marked with ReflushColor; an unchanged value is set back to
         /// NormalColor, so only values changed by this read stay highlighted.
         /// </summary>
-        public void SysthronicImuPurP(BackgroundData backdata)
+        public void SyncImuPurP(BackgroundData backdata)
         {
             openAllMask(true);
             // The GUID is stored even though nothing here compares it; the getter exposes it to
@@ -608,10 +608,10 @@ namespace UserInterface.Modle.ForeGround
         }
 
         /// <summary>
-        /// Same copy as SysthronicImuPurP, but every field ends up with NormalColor whether it
+        /// Same copy as SyncImuPurP, but every field ends up with NormalColor whether it
         /// changed or not, so this one clears all highlights.
         /// </summary>
-        public void SysthronicImu(BackgroundData backdata)
+        public void SyncImu(BackgroundData backdata)
         {
             openAllMask(true);
             imuGUID = backdata.Imu.Guid;
@@ -729,7 +729,7 @@ namespace UserInterface.Modle.ForeGround
         /// Values that differ from what is shown are replaced and marked with ReflushColor;
         /// unchanged ones go back to NormalColor.
         /// </summary>
-        public void SysthronicApu1PurP(BackgroundData backdata)
+        public void SyncApu1PurP(BackgroundData backdata)
         {
             openAllMask(true);
             apu1GUID = backdata.Apu1.Guid;
@@ -1063,7 +1063,7 @@ namespace UserInterface.Modle.ForeGround
             channel12.Min = backdata.Apu1.Rc.CH12.Min;
 
             // Every case, including default, stores the same value, so any sub type is accepted
-            // and stored. This method writes SubTypeP, while SysthronicApu1 writes SubType.
+            // and stored. This method writes SubTypeP, while SyncApu1 writes SubType.
             switch (backdata.Apu1.Type.subDroneType)
             {
                 case 0x80: droneType.SubTypeP = backdata.Apu1.Type.subDroneType; break;
@@ -1420,10 +1420,10 @@ namespace UserInterface.Modle.ForeGround
         }
 
         /// <summary>
-        /// Same copy as SysthronicApu1PurP, but every field ends up with NormalColor, and the sub
+        /// Same copy as SyncApu1PurP, but every field ends up with NormalColor, and the sub
         /// type goes to SubType instead of SubTypeP.
         /// </summary>
-        public void SysthronicApu1(BackgroundData backdata)
+        public void SyncApu1(BackgroundData backdata)
         {
             openAllMask(true);
             apu1GUID = backdata.Apu1.Guid;
@@ -1777,7 +1777,7 @@ namespace UserInterface.Modle.ForeGround
             }
 
             engineTest.EngineTestState = backdata.Apu1.Type.EngineTestState;
-            // As in SysthronicApu1PurP, the motor mixing is read only for sub type 0x09.
+            // As in SyncApu1PurP, the motor mixing is read only for sub type 0x09.
             if (backdata.Apu1.Type.subDroneType == 0x09)
             {
                 if (planeCustonData.M1.MP == Convert.ToString(backdata.Apu1.Type.UserDefinedData.m1.Pitch))

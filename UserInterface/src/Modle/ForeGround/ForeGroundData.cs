@@ -169,7 +169,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicApu1PurP(parent.getBackgroundData());
+                            BasePage.SyncApu1PurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -207,7 +207,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicImuPurP(parent.getBackgroundData());
+                            BasePage.SyncImuPurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });
@@ -240,7 +240,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicApu1(parent.getBackgroundData());
+                            BasePage.SyncApu1(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });
@@ -271,7 +271,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicImu(parent.getBackgroundData());
+                            BasePage.SyncImu(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });
@@ -302,7 +302,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicApu2PurP(parent.getBackgroundData());
+                            AdvancePage.SyncApu2PurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -334,7 +334,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicImuPurP(parent.getBackgroundData());
+                            AdvancePage.SyncImuPurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -366,7 +366,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicApu2(parent.getBackgroundData());
+                            AdvancePage.SyncApu2(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -398,7 +398,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicImu(parent.getBackgroundData());
+                            AdvancePage.SyncImu(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });

@@ -48,7 +48,7 @@ namespace UserInterface.View.Advance
             // Each handler refreshes data before showing its frames. The SelectedIndex values must
             // match the tab order in the XAML: faming 0, protect 1, engine 2, power 3, follow 4,
             // limit 5, recommended 6.
-            myParent.ForeGround.AdvancePage.SysthronicApu2(myParent.getBackgroundData());
+            myParent.ForeGround.AdvancePage.SyncApu2(myParent.getBackgroundData());
             // The tab is already the selected one, so this does not raise Selected again.
             myTab.SelectedIndex = 0;
             famingHitFrame.Navigate(FamingHit);
@@ -62,7 +62,7 @@ namespace UserInterface.View.Advance
         /// <param name="e"></param>
         public void Protect_Checked(object sender, System.Windows.RoutedEventArgs e)
         {
-            myParent.ForeGround.AdvancePage.SysthronicApu2(myParent.getBackgroundData());
+            myParent.ForeGround.AdvancePage.SyncApu2(myParent.getBackgroundData());
             myTab.SelectedIndex = 1;
             protectHitFrame.Navigate(ProtectHit);
             protectContentFrame.Navigate(this.mainProtect);
@@ -74,7 +74,7 @@ namespace UserInterface.View.Advance
         /// <param name="e"></param>
         public void Limit_Checked(object sender, System.Windows.RoutedEventArgs e)
         {
-            myParent.ForeGround.AdvancePage.SysthronicApu2(myParent.getBackgroundData());
+            myParent.ForeGround.AdvancePage.SyncApu2(myParent.getBackgroundData());
             myTab.SelectedIndex = 5;
             limitHitFrame.Navigate(LimitHit);
             limitContentFrame.Navigate(this.mainLimit);
@@ -86,7 +86,7 @@ namespace UserInterface.View.Advance
         /// <param name="e"></param>
         public void Power_Checked(object sender, System.Windows.RoutedEventArgs e)
         {
-            myParent.ForeGround.AdvancePage.SysthronicApu2(myParent.getBackgroundData());
+            myParent.ForeGround.AdvancePage.SyncApu2(myParent.getBackgroundData());
             myTab.SelectedIndex = 3;
             powerHitFrame.Navigate(this.PowerHit);
             powerContentFrame.Navigate(this.mainPower);
@@ -98,9 +98,9 @@ namespace UserInterface.View.Advance
         /// <param name="e"></param>
         public void Folow_Checked(object sender, System.Windows.RoutedEventArgs e)
         {
-            myParent.ForeGround.AdvancePage.SysthronicApu2(myParent.getBackgroundData());
+            myParent.ForeGround.AdvancePage.SyncApu2(myParent.getBackgroundData());
             // This tab also refreshes the IMU data.
-            myParent.ForeGround.AdvancePage.SysthronicImu(myParent.getBackgroundData());
+            myParent.ForeGround.AdvancePage.SyncImu(myParent.getBackgroundData());
             myTab.SelectedIndex = 4;
             folowHitFrame.Navigate(this.FolowHit);
             folowContentFrame.Navigate(this.mainFolow);
@@ -112,7 +112,7 @@ namespace UserInterface.View.Advance
         /// <param name="e"></param>
         public void Engine_Checked(object sender, System.Windows.RoutedEventArgs e)
         {
-            myParent.ForeGround.AdvancePage.SysthronicApu2(myParent.getBackgroundData());
+            myParent.ForeGround.AdvancePage.SyncApu2(myParent.getBackgroundData());
             myTab.SelectedIndex = 2;
             engineHitFrame.Navigate(this.EngineHit);
             engineContentFrame.Navigate(this.mainEngine);

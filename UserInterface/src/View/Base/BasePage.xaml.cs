@@ -73,7 +73,7 @@ namespace UserInterface.View.Base
         /// </summary>
         public void Plane_Checked(object sender, RoutedEventArgs e)
         {
-            myParent.ForeGround.BasePage.SysthronicApu1(myParent.getBackgroundData());
+            myParent.ForeGround.BasePage.SyncApu1(myParent.getBackgroundData());
             myTable.SelectedIndex = 0;
             planeHitFrame.Navigate(hit1);
             planeContentFrame.Navigate(mainPlane);
@@ -81,14 +81,14 @@ namespace UserInterface.View.Base
         }
         public void Fix_Checked(object sender, RoutedEventArgs e)
         {
-            myParent.ForeGround.BasePage.SysthronicImu(myParent.getBackgroundData());
+            myParent.ForeGround.BasePage.SyncImu(myParent.getBackgroundData());
             myTable.SelectedIndex = 1;
             fixHitFrame.Navigate(fixHit);
             fixContentFrame.Navigate(mainFix);
         }
         public void GainBase_Checked(object sender, RoutedEventArgs e)
         {
-            myParent.ForeGround.BasePage.SysthronicApu1(myParent.getBackgroundData());
+            myParent.ForeGround.BasePage.SyncApu1(myParent.getBackgroundData());
             myTable.SelectedIndex = 2;
             gainHitFrame.Navigate(SensibilidadeHit);
             gainContentFrame.Navigate(mainGainBase);
@@ -96,7 +96,7 @@ namespace UserInterface.View.Base
         }
         public void GainAdv_Checked(object sender, RoutedEventArgs e)
         {
-            myParent.ForeGround.BasePage.SysthronicApu1(myParent.getBackgroundData());
+            myParent.ForeGround.BasePage.SyncApu1(myParent.getBackgroundData());
             // Setting the index may select the Gain tab and run GainBase_Checked. Navigating
             // afterwards keeps the advanced pages as the final content.
             myTable.SelectedIndex = 2;
@@ -109,7 +109,7 @@ namespace UserInterface.View.Base
         }
         public void Control_Checked(object sender, RoutedEventArgs e)
         {
-            myParent.ForeGround.BasePage.SysthronicApu1(myParent.getBackgroundData());
+            myParent.ForeGround.BasePage.SyncApu1(myParent.getBackgroundData());
             myTable.SelectedIndex = 3;
             controlHitFrame.Navigate(ControlHit);
             controlContentFrame.Navigate(mainControlAdv);
@@ -117,7 +117,7 @@ namespace UserInterface.View.Base
 
         public void Magnetic_Checked(object sender, RoutedEventArgs e)
         {
-            myParent.ForeGround.BasePage.SysthronicImu(myParent.getBackgroundData());
+            myParent.ForeGround.BasePage.SyncImu(myParent.getBackgroundData());
             myTable.SelectedIndex = 4;
             MagneticHitFrame.Navigate(MagneticHit);
             MagneticContentFrame.Navigate(mainMagnetic);
@@ -125,7 +125,7 @@ namespace UserInterface.View.Base
 
         public void PlaneCustom_Checked(object sender, RoutedEventArgs e)
         {
-            myParent.ForeGround.BasePage.SysthronicApu1(myParent.getBackgroundData());
+            myParent.ForeGround.BasePage.SyncApu1(myParent.getBackgroundData());
             // Navigating after the index change leaves the custom pair, not the default Plane
             // pair, in both frames.
             myTable.SelectedIndex = 0;

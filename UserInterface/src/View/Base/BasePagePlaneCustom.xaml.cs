@@ -595,10 +595,10 @@ namespace UserInterface.View.Base
         /// </summary>
         private void BackPlaneType_Click(object sender, RoutedEventArgs e)
         {
-            // getBackgroundData is evaluated first, and its result is passed to SysthronicApu1 on
+            // getBackgroundData is evaluated first, and its result is passed to SyncApu1 on
             // the shared BasePage. Because the text bindings are two-way, the shared objects
             // already hold the values typed on this page when this call runs.
-            myParent.myParent.ForeGround.BasePage.SysthronicApu1(myParent.myParent.getBackgroundData());
+            myParent.myParent.ForeGround.BasePage.SyncApu1(myParent.myParent.getBackgroundData());
             // Index 0 is the first tab of the parent's tab control. This is where the frame type
             // is chosen.
             myParent.myTable.SelectedIndex = 0;
