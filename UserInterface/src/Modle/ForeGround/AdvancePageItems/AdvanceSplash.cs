@@ -20,7 +20,7 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
         public event EventHandler<EventArgs> FlowmeterSeleChanged
         {
             // Explicit accessors over a private delegate; the handlers added here are raised from
-            // the FlowmeterTpye setter.
+            // the FlowmeterType setter.
             add
             {
                 this.flowmeterSeleChanged += value;
@@ -118,9 +118,9 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
         private string pumpEleButtonShow = "开始标定";
 
         /// <summary>
-        /// The flowmeterTpye.
+        /// The flowmeterType.
         /// </summary>
-        private short flowmeterTpye = 4125;
+        private short flowmeterType = 4125;
 
         /// <summary>
         /// The flowmeterSele.
@@ -402,20 +402,20 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
         }
 
         /// <summary>
-        /// Gets or sets the FlowmeterTpye.
+        /// Gets or sets the FlowmeterType.
         /// </summary>
-        public short FlowmeterTpye
+        public short FlowmeterType
         {
             get
             {
-                return this.flowmeterTpye;
+                return this.flowmeterType;
             }
 
             set
             {
                 // There is no equality check, so every assignment raises FlowmeterSeleChanged and,
                 // unless masked, resends, even when the value is unchanged.
-                this.flowmeterTpye = value;
+                this.flowmeterType = value;
                 int i = 2080;
                 // 2080 maps to selection 0 and 4125 to selection 1. Any other value is stored but
                 // leaves FlowmeterSele as it was.
@@ -461,19 +461,19 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
             {
                 if (this.flowmeterSele != value)
                 {
-                    // The field is written before FlowmeterTpye, so the nested call back here
+                    // The field is written before FlowmeterType, so the nested call back here
                     // finds an equal value and stops. Selecting 1 stores 4125 as the type, fires
                     // FlowmeterSeleChanged and, unless masked, sends the settings.
                     this.flowmeterSele = value;
-                    // Values other than 0 and 1 are stored without touching FlowmeterTpye.
+                    // Values other than 0 and 1 are stored without touching FlowmeterType.
                     if (value == 0)
                     {
-                        this.FlowmeterTpye = 2080;
+                        this.FlowmeterType = 2080;
                     }
 
                     if (value == 1)
                     {
-                        this.FlowmeterTpye = 4125;
+                        this.FlowmeterType = 4125;
                     }
 
                     this.NotifyPropertyChange("FlowmeterSele");
