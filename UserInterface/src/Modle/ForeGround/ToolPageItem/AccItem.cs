@@ -29,9 +29,9 @@ namespace UserInterface.Modle.ForeGround.ToolPageItem
     private string myAccZ = "0";
 
     /// <summary>
-    /// The AccMord.
+    /// The accMode.
     /// </summary>
-    private string myAccMord = "0";
+    private string myAccMode = "0";
 
     /// <summary>
     /// The accable.
@@ -113,14 +113,13 @@ namespace UserInterface.Modle.ForeGround.ToolPageItem
         {
             get
             {
-                return this.myAccMord;
+                return this.myAccMode;
             }
 
             set
             {
-                this.myAccMord = value;
-                // The notified name is AccMode, which matches the property rather than the
-                // myAccMord field.
+                this.myAccMode = value;
+                // The notified name is AccMode, the name of the property.
                 this.NotifyPropertyChange("AccMode");
             }
         }
