@@ -88,7 +88,7 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
         public EditColor VelMaxRowColor = new EditColor();
 
         /// <summary>
-        /// The flowmeterBool.
+        /// The flowmeter.
         /// </summary>
         private bool flowmeter = false;
 

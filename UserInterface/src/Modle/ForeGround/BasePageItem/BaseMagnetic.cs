@@ -275,7 +275,7 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
         /// The NotifyPropertyChange.
         /// </summary>
         /// <param name="proper">
-        /// The Propertit;
+        /// The property name.
         /// </param>
         private void NotifyPropertyChange(string proper)
         {

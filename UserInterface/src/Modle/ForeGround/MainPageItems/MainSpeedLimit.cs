@@ -90,7 +90,7 @@ namespace UserInterface.Modle.ForeGround.MainPageItems
         /// The NotifyPropertyChange.
         /// </summary>
         /// <param name="proper">
-        /// The Propertit;
+        /// The property name.
         /// </param>
         private void NotifyPropertyChange(string proper)
         {

@@ -39,7 +39,7 @@ namespace UserInterface.Modle.ForeGround.ToolPageItem
     private byte accable = 1;
 
     /// <summary>
-    /// The myAccAbleLED.
+    /// The accAbleLED.
     /// </summary>
     private LedItems accAbleLED = new LedItems();
 
@@ -144,7 +144,7 @@ namespace UserInterface.Modle.ForeGround.ToolPageItem
         }
 
         /// <summary>
-        /// Gets the myAccAbleLED.
+        /// Gets the AccAbleLED.
         /// </summary>
         public LedItems AccAbleLED
         {
@@ -163,7 +163,7 @@ namespace UserInterface.Modle.ForeGround.ToolPageItem
         /// The NotifyPropertyChange.
         /// </summary>
         /// <param name="proper">
-        /// The Propertit;
+        /// The property name.
         /// </param>
         private void NotifyPropertyChange(string proper)
         {
