@@ -136,9 +136,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         if (AdvancePageData._instance == null)
                         {
-                            AdvancePageData instance = AdvancePageData._instance;
-                            instance = new AdvancePageData();
-                            AdvancePageData._instance = instance;
+                            AdvancePageData._instance = new AdvancePageData();
                             // Action and parent are taken only from the first call. Every later
                             // call returns the existing instance and ignores its arguments.
                             AdvancePageData._instance.action = action;

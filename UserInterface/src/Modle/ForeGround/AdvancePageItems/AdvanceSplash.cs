@@ -416,10 +416,9 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
                 // There is no equality check, so every assignment raises FlowmeterSeleChanged and,
                 // unless masked, resends, even when the value is unchanged.
                 this.flowmeterType = value;
-                int i = 2080;
                 // 2080 maps to selection 0 and 4125 to selection 1. Any other value is stored but
                 // leaves FlowmeterSele as it was.
-                if (value == i)
+                if (value == 2080)
                 {
                     this.FlowmeterSele = 0;
                     if (this.flowmeterSeleChanged != null)
@@ -428,8 +427,7 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
                     }
                 }
 
-                int j = 4125;
-                if (value == j)
+                if (value == 4125)
                 {
                     this.FlowmeterSele = 1;
                 }
