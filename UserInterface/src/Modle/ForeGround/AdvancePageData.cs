@@ -314,11 +314,11 @@ namespace UserInterface.Modle.ForeGround
             //飞控电源开关
             this.volate.Volate = backdata.Apu2.Volate.VolateState;
             //校准后电压值
-            this.volate.CaiafterVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiafterVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //飞控原始电压值
-            this.volate.CurVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f));
+            this.volate.CurVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f);
             //飞控校准电压值
-            this.volate.CaiVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiVolate = Convert.ToString(((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //LED警告 OK
             this.volate.LEDWarn = backdata.Apu2.Volate.LEDWarning;
             //激光断开增益值
@@ -535,11 +535,11 @@ namespace UserInterface.Modle.ForeGround
             //飞控电源开关
             this.volate.Volate = backdata.Apu2.Volate.VolateState;
             //校准后电压值
-            this.volate.CaiafterVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiafterVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //飞控原始电压值
-            this.volate.CurVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f));
+            this.volate.CurVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f);
             //飞控校准电压值
-            this.volate.CaiVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiVolate = Convert.ToString(((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //LED警告 OK
             this.volate.LEDWarn = backdata.Apu2.Volate.LEDWarning;
             //激光断开增益值
@@ -716,7 +716,7 @@ namespace UserInterface.Modle.ForeGround
             this.volate.CaiVolate = Convert.ToString(((float)e.Volate.CaiVolate) / 100);
             this.volate.mask = false;
             //校准后的电压值
-            this.volate.CaiafterVolate = Convert.ToString((float)(((float)e.Volate.Volate) / 100f + ((float)e.Volate.CaiVolate) / 100f));
+            this.volate.CaiafterVolate = Convert.ToString(((float)e.Volate.Volate) / 100f + ((float)e.Volate.CaiVolate) / 100f);
             //ELE电调设置值 UI
             switch (e.Ele.EleCaiState)
             {
