@@ -704,7 +704,7 @@ namespace UserInterface.Modle.ForeGround
                         // Any value outside 0 to 6 is shown as a failure. The bound pump state is
                         // set back to 0, the start state, so the button again offers a fresh
                         // calibration.
-                        this.splash.PumpEleState = 0;
+                        this.splash.PumpEleState = STATE_START;
                         break;
                         
                     }
@@ -759,7 +759,7 @@ namespace UserInterface.Modle.ForeGround
                         this.ele.ElECailLabShow = "电调校准失败";
                         // As with the pump controller, an unknown state is shown as a failure and
                         // the bound state is reset to 0.
-                        this.ele.ELECailState = 0;
+                        this.ele.ELECailState = STATE_START;
                         break;
 
                     }

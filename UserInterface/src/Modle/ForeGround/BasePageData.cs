@@ -454,8 +454,8 @@ namespace UserInterface.Modle.ForeGround
                     case 0x01: magnetic.CaliStateProcess = 1; magnetic.MagneticHit = "水平校准开始阶段"; magnetic.MagneticButton = "校准中..."; break;
                     case 0x02: magnetic.CaliStateProcess = 2; magnetic.MagneticHit = "水平校准备中..."; magnetic.MagneticButton = "校准中..."; break;
                     case 0x03: magnetic.CaliStateProcess = 3; magnetic.MagneticHit = "水平校准中..."; magnetic.MagneticButton = "校准中..."; break;
-                    case 0x06: magnetic.CaliStateProcess = 4; magnetic.MagneticHit = "水平校准完成"; magnetic.MagneticButton = "开始校准"; break;
-                    case 0x07: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "水平校准失败"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_DONE: magnetic.CaliStateProcess = 4; magnetic.MagneticHit = "水平校准完成"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_FAIL: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "水平校准失败"; magnetic.MagneticButton = "开始校准"; break;
                     // An unknown state only clears the hint; the step number and the button label
                     // keep their last values.
                     default: magnetic.MagneticHit = ""; break;
@@ -473,8 +473,8 @@ namespace UserInterface.Modle.ForeGround
                     case 0x03: magnetic.CaliStateProcess = 3; magnetic.MagneticHit = "三轴水平校准中..."; magnetic.MagneticButton = "校准中..."; break;
                     case 0x04: magnetic.CaliStateProcess = 4; magnetic.MagneticHit = "三轴垂直校准准备中..."; magnetic.MagneticButton = "校准中..."; break;
                     case 0x05: magnetic.CaliStateProcess = 5; magnetic.MagneticHit = "三轴垂直校准中..."; magnetic.MagneticButton = "校准中..."; break;
-                    case 0x06: magnetic.CaliStateProcess = 6; magnetic.MagneticHit = "校准完成"; magnetic.MagneticButton = "开始校准"; break;
-                    case 0x07: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "三轴校准失败"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_DONE: magnetic.CaliStateProcess = 6; magnetic.MagneticHit = "校准完成"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_FAIL: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "三轴校准失败"; magnetic.MagneticButton = "开始校准"; break;
                     default: magnetic.MagneticHit = ""; break;
                 }
             }
