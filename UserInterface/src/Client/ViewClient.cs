@@ -77,7 +77,7 @@ namespace UserInterface.Client
         }
         /// <summary>
         /// Both gates start as Timeout, so APU and IMU requests are dropped until the matching
-        /// FixedReady event arrives. They are ints so Interlocked.Exchange can set them.
+        /// READY event arrives. They are ints so Interlocked.Exchange can set them.
         /// </summary>
         private int apuState = (int)APUState.Timeout;
         private int imuState = (int)APUState.Timeout;
@@ -197,7 +197,7 @@ namespace UserInterface.Client
                 case ProxyEventType.Type.EVENT_ASSISTANT_APU1:
                     {
                         // APU data is ignored while the gate is Timeout, so stored values stay
-                        // unchanged until APU1FixedReady.
+                        // unchanged until EVENT_ASSISTANT_APU_READY.
                         if (apuState == (int)APUState.Ready)
                         {
                             this.backData.Apu1 = (DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant.QuarofenAssistantApu1)DroneDataLibary.General.GeneralSerial.Reserialize(myProxy.getAttribute(new ProxyDataType(ProxyDataType.Type.DATA_ASSISTANT_APU1)));
@@ -215,7 +215,7 @@ namespace UserInterface.Client
                 case ProxyEventType.Type.EVENT_DISCONNECT:
                     {
                         // Disconnect clears both shown states but leaves apuState and imuState
-                        // unchanged; only the FixedReady and FixedTimout events move those gates.
+                        // unchanged; only the READY and TIMEOUT events move those gates.
                         this.connectState.ApuState = new UserInterface.Modle.BackGround.StateEventArgs(false);
                         this.connectState.ImuState = new UserInterface.Modle.BackGround.StateEventArgs(false);
                         break;
@@ -240,8 +240,8 @@ namespace UserInterface.Client
                     }
                 case ProxyEventType.Type.EVENT_ASSISTANT_IMU_READY:
                     {
-                        // Unlike APU1FixedReady, this does not set ImuState; the IMU shows as
-                        // connected only when the next IMUUpdate arrives.
+                        // Unlike EVENT_ASSISTANT_APU_READY, this does not set ImuState; the IMU shows
+                        // as connected only when the next EVENT_ASSISTANT_IMU arrives.
                         Interlocked.Exchange(ref imuState, (int)APUState.Ready);
                         break;
                     }
@@ -302,8 +302,8 @@ namespace UserInterface.Client
                             WaitCallback wa = new WaitCallback((b)=>{
                                 this.myParent.Dispatcher.Invoke(new Action(() =>
                                 {
-                                    // Completing APU1 restarts the first-refresh timers of both
-                                    // the base APU1 view and the advanced APU2 view.
+                                    // The first APU heartbeat restarts the first-refresh timers of
+                                    // both the base APU1 view and the advanced APU2 view.
                                     this.myParent.ForeGround.BaseApu1FristReflushTimerRestart();
                                     this.myParent.ForeGround.AdvanceApu2FristReflushTimerRestart();
                                 }));
@@ -320,8 +320,8 @@ namespace UserInterface.Client
                            WaitCallback wa = new WaitCallback((b)=>{
                                 this.myParent.Dispatcher.Invoke(new Action(() =>
                                 {
-                                    // Completing APU2 restarts the IMU first-refresh timers on
-                                    // both the base and advanced pages.
+                                    // The first IMU heartbeat restarts the IMU first-refresh timers
+                                    // on both the base and advanced pages.
                                     this.myParent.ForeGround.BaseImuFristReflushTimerRestart();
                                     this.myParent.ForeGround.AdvanceImuFristReflushTimerRestart();
                                 }));
