@@ -165,7 +165,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -203,7 +203,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -236,7 +236,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -267,7 +267,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -298,7 +298,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -330,7 +330,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -362,7 +362,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -394,7 +394,7 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
@@ -865,8 +865,8 @@ namespace UserInterface.Modle.ForeGround
                 // ParamDataAPU1 and is handed to the action supplied at creation.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(apu1);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP1, paramdatas);
-                action.excuteAction(ation);
+                ProxyAction proxyAction = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP1, paramdatas);
+                action.excuteAction(proxyAction);
             }
             catch
             {
@@ -1072,8 +1072,8 @@ namespace UserInterface.Modle.ForeGround
                 // base page message.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(apu2);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP2, paramdatas);
-                action.excuteAction(ation);
+                ProxyAction proxyAction = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP2, paramdatas);
+                action.excuteAction(proxyAction);
             }
             catch
             {
@@ -1182,8 +1182,8 @@ namespace UserInterface.Modle.ForeGround
                 // This message is tagged ParamDataIMU and sent through the same action.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(imu);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_IMU_UP, paramdatas);
-                action.excuteAction(ation);
+                ProxyAction proxyAction = new ProxyAction(ProxyActionType.Type.ACTION_IMU_UP, paramdatas);
+                action.excuteAction(proxyAction);
             }
             catch
             {
