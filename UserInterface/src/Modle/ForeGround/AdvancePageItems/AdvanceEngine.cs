@@ -15,7 +15,7 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
         /// timer restart.
         /// </summary>
         public bool mask = false;
-        private bool EngainValueL1 = true, EngainValueL2 = false, EngainValueL3 = false, EngainValueL4 = false, EngainValueL5 = false;
+        private bool engineStateL1 = true, engineStateL2 = false, engineStateL3 = false, engineStateL4 = false, engineStateL5 = false;
         /// <summary>
         /// Starts at 0 while the level-1 flag starts true, so the first assignment of 1 still
         /// passes the change check.
@@ -108,12 +108,12 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
         /// </summary>
         public bool EngineStateL1
         {
-            get { return EngainValueL1; }
+            get { return engineStateL1; }
             set
             {
-                if (EngainValueL1 != value)
+                if (engineStateL1 != value)
                 {
-                    EngainValueL1 = value;
+                    engineStateL1 = value;
                     NotifyPropertyChange("EngineStateL1");
                     if (value)
                     {
@@ -125,12 +125,12 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
 
         public bool EngineStateL2
         {
-            get { return EngainValueL2; }
+            get { return engineStateL2; }
             set
             {
-                if (EngainValueL2 != value)
+                if (engineStateL2 != value)
                 {
-                    EngainValueL2 = value;
+                    engineStateL2 = value;
                     NotifyPropertyChange("EngineStateL2");
                     if (value)
                     {
@@ -142,12 +142,12 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
 
         public bool EngineStateL3
         {
-            get { return EngainValueL3; }
+            get { return engineStateL3; }
             set
             {
-                if (EngainValueL3 != value)
+                if (engineStateL3 != value)
                 {
-                    EngainValueL3 = value;
+                    engineStateL3 = value;
                     NotifyPropertyChange("EngineStateL3");
                     if (value)
                     {
@@ -159,12 +159,12 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
 
         public bool EngineStateL4
         {
-            get { return EngainValueL4; }
+            get { return engineStateL4; }
             set
             {
-                if (EngainValueL4 != value)
+                if (engineStateL4 != value)
                 {
-                    EngainValueL4 = value;
+                    engineStateL4 = value;
                     NotifyPropertyChange("EngineStateL4");
                     if (value)
                     {
@@ -176,12 +176,12 @@ namespace UserInterface.Modle.ForeGround.AdvancePageItems
 
         public bool EngineStateL5
         {
-            get { return EngainValueL5; }
+            get { return engineStateL5; }
             set
             {
-                if (EngainValueL5 != value)
+                if (engineStateL5 != value)
                 {
-                    EngainValueL5 = value;
+                    engineStateL5 = value;
                     NotifyPropertyChange("EngineStateL5");
                     if (value)
                     {
