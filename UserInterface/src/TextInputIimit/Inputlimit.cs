@@ -174,8 +174,8 @@ namespace UserInterface.TextInputIimit
                     }
                     // Parsing uses the current culture. A parse failure lands in the empty catch,
                     // so the colour stays as it was.
-                    double temp = Convert.ToDouble(Textbox.Text);
-                    if(temp<min||temp>max)
+                    double value = Convert.ToDouble(Textbox.Text);
+                    if(value<min||value>max)
                             Textbox.Foreground = OutOfRangeColor;
                     else
                         Textbox.Foreground = NormalColor;
@@ -214,8 +214,8 @@ namespace UserInterface.TextInputIimit
                         //数字格式化
                         Textbox.Text = "0." + Textbox.Text.Substring(1, Textbox.Text.Length - 1);
                     }
-                    double temp = Convert.ToDouble(Textbox.Text);
-                    if (temp < min || temp > max)
+                    double value = Convert.ToDouble(Textbox.Text);
+                    if (value < min || value > max)
                         Textbox.Foreground = OutOfRangeColor;
                     else
                         Textbox.Foreground = NormalColor;
@@ -275,8 +275,8 @@ namespace UserInterface.TextInputIimit
                         Textbox.Foreground = OutOfRangeColor;
                         return;
                     }
-                    double temp;
-                    if (!double.TryParse(Textbox.Text, out temp) || temp < min || temp > max)
+                    double value;
+                    if (!double.TryParse(Textbox.Text, out value) || value < min || value > max)
                         Textbox.Foreground = OutOfRangeColor;
                     else
                         Textbox.Foreground = NormalColor;
