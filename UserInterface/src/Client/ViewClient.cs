@@ -361,7 +361,7 @@ namespace UserInterface.Client
                                     // unchanged.
                                     if (myParent.CommLinkType == 1)
                                     {
-                                        this.myParent.Port.Foreground = System.Windows.Media.Brushes.Blue; ;
+                                        this.myParent.Port.Foreground = System.Windows.Media.Brushes.Blue;
                                         this.myParent.TCPCon.Foreground =System.Windows.Media.Brushes.Black;
                                         this.myParent.TCPCon.Content = "WIFI";
                                     }
