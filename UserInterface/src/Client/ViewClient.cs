@@ -299,7 +299,7 @@ namespace UserInterface.Client
                         {
                             // Queuing to the thread pool keeps the synchronous Dispatcher.Invoke
                             // from blocking the thread that raised the event.
-                            WaitCallback wa = new WaitCallback((b)=>{
+                            WaitCallback callback = new WaitCallback((b)=>{
                                 this.myParent.Dispatcher.Invoke(new Action(() =>
                                 {
                                     // The first APU heartbeat restarts the first-refresh timers of
@@ -308,7 +308,7 @@ namespace UserInterface.Client
                                     this.myParent.ForeGround.AdvanceApu2FristReflushTimerRestart();
                                 }));
                             });
-                            System.Threading.ThreadPool.QueueUserWorkItem(wa);
+                            System.Threading.ThreadPool.QueueUserWorkItem(callback);
                         }
                         catch { }
                         break;
@@ -317,7 +317,7 @@ namespace UserInterface.Client
                     {
                         try
                         {
-                           WaitCallback wa = new WaitCallback((b)=>{
+                           WaitCallback callback = new WaitCallback((b)=>{
                                 this.myParent.Dispatcher.Invoke(new Action(() =>
                                 {
                                     // The first IMU heartbeat restarts the IMU first-refresh timers
@@ -326,7 +326,7 @@ namespace UserInterface.Client
                                     this.myParent.ForeGround.AdvanceImuFristReflushTimerRestart();
                                 }));
                             });
-                            System.Threading.ThreadPool.QueueUserWorkItem(wa);
+                            System.Threading.ThreadPool.QueueUserWorkItem(callback);
                         }
                         catch { }
                         break;
@@ -335,7 +335,7 @@ namespace UserInterface.Client
                     {
                         try
                         {
-                            WaitCallback wa = new WaitCallback((b) =>
+                            WaitCallback callback = new WaitCallback((b) =>
                             {
                                 this.myParent.Dispatcher.Invoke(new Action(() =>
                                 {
@@ -343,7 +343,7 @@ namespace UserInterface.Client
                                     this.myParent.TCPCon.Content ="重连WIFI";
                                 }));
                             });
-                            System.Threading.ThreadPool.QueueUserWorkItem(wa);
+                            System.Threading.ThreadPool.QueueUserWorkItem(callback);
                         }
                         catch { }
                         break;
@@ -352,7 +352,7 @@ namespace UserInterface.Client
                     {
                         try
                         {
-                            WaitCallback wa = new WaitCallback((b) =>
+                            WaitCallback callback = new WaitCallback((b) =>
                             {
                                 this.myParent.Dispatcher.Invoke(new Action(() =>
                                 {
@@ -373,7 +373,7 @@ namespace UserInterface.Client
                                     }
                                 }));
                             });
-                            System.Threading.ThreadPool.QueueUserWorkItem(wa);
+                            System.Threading.ThreadPool.QueueUserWorkItem(callback);
                         }
                         catch { }
                         break;
