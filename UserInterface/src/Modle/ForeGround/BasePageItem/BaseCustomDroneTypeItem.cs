@@ -6,21 +6,21 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
 {
     /// <summary>
     /// View model for one custom mixing row. It holds four text values, each with its own
-    /// EditColor, and forwards edits to ForeGroundData unless p.mask is set.
+    /// EditColor, and forwards edits to ForeGroundData unless parent.mask is set.
     /// </summary>
     public class BaseCustomDroneTypeItem : INotifyPropertyChanged
     {
-        private BaseCustomDroneTypeData p;
+        private BaseCustomDroneTypeData parent;
         private ForeGroundData BaseData;
 
         /// <summary>
-        /// Neither argument is checked. Every setter reads p.mask, so a null p throws on the first
+        /// Neither argument is checked. Every setter reads parent.mask, so a null parent throws on the first
         /// assignment to any value.
         /// </summary>
-        public BaseCustomDroneTypeItem(ForeGroundData b,BaseCustomDroneTypeData p)
+        public BaseCustomDroneTypeItem(ForeGroundData b,BaseCustomDroneTypeData parent)
         {
             this.BaseData = b;
-            this.p = p;
+            this.parent = parent;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -59,10 +59,10 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
                     this.NotifyPropertyChange("MP");
                 }
                 // This block runs even when the value did not change, so assigning the same text
-                // again still resends and restarts the timer. While p.mask is set, only the stored
+                // again still resends and restarts the timer. While parent.mask is set, only the stored
                 // value and its notification change; nothing is sent and the colour is left as it
                 // was.
-                if (!this.p.mask)
+                if (!this.parent.mask)
                 {
                     // The field is switched to the loading colour first, then APU1 data is updated
                     // and the refresh timer restarted, in that order.
@@ -85,7 +85,7 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
                     this.mR = value;
                     this.NotifyPropertyChange("MR");
                 }
-                if (!this.p.mask)
+                if (!this.parent.mask)
                 {
                     this.MRColor.Color = this.BaseData.LoadingColor;
                     this.BaseData.UpdateDataAPU1();
@@ -106,7 +106,7 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
                     this.mT = value;
                     this.NotifyPropertyChange("MT");
                 }
-                if (!this.p.mask)
+                if (!this.parent.mask)
                 {
                     this.MTColor.Color = this.BaseData.LoadingColor;
                     this.BaseData.UpdateDataAPU1();
@@ -127,7 +127,7 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
                     this.mY = value;
                     this.NotifyPropertyChange("MY");
                 }
-                if (!this.p.mask)
+                if (!this.parent.mask)
                 {
                     this.MYColor.Color = this.BaseData.LoadingColor;
                     this.BaseData.UpdateDataAPU1();
