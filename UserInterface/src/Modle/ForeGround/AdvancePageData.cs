@@ -136,9 +136,7 @@ namespace UserInterface.Modle.ForeGround
                     {
                         if (AdvancePageData._instance == null)
                         {
-                            AdvancePageData instance = AdvancePageData._instance;
-                            instance = new AdvancePageData();
-                            AdvancePageData._instance = instance;
+                            AdvancePageData._instance = new AdvancePageData();
                             // Action and parent are taken only from the first call. Every later
                             // call returns the existing instance and ignores its arguments.
                             AdvancePageData._instance.action = action;
@@ -181,7 +179,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面数据同步方法,数据转移显示,不需要其中以红色方式显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicApu2(BackgroundData backdata)
+        public void SyncApu2(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -236,7 +234,7 @@ namespace UserInterface.Modle.ForeGround
             //电调标定状态
             this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.BumpEleState);
             //流量计类型 
-            this.splash.FlowmeterTpye = backdata.Apu2.Splash.FloweterTpye;
+            this.splash.FlowmeterType = backdata.Apu2.Splash.FloweterTpye;
             //悬停保护状态
             this.protect.ProtectState = backdata.Apu2.Protect.ProtectTimeState;
             //悬停保护高度值
@@ -316,11 +314,11 @@ namespace UserInterface.Modle.ForeGround
             //飞控电源开关
             this.volate.Volate = backdata.Apu2.Volate.VolateState;
             //校准后电压值
-            this.volate.CaiafterVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiafterVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //飞控原始电压值
-            this.volate.CurVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f));
+            this.volate.CurVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f);
             //飞控校准电压值
-            this.volate.CaiVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiVolate = Convert.ToString(((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //LED警告 OK
             this.volate.LEDWarn = backdata.Apu2.Volate.LEDWarning;
             //激光断开增益值
@@ -406,7 +404,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面数据同步方法,数据转移显示,其中变化的值以红色方式显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicApu2PurP(BackgroundData backdata)
+        public void SyncApu2PurP(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -423,7 +421,7 @@ namespace UserInterface.Modle.ForeGround
             {
                 this.splash.SplashSpeed = Convert.ToString(backdata.Apu2.Splash.SplashSpeed);
                 // Only this method uses ReflushColor. A value that differs from what is shown is
-                // replaced and highlighted. SysthronicApu2 or a later sync with the same value
+                // replaced and highlighted. SyncApu2 or a later sync with the same value
                 // clears the highlight.
                 this.splash.SplashSpeedColor.Color = this.myParent.ReflushColor;
             }//仰起速度速度严重报警值 OK
@@ -462,7 +460,7 @@ namespace UserInterface.Modle.ForeGround
             //电调标定状态
             this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.BumpEleState);
             //流量计类型 
-            this.splash.FlowmeterTpye = backdata.Apu2.Splash.FloweterTpye;
+            this.splash.FlowmeterType = backdata.Apu2.Splash.FloweterTpye;
             //悬停保护状态
             this.protect.ProtectState = backdata.Apu2.Protect.ProtectTimeState;
             //悬停保护高度值
@@ -537,11 +535,11 @@ namespace UserInterface.Modle.ForeGround
             //飞控电源开关
             this.volate.Volate = backdata.Apu2.Volate.VolateState;
             //校准后电压值
-            this.volate.CaiafterVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiafterVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f + ((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //飞控原始电压值
-            this.volate.CurVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.Volate) / 100f));
+            this.volate.CurVolate = Convert.ToString(((float)backdata.Apu2.Volate.Volate) / 100f);
             //飞控校准电压值
-            this.volate.CaiVolate = Convert.ToString((float)(((float)backdata.Apu2.Volate.CaiVolate) / 100f));
+            this.volate.CaiVolate = Convert.ToString(((float)backdata.Apu2.Volate.CaiVolate) / 100f);
             //LED警告 OK
             this.volate.LEDWarn = backdata.Apu2.Volate.LEDWarning;
             //激光断开增益值
@@ -568,7 +566,7 @@ namespace UserInterface.Modle.ForeGround
             this.Eng.Rpm = backdata.Apu2.Eng.Rpm;
             //能手4副翼
             this.Sercali.Ch1.Mid = backdata.Apu2.SerCali.Ch1.Mid;
-            // Channels are copied into the existing objects just as in SysthronicApu2, with no
+            // Channels are copied into the existing objects just as in SyncApu2, with no
             // highlight.
             this.Sercali.Ch1.Max = backdata.Apu2.SerCali.Ch1.Max;
             this.Sercali.Ch1.Min = backdata.Apu2.SerCali.Ch1.Min;
@@ -627,7 +625,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面IMU数据同步方法,数据转移显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicImu(BackgroundData backdata)
+        public void SyncImu(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -642,7 +640,7 @@ namespace UserInterface.Modle.ForeGround
         /// 界面IMU数据同步方法,数据转移显示
         /// </summary>
         /// <param name="backdata"></param>
-        public void SysthronicImuPurP(BackgroundData backdata)
+        public void SyncImuPurP(BackgroundData backdata)
         {
             //开启所有子类的mask标志
             this.openAllMask(true);
@@ -663,7 +661,7 @@ namespace UserInterface.Modle.ForeGround
             //启动电调状态
             switch (e.Splash.BumpEleState)
             {
-                // This handler writes outside the mask brackets, unlike the Systhronic methods. It
+                // This handler writes outside the mask brackets, unlike the Sync methods. It
                 // sets display texts, plus the state reset in the default branch; the calibration
                 // voltage is stored under the voltage item's mask, so it sends nothing.
                 case STATE_START:
@@ -706,7 +704,7 @@ namespace UserInterface.Modle.ForeGround
                         // Any value outside 0 to 6 is shown as a failure. The bound pump state is
                         // set back to 0, the start state, so the button again offers a fresh
                         // calibration.
-                        this.splash.PumpEleState = 0;
+                        this.splash.PumpEleState = STATE_START;
                         break;
                         
                     }
@@ -718,7 +716,7 @@ namespace UserInterface.Modle.ForeGround
             this.volate.CaiVolate = Convert.ToString(((float)e.Volate.CaiVolate) / 100);
             this.volate.mask = false;
             //校准后的电压值
-            this.volate.CaiafterVolate = Convert.ToString((float)(((float)e.Volate.Volate) / 100f + ((float)e.Volate.CaiVolate) / 100f));
+            this.volate.CaiafterVolate = Convert.ToString(((float)e.Volate.Volate) / 100f + ((float)e.Volate.CaiVolate) / 100f);
             //ELE电调设置值 UI
             switch (e.Ele.EleCaiState)
             {
@@ -761,7 +759,7 @@ namespace UserInterface.Modle.ForeGround
                         this.ele.ElECailLabShow = "电调校准失败";
                         // As with the pump controller, an unknown state is shown as a failure and
                         // the bound state is reset to 0.
-                        this.ele.ELECailState = 0;
+                        this.ele.ELECailState = STATE_START;
                         break;
 
                     }

@@ -255,7 +255,7 @@ namespace UserInterface.Modle.ForeGround
         }
 
         /// <summary>
-        /// Sets the mask flag on every page item at once. Each Systhronic method sets it to true
+        /// Sets the mask flag on every page item at once. Each Sync method sets it to true
         /// before its batch of updates and back to false at the end. A new page item added to this
         /// class must also be added here, or it stays outside that bracket. The engine test item is
         /// not in this list.
@@ -454,8 +454,8 @@ namespace UserInterface.Modle.ForeGround
                     case 0x01: magnetic.CaliStateProcess = 1; magnetic.MagneticHit = "水平校准开始阶段"; magnetic.MagneticButton = "校准中..."; break;
                     case 0x02: magnetic.CaliStateProcess = 2; magnetic.MagneticHit = "水平校准备中..."; magnetic.MagneticButton = "校准中..."; break;
                     case 0x03: magnetic.CaliStateProcess = 3; magnetic.MagneticHit = "水平校准中..."; magnetic.MagneticButton = "校准中..."; break;
-                    case 0x06: magnetic.CaliStateProcess = 4; magnetic.MagneticHit = "水平校准完成"; magnetic.MagneticButton = "开始校准"; break;
-                    case 0x07: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "水平校准失败"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_DONE: magnetic.CaliStateProcess = 4; magnetic.MagneticHit = "水平校准完成"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_FAIL: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "水平校准失败"; magnetic.MagneticButton = "开始校准"; break;
                     // An unknown state only clears the hint; the step number and the button label
                     // keep their last values.
                     default: magnetic.MagneticHit = ""; break;
@@ -473,8 +473,8 @@ namespace UserInterface.Modle.ForeGround
                     case 0x03: magnetic.CaliStateProcess = 3; magnetic.MagneticHit = "三轴水平校准中..."; magnetic.MagneticButton = "校准中..."; break;
                     case 0x04: magnetic.CaliStateProcess = 4; magnetic.MagneticHit = "三轴垂直校准准备中..."; magnetic.MagneticButton = "校准中..."; break;
                     case 0x05: magnetic.CaliStateProcess = 5; magnetic.MagneticHit = "三轴垂直校准中..."; magnetic.MagneticButton = "校准中..."; break;
-                    case 0x06: magnetic.CaliStateProcess = 6; magnetic.MagneticHit = "校准完成"; magnetic.MagneticButton = "开始校准"; break;
-                    case 0x07: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "三轴校准失败"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_DONE: magnetic.CaliStateProcess = 6; magnetic.MagneticHit = "校准完成"; magnetic.MagneticButton = "开始校准"; break;
+                    case MagState.MAG_CMD_FAIL: magnetic.CaliStateProcess = 0; magnetic.MagneticHit = "三轴校准失败"; magnetic.MagneticButton = "开始校准"; break;
                     default: magnetic.MagneticHit = ""; break;
                 }
             }
@@ -485,7 +485,7 @@ namespace UserInterface.Modle.ForeGround
         /// is shown is replaced and marked with ReflushColor; an unchanged value is set back to
         /// NormalColor, so only values changed by this read stay highlighted.
         /// </summary>
-        public void SysthronicImuPurP(BackgroundData backdata)
+        public void SyncImuPurP(BackgroundData backdata)
         {
             openAllMask(true);
             // The GUID is stored even though nothing here compares it; the getter exposes it to
@@ -608,10 +608,10 @@ namespace UserInterface.Modle.ForeGround
         }
 
         /// <summary>
-        /// Same copy as SysthronicImuPurP, but every field ends up with NormalColor whether it
+        /// Same copy as SyncImuPurP, but every field ends up with NormalColor whether it
         /// changed or not, so this one clears all highlights.
         /// </summary>
-        public void SysthronicImu(BackgroundData backdata)
+        public void SyncImu(BackgroundData backdata)
         {
             openAllMask(true);
             imuGUID = backdata.Imu.Guid;
@@ -729,7 +729,7 @@ namespace UserInterface.Modle.ForeGround
         /// Values that differ from what is shown are replaced and marked with ReflushColor;
         /// unchanged ones go back to NormalColor.
         /// </summary>
-        public void SysthronicApu1PurP(BackgroundData backdata)
+        public void SyncApu1PurP(BackgroundData backdata)
         {
             openAllMask(true);
             apu1GUID = backdata.Apu1.Guid;
@@ -745,12 +745,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (baseGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll))
             {
-                baseGain.RoolColor.Color = myParent.NormalColor;
+                baseGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 baseGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll);
-                baseGain.RoolColor.Color = myParent.ReflushColor;
+                baseGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (baseGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Yaw))
@@ -785,12 +785,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (attGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll))
             {
-                attGain.RoolColor.Color = myParent.NormalColor;
+                attGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 attGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll);
-                attGain.RoolColor.Color = myParent.ReflushColor;
+                attGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (attGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Yaw))
@@ -815,12 +815,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stabGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll))
             {
-                stabGain.RoolColor.Color = myParent.NormalColor;
+                stabGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stabGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll);
-                stabGain.RoolColor.Color = myParent.ReflushColor;
+                stabGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (stabGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Yaw))
@@ -855,12 +855,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stickGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll))
             {
-                stickGain.RoolColor.Color = myParent.NormalColor;
+                stickGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stickGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll);
-                stickGain.RoolColor.Color = myParent.ReflushColor;
+                stickGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (rotateGain.Pitch == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Pitch))
@@ -875,12 +875,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (rotateGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll))
             {
-                rotateGain.RoolColor.Color = myParent.NormalColor;
+                rotateGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 rotateGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll);
-                rotateGain.RoolColor.Color = myParent.ReflushColor;
+                rotateGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (rotateGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Yaw))
@@ -905,12 +905,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (velGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll))
             {
-                velGain.RoolColor.Color = myParent.NormalColor;
+                velGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 velGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll);
-                velGain.RoolColor.Color = myParent.ReflushColor;
+                velGain.RollColor.Color = myParent.ReflushColor;
             }
             if (velGain.Vert == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Vert))
             {
@@ -934,12 +934,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (lpGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll))
             {
-                lpGain.RoolColor.Color = myParent.NormalColor;
+                lpGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 lpGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll);
-                lpGain.RoolColor.Color = myParent.ReflushColor;
+                lpGain.RollColor.Color = myParent.ReflushColor;
             }
 
             if (lpGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Yaw))
@@ -1063,7 +1063,7 @@ namespace UserInterface.Modle.ForeGround
             channel12.Min = backdata.Apu1.Rc.CH12.Min;
 
             // Every case, including default, stores the same value, so any sub type is accepted
-            // and stored. This method writes SubTypeP, while SysthronicApu1 writes SubType.
+            // and stored. This method writes SubTypeP, while SyncApu1 writes SubType.
             switch (backdata.Apu1.Type.subDroneType)
             {
                 case 0x80: droneType.SubTypeP = backdata.Apu1.Type.subDroneType; break;
@@ -1420,10 +1420,10 @@ namespace UserInterface.Modle.ForeGround
         }
 
         /// <summary>
-        /// Same copy as SysthronicApu1PurP, but every field ends up with NormalColor, and the sub
+        /// Same copy as SyncApu1PurP, but every field ends up with NormalColor, and the sub
         /// type goes to SubType instead of SubTypeP.
         /// </summary>
-        public void SysthronicApu1(BackgroundData backdata)
+        public void SyncApu1(BackgroundData backdata)
         {
             openAllMask(true);
             apu1GUID = backdata.Apu1.Guid;
@@ -1439,12 +1439,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (baseGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll))
             {
-                baseGain.RoolColor.Color = myParent.NormalColor;
+                baseGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 baseGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Roll);
-                baseGain.RoolColor.Color = myParent.NormalColor;
+                baseGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (baseGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Base.Yaw))
@@ -1479,12 +1479,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (attGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll))
             {
-                attGain.RoolColor.Color = myParent.NormalColor;
+                attGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 attGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Roll);
-                attGain.RoolColor.Color = myParent.NormalColor;
+                attGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (attGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Att.Yaw))
@@ -1509,12 +1509,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stabGain.Roll == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll))
             {
-                stabGain.RoolColor.Color = myParent.NormalColor;
+                stabGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stabGain.Roll = Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Roll);
-                stabGain.RoolColor.Color = myParent.NormalColor;
+                stabGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (stabGain.Yaw == Convert.ToString(backdata.Apu1.Gain.foundationGainData.Stab.Yaw))
@@ -1549,12 +1549,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (stickGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll))
             {
-                stickGain.RoolColor.Color = myParent.NormalColor;
+                stickGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 stickGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Stick.Roll);
-                stickGain.RoolColor.Color = myParent.NormalColor;
+                stickGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (rotateGain.Pitch == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Pitch))
@@ -1569,12 +1569,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (rotateGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll))
             {
-                rotateGain.RoolColor.Color = myParent.NormalColor;
+                rotateGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 rotateGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Roll);
-                rotateGain.RoolColor.Color = myParent.NormalColor;
+                rotateGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (rotateGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Rotate.Yaw))
@@ -1599,12 +1599,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (velGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll))
             {
-                velGain.RoolColor.Color = myParent.NormalColor;
+                velGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 velGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Roll);
-                velGain.RoolColor.Color = myParent.NormalColor;
+                velGain.RollColor.Color = myParent.NormalColor;
             }
             if (velGain.Vert == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Vel.Vert))
             {
@@ -1628,12 +1628,12 @@ namespace UserInterface.Modle.ForeGround
 
             if (lpGain.Roll == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll))
             {
-                lpGain.RoolColor.Color = myParent.NormalColor;
+                lpGain.RollColor.Color = myParent.NormalColor;
             }
             else
             {
                 lpGain.Roll = Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Roll);
-                lpGain.RoolColor.Color = myParent.NormalColor;
+                lpGain.RollColor.Color = myParent.NormalColor;
             }
 
             if (lpGain.Yaw == Convert.ToString(backdata.Apu1.Gain.advancesGainData.Lp.Yaw))
@@ -1777,7 +1777,7 @@ namespace UserInterface.Modle.ForeGround
             }
 
             engineTest.EngineTestState = backdata.Apu1.Type.EngineTestState;
-            // As in SysthronicApu1PurP, the motor mixing is read only for sub type 0x09.
+            // As in SyncApu1PurP, the motor mixing is read only for sub type 0x09.
             if (backdata.Apu1.Type.subDroneType == 0x09)
             {
                 if (planeCustonData.M1.MP == Convert.ToString(backdata.Apu1.Type.UserDefinedData.m1.Pitch))

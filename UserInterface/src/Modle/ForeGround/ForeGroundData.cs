@@ -165,11 +165,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicApu1PurP(parent.getBackgroundData());
+                            BasePage.SyncApu1PurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -203,11 +203,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicImuPurP(parent.getBackgroundData());
+                            BasePage.SyncImuPurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });
@@ -236,11 +236,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicApu1(parent.getBackgroundData());
+                            BasePage.SyncApu1(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });
@@ -267,11 +267,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 System.Threading.ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            BasePage.SysthronicImu(parent.getBackgroundData());
+                            BasePage.SyncImu(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });
@@ -298,11 +298,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicApu2PurP(parent.getBackgroundData());
+                            AdvancePage.SyncApu2PurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -330,11 +330,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicImuPurP(parent.getBackgroundData());
+                            AdvancePage.SyncImuPurP(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -362,11 +362,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicApu2(parent.getBackgroundData());
+                            AdvancePage.SyncApu2(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
 
@@ -394,11 +394,11 @@ namespace UserInterface.Modle.ForeGround
             try
             {
                 ThreadPool.QueueUserWorkItem(
-                    delegate(object ojb)
+                    delegate(object state)
                     {
                         parent.Dispatcher.Invoke(new Action(() =>
                         {
-                            AdvancePage.SysthronicImu(parent.getBackgroundData());
+                            AdvancePage.SyncImu(parent.getBackgroundData());
                             Thread.Sleep(100);
                         }));
                     });
@@ -865,8 +865,8 @@ namespace UserInterface.Modle.ForeGround
                 // ParamDataAPU1 and is handed to the action supplied at creation.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(apu1);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP1, paramdatas);
-                action.excuteAction(ation);
+                ProxyAction proxyAction = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP1, paramdatas);
+                action.excuteAction(proxyAction);
             }
             catch
             {
@@ -925,7 +925,7 @@ namespace UserInterface.Modle.ForeGround
                 // The flowmeter and pump settings are sent without a range check.
                 apu2.m_floweter = advancePageData.Splash.FlowSwitch;
                 apu2.m_pumpEleState = advancePageData.Splash.PumpEleState;
-                apu2.m_floweterTpye = advancePageData.Splash.FlowmeterTpye;
+                apu2.m_floweterTpye = advancePageData.Splash.FlowmeterType;
 
 
                 // The page flag is inverted before sending, so true goes out as 0 and false as 1.
@@ -1072,8 +1072,8 @@ namespace UserInterface.Modle.ForeGround
                 // base page message.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(apu2);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP2, paramdatas);
-                action.excuteAction(ation);
+                ProxyAction proxyAction = new ProxyAction(ProxyActionType.Type.ACTION_APU_UP2, paramdatas);
+                action.excuteAction(proxyAction);
             }
             catch
             {
@@ -1182,8 +1182,8 @@ namespace UserInterface.Modle.ForeGround
                 // This message is tagged ParamDataIMU and sent through the same action.
                 List<object> paramdatas = new List<object>();
                 paramdatas.Add(imu);
-                ProxyAction ation = new ProxyAction(ProxyActionType.Type.ACTION_IMU_UP, paramdatas);
-                action.excuteAction(ation);
+                ProxyAction proxyAction = new ProxyAction(ProxyActionType.Type.ACTION_IMU_UP, paramdatas);
+                action.excuteAction(proxyAction);
             }
             catch
             {
