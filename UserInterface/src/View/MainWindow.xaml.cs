@@ -154,32 +154,32 @@ namespace UserInterface.View
             {
 
                 Thread.Sleep(1000);
-                string[] PortNamesOld = SerialPort.GetPortNames();
-                if (PortNamesOld == null) continue;
+                string[] currentPortNames = SerialPort.GetPortNames();
+                if (currentPortNames == null) continue;
 
-                bool isSame = false;
-                // isSame is set to true when the list has changed, either in count or in the name
+                bool isChanged = false;
+                // isChanged is set when the polled list differs, either in count or in the name
                 // at any index. It is not set for the same names in a different order only if each
                 // index still matches. The lock keeps the UI thread from rebuilding the list
                 // during the comparison.
                 lock (portName)
-                if (PortNamesOld.Length != portName.Count)
+                if (currentPortNames.Length != portName.Count)
                 {
-                    isSame = true;
+                    isChanged = true;
                 }
 
                 else
                 {
-                    for (int i = 0; i != PortNamesOld.Length; i++)
+                    for (int i = 0; i != currentPortNames.Length; i++)
                     {
-                        if (!portName[i].Name.Equals(PortNamesOld[i]))
+                        if (!portName[i].Name.Equals(currentPortNames[i]))
                         {
-                            isSame = true;
+                            isChanged = true;
                             break;
                         }
                     }
                 }
-                if (isSame)
+                if (isChanged)
                 {
                     try
                     {
@@ -195,15 +195,15 @@ namespace UserInterface.View
                                     lock (portName)
                                     {
                                         portName.Clear();
-                                        for (int i = 0; i != PortNamesOld.Length; i++)
+                                        for (int i = 0; i != currentPortNames.Length; i++)
                                         {
-                                            portName.Add(new PortInfo(i, PortNamesOld[i]));
+                                            portName.Add(new PortInfo(i, currentPortNames[i]));
                                         }
                                     }
                                     Port.ItemsSource = portName;
                                     // Selecting the last port raises ComboBox_SelectionChanged, so
                                     // a port change triggers a connection to that port.
-                                    Port.SelectedIndex = PortNamesOld.Length - 1;
+                                    Port.SelectedIndex = currentPortNames.Length - 1;
                                 }
                             ));
                         }
