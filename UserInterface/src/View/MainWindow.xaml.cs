@@ -519,18 +519,15 @@ namespace UserInterface.View
                 case (int)ConfigData.Arryments.SeleType.AdvSele:
                     {
                         List<Object> advPages = new List<Object>();
-                        bool isAdv = true;
-                        advPages.Add(isAdv);
+                        advPages.Add(true);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_APU_HEARTBEAT, advPages));
 
                         List<Object> isIMUChecked = new List<Object>();
-                        bool pstate = true;
-                        isIMUChecked.Add(pstate);
+                        isIMUChecked.Add(true);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_IMU_HEARTBEAT, isIMUChecked));
 
                         List<Object> isFirmChecked = new List<Object>();
-                        bool fstate = false;
-                        isFirmChecked.Add(fstate);
+                        isFirmChecked.Add(false);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_ALLCONTROL, isFirmChecked));
                         // Records the last mode sent. It stays 0 until a mode has been sent.
                         this.PageSeleType = type;
@@ -539,18 +536,15 @@ namespace UserInterface.View
                 case (int)ConfigData.Arryments.SeleType.FrimSele:
                     {
                         List<Object> advPages = new List<Object>();
-                        bool isAdv = false;
-                        advPages.Add(isAdv);
+                        advPages.Add(false);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_APU_HEARTBEAT, advPages));
 
                         List<Object> isIMUChecked = new List<Object>();
-                        bool pstate = false;
-                        isIMUChecked.Add(pstate);
+                        isIMUChecked.Add(false);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_IMU_HEARTBEAT, isIMUChecked));
 
                         List<Object> isFirmChecked = new List<Object>();
-                        bool fstate = true;
-                        isFirmChecked.Add(fstate);
+                        isFirmChecked.Add(true);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_ALLCONTROL, isFirmChecked));
                         this.PageSeleType = type;
                         break;
