@@ -127,7 +127,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -143,7 +143,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 try
                                 {
-                                    FrimInfoData narInfo = (FrimInfoData)this.myUpdataFrimInfo[curNode];
+                                    FrimInfoData narInfo = this.myUpdataFrimInfo[curNode];
                                     narInfo.CurSoftName = CurSoftVersion;
                                     // This sleep runs on the UI thread while the lock is held, so
                                     // it blocks the page for 100 ms on every version report.
@@ -271,7 +271,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到了存储的位置
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -398,7 +398,7 @@ namespace UserInterface.View.FrimUpdate
                 {
                     for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                     {
-                        FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                        FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                         // 找到存储的节点
                         if (myInfo.NodeId.Equals(ToolNode))
@@ -475,7 +475,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -542,7 +542,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -614,7 +614,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -721,7 +721,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -741,7 +741,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -761,7 +761,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -781,7 +781,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -801,7 +801,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -821,7 +821,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -841,7 +841,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -861,7 +861,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -881,7 +881,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -901,7 +901,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -921,7 +921,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -941,7 +941,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -961,7 +961,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -981,7 +981,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -1034,7 +1034,7 @@ namespace UserInterface.View.FrimUpdate
                                 {
                                     for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                     {
-                                        FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                        FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                         // All rows are marked "准备升级" and reset to zero, not just a
                                         // selected one.
                                         myInfo.UpdataState = "准备升级";
