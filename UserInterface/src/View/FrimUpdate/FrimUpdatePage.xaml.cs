@@ -80,15 +80,13 @@ namespace UserInterface.View.FrimUpdate
         {
             // FindResource throws when the key cannot be found in the resources visible to this
             // page.
-            Style WindowButtonStyle = (Style)this.FindResource("ButtonStyle");
-            UpdataButton.Style = WindowButtonStyle;
+            UpdataButton.Style = (Style)this.FindResource("ButtonStyle");
         }
 
         // 设置按钮样式
         public void UpdataButtonStyle2()
         {
-            Style WindowButtonStyle = (Style)this.FindResource("ButtonStyle2");
-            UpdataButton.Style = WindowButtonStyle;
+            UpdataButton.Style = (Style)this.FindResource("ButtonStyle2");
         }
         #endregion
 
