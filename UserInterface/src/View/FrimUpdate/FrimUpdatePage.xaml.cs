@@ -141,8 +141,8 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 try
                                 {
-                                    FrimInfoData narInfo = this.myUpdataFrimInfo[curNode];
-                                    narInfo.CurSoftName = CurSoftVersion;
+                                    FrimInfoData nodeInfo = this.myUpdataFrimInfo[curNode];
+                                    nodeInfo.CurSoftName = CurSoftVersion;
                                     // This sleep runs on the UI thread while the lock is held, so
                                     // it blocks the page for 100 ms on every version report.
                                     System.Threading.Thread.Sleep(100);
@@ -333,7 +333,7 @@ namespace UserInterface.View.FrimUpdate
 
                                 // A new row starts with state "完成更新" and zero progress, so it
                                 // reads as idle until an update begins.
-                                FrimInfoData narVersionInfo = new FrimInfoData
+                                FrimInfoData newInfo = new FrimInfoData
                                 {
                                     NodeId = recvNodeType,
                                     FrimName = ToolNodeName,
@@ -344,14 +344,14 @@ namespace UserInterface.View.FrimUpdate
                                 };
                                 // Version choices made in the row's combo box are passed through
                                 // ImChange to ExcuteAction and on to the client.
-                                narVersionInfo.ImChange += new System.EventHandler<ProxyAction>(this.ExcuteAction);
+                                newInfo.ImChange += new System.EventHandler<ProxyAction>(this.ExcuteAction);
 
                                 // 插入节点
                                 try
                                 {
                                     // Insert can throw if the index ends up past the end; the row
                                     // is then dropped silently.
-                                    this.myUpdataFrimInfo.Insert(curNode, narVersionInfo);
+                                    this.myUpdataFrimInfo.Insert(curNode, newInfo);
                                 }
                                 catch
                                 {
@@ -362,9 +362,9 @@ namespace UserInterface.View.FrimUpdate
                                 // 更新这个地方的信息就行了
                                 try
                                 {
-                                    FrimInfoData narfirmInfo = this.myUpdataFrimInfo[curNode];
-                                    narfirmInfo.FrimName = ToolNodeName;
-                                    narfirmInfo.CurSoftName = ToolCurSoftName;
+                                    FrimInfoData nodeInfo = this.myUpdataFrimInfo[curNode];
+                                    nodeInfo.FrimName = ToolNodeName;
+                                    nodeInfo.CurSoftName = ToolCurSoftName;
                                 }
                                 catch
                                 {
