@@ -14,7 +14,7 @@ namespace UserInterface.View.Base
     /// </summary>
     public partial class BasePage : Page
     {
-        public BasePagePlaneHit hit1 = new BasePagePlaneHit();
+        public BasePagePlaneHit planeHit = new BasePagePlaneHit();
         private BasePageFixHit fixHit = new BasePageFixHit();
 
         private BasePageSensibilidadeHit SensibilidadeHit = new BasePageSensibilidadeHit();
@@ -31,10 +31,10 @@ namespace UserInterface.View.Base
         private BasePageMagneticContent mainMagnetic;
         private BasePagePlaneCustom mainPlaneCustom;
 
-        public BasePagePlaneHit Hit1
+        public BasePagePlaneHit PlaneHit
         {
-            get { return hit1; }
-            set { hit1 = value; }
+            get { return planeHit; }
+            set { planeHit = value; }
         }
 
         public BasePageFixHit FixHit
@@ -75,7 +75,7 @@ namespace UserInterface.View.Base
         {
             myParent.ForeGround.BasePage.SysthronicApu1(myParent.getBackgroundData());
             myTable.SelectedIndex = 0;
-            planeHitFrame.Navigate(hit1);
+            planeHitFrame.Navigate(planeHit);
             planeContentFrame.Navigate(mainPlane);
             
         }

@@ -252,7 +252,7 @@ namespace UserInterface.View.Base
 
         /// <summary>
         /// Hovering a layout button switches the parent to its first tab and shows that layout's
-        /// preview in planeHitFrame. Leaving the button puts back the parent's default Hit1 page.
+        /// preview in planeHitFrame. Leaving the button puts back the parent's PlaneHit page.
         /// </summary>
         private void Type0_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
@@ -266,7 +266,7 @@ namespace UserInterface.View.Base
         private void Type0_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type1_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -277,7 +277,7 @@ namespace UserInterface.View.Base
         private void Type1_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type2_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -288,7 +288,7 @@ namespace UserInterface.View.Base
         private void Type2_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type3_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -299,7 +299,7 @@ namespace UserInterface.View.Base
         private void Type3_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type4_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -310,7 +310,7 @@ namespace UserInterface.View.Base
         private void Type4_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type5_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -321,7 +321,7 @@ namespace UserInterface.View.Base
         private void Type5_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type6_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -332,7 +332,7 @@ namespace UserInterface.View.Base
         private void Type6_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type7_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -343,7 +343,7 @@ namespace UserInterface.View.Base
         private void Type7_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void Type8_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -354,7 +354,7 @@ namespace UserInterface.View.Base
         private void Type8_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
 
         private void TypeCuston_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
@@ -365,7 +365,7 @@ namespace UserInterface.View.Base
         private void TypeCuston_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             myParent.myTable.SelectedIndex = 0;
-            myParent.planeHitFrame.Navigate(myParent.Hit1);
+            myParent.planeHitFrame.Navigate(myParent.PlaneHit);
         }
         private void TypeCuston_Checked(object sender, RoutedEventArgs e)
         {

@@ -604,7 +604,7 @@ namespace UserInterface.View.Base
             myParent.myTable.SelectedIndex = 0;
             // The hint frame and the content frame are navigated separately, so both must be set
             // to return fully to frame selection.
-            myParent.planeHitFrame.Navigate(myParent.hit1);
+            myParent.planeHitFrame.Navigate(myParent.planeHit);
             myParent.planeContentFrame.Navigate(myParent.mainPlane);
         }
 
