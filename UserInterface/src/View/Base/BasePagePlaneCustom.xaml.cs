@@ -56,7 +56,7 @@ namespace UserInterface.View.Base
         /// Brush fields are created by field initializers, so they exist before either constructor
         /// body runs.
         /// </summary>
-        SolidColorBrush blackBrush = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
+        SolidColorBrush whiteBrush = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
 
         /// <summary>
         /// 初始化textbox输入状态
