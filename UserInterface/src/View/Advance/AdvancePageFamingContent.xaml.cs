@@ -203,7 +203,7 @@ namespace UserInterface.View.Advance
 
         /// <summary>
         /// One Inputlimit instance serves all four boxes, and its OutOfRangeColor is also the
-        /// colour that XXX compares by reference.
+        /// colour that RecolorByRange compares by reference.
         /// </summary>
         private UserInterface.TextInputIimit.Inputlimit AdvancePageFamingTextbox = new UserInterface.TextInputIimit.Inputlimit();
         private void splashSpeed_TextChanged(object sender, TextChangedEventArgs e)
@@ -235,11 +235,11 @@ namespace UserInterface.View.Advance
                 temp = Convert.ToSingle(VelMaxColum.Text);
                 if (temp > 10)
                 {
-                    XXX(VelMaxRow, 10, 1);
+                    RecolorByRange(VelMaxRow, 10, 1);
                 }
                 else
                 {
-                    XXX(VelMaxRow, temp, 1);
+                    RecolorByRange(VelMaxRow, temp, 1);
                 }
 
             }
@@ -269,11 +269,11 @@ namespace UserInterface.View.Advance
                  temp = Convert.ToSingle(VelMaxRow.Text);
                 if (temp > 1)
                 {
-                    XXX(VelMaxColum, 15, temp);
+                    RecolorByRange(VelMaxColum, 15, temp);
                 }
                 else
                 {
-                    XXX(VelMaxColum, 15, 1);
+                    RecolorByRange(VelMaxColum, 15, 1);
                 }
             }
             catch
@@ -286,7 +286,7 @@ namespace UserInterface.View.Advance
         /// OutOfRangeColor. A value back in range is restored to LoadingColor only if it is
         /// currently painted with the out-of-range brush, so other colours are kept.
         /// </summary>
-        private void XXX(TextBox Textbox,double max,double min)
+        private void RecolorByRange(TextBox Textbox,double max,double min)
         {
             double demo = Convert.ToDouble(Textbox.Text);
             if (demo < min || demo > max)
