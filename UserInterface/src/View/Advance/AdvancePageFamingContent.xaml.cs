@@ -220,10 +220,10 @@ namespace UserInterface.View.Advance
         {
             try
             {
-                float temp = Convert.ToSingle(VelMaxRow.Text);
-                if (temp > 1)
+                float bound = Convert.ToSingle(VelMaxRow.Text);
+                if (bound > 1)
                 {
-                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxColum, 15, temp);
+                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxColum, 15, bound);
                 }
                 else
                 {
@@ -232,14 +232,14 @@ namespace UserInterface.View.Advance
                 // After filtering, the row box is rechecked against the new column value, capped
                 // at 10. Example: column 12 checks row against 1 to 10, while column 6 checks it
                 // against 1 to 6.
-                temp = Convert.ToSingle(VelMaxColum.Text);
-                if (temp > 10)
+                bound = Convert.ToSingle(VelMaxColum.Text);
+                if (bound > 10)
                 {
                     RecolorByRange(VelMaxRow, 10, 1);
                 }
                 else
                 {
-                    RecolorByRange(VelMaxRow, temp, 1);
+                    RecolorByRange(VelMaxRow, bound, 1);
                 }
 
             }
@@ -257,19 +257,19 @@ namespace UserInterface.View.Advance
           
             try
             {
-                float temp = Convert.ToSingle(VelMaxColum.Text);
-                if (temp > 10)
+                float bound = Convert.ToSingle(VelMaxColum.Text);
+                if (bound > 10)
                 {
                     AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxRow, 10, 1);
                 }
                 else
-                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxRow, temp, 1);
+                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxRow, bound, 1);
                  // The column box is then rechecked. Its lower bound becomes the row value when
                  // that is above 1, as in VelMaxColum_TextChanged. A row of 1 or less uses 1.
-                 temp = Convert.ToSingle(VelMaxRow.Text);
-                if (temp > 1)
+                 bound = Convert.ToSingle(VelMaxRow.Text);
+                if (bound > 1)
                 {
-                    RecolorByRange(VelMaxColum, 15, temp);
+                    RecolorByRange(VelMaxColum, 15, bound);
                 }
                 else
                 {
@@ -288,8 +288,8 @@ namespace UserInterface.View.Advance
         /// </summary>
         private void RecolorByRange(TextBox Textbox,double max,double min)
         {
-            double demo = Convert.ToDouble(Textbox.Text);
-            if (demo < min || demo > max)
+            double value = Convert.ToDouble(Textbox.Text);
+            if (value < min || value > max)
             {
                 Textbox.Foreground = AdvancePageFamingTextbox.OutOfRangeColor;
             }
