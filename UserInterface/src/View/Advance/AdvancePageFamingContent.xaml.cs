@@ -153,7 +153,7 @@ namespace UserInterface.View.Advance
         //泵电机，按下
         private void PumpELE_Click(object sender, RoutedEventArgs e)
         {
-            String ThisString = "";
+            String notice = "";
             MessageBoxResult NowResult;
             // The switch reads the state from getBackgroundData().Apu2 but writes to
             // ForeGround.AdvancePage.Splash.PumpEleState. States not listed here, such as odd
@@ -163,9 +163,9 @@ namespace UserInterface.View.Advance
                 // States 0 and 6 both start calibration, and only after the user confirms the
                 // power-off warning. Yes moves to 1 and No resets to 0.
                 case 0:
-                     ThisString = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
-                     ThisString += "是否开始电调最大行程标定?";
-                     NowResult = MessageBox.Show(ThisString, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
+                     notice = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
+                     notice += "是否开始电调最大行程标定?";
+                     NowResult = MessageBox.Show(notice, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
                     // If the dialog returns neither Yes nor No, the state is left unchanged.
                     if (NowResult == MessageBoxResult.Yes)
                     {
@@ -185,9 +185,9 @@ namespace UserInterface.View.Advance
                     myParent.myParent.ForeGround.AdvancePage.Splash.PumpEleState = 5;
                     break;
                 case 6:
-                     ThisString = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
-                     ThisString += "是否开始电调最大行程标定?";
-                     NowResult = MessageBox.Show(ThisString, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
+                     notice = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
+                     notice += "是否开始电调最大行程标定?";
+                     NowResult = MessageBox.Show(notice, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
                     if (NowResult == MessageBoxResult.Yes)
                     {
                         myParent.myParent.ForeGround.AdvancePage.Splash.PumpEleState =1;
