@@ -25,7 +25,7 @@ namespace UserInterface.View.Base
         /// One Inputlimit instance serves all seven boxes. Each call passes the sender and the
         /// target box, so the instance is not tied to any single field.
         /// </summary>
-        Inputlimit BasePageGainBaseTextbox = new Inputlimit();
+        Inputlimit BasePageFixTextbox = new Inputlimit();
         private BasePage myParent;
 
         public BasePageFixContent()
@@ -114,7 +114,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void ImuPosX_KeyDown(object sender, KeyEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNumSInt(sender, e);
+            BasePageFixTextbox.TextInputNumSInt(sender, e);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace UserInterface.View.Base
         {
             // The limits are passed as maximum and then minimum. Position offsets are held to the
             // range -1000 to 1000.
-            BasePageGainBaseTextbox.TextInputNull_S(sender, e, this.ImuPosX, 1000, (-1000));
+            BasePageFixTextbox.TextInputNull_S(sender, e, this.ImuPosX, 1000, (-1000));
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void ImuPosY_KeyDown(object sender, KeyEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNumSInt(sender, e);
+            BasePageFixTextbox.TextInputNumSInt(sender, e);
         }
 
         /// <summary>
@@ -168,7 +168,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void ImuPosY_TextChanged(object sender, TextChangedEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNull_S(sender, e, this.ImuPosY, 1000, (-1000));
+            BasePageFixTextbox.TextInputNull_S(sender, e, this.ImuPosY, 1000, (-1000));
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void ImuPosZ_KeyDown(object sender, KeyEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNumSInt(sender, e);
+            BasePageFixTextbox.TextInputNumSInt(sender, e);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void ImuPosZ_TextChanged(object sender, TextChangedEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNull_S(sender, e, this.ImuPosZ, 1000, (-1000));
+            BasePageFixTextbox.TextInputNull_S(sender, e, this.ImuPosZ, 1000, (-1000));
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void RTKPosX_TextChanged(object sender, TextChangedEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNull_S(sender, e, this.RTKPosX, 1000, (-1000));
+            BasePageFixTextbox.TextInputNull_S(sender, e, this.RTKPosX, 1000, (-1000));
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void RTKPosY_TextChanged(object sender, TextChangedEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNull_S(sender, e, this.RTKPosY, 1000, (-1000));
+            BasePageFixTextbox.TextInputNull_S(sender, e, this.RTKPosY, 1000, (-1000));
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void RTKPosZ_TextChanged(object sender, TextChangedEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNull_S(sender, e, this.RTKPosZ, 1000, (-1000));
+            BasePageFixTextbox.TextInputNull_S(sender, e, this.RTKPosZ, 1000, (-1000));
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace UserInterface.View.Base
         {
             // The angle has a narrower range, -180 to 180, so one full turn can be entered in
             // either direction.
-            BasePageGainBaseTextbox.TextInputNull_S(sender, e, this.RTKPosA, 180, (-180));
+            BasePageFixTextbox.TextInputNull_S(sender, e, this.RTKPosA, 180, (-180));
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void RTKPosX_KeyDown(object sender, KeyEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNumSInt(sender, e);
+            BasePageFixTextbox.TextInputNumSInt(sender, e);
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void RTKPosY_KeyDown(object sender, KeyEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNumSInt(sender, e);
+            BasePageFixTextbox.TextInputNumSInt(sender, e);
         }
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void RTKPosZ_KeyDown(object sender, KeyEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNumSInt(sender, e);
+            BasePageFixTextbox.TextInputNumSInt(sender, e);
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace UserInterface.View.Base
         /// </summary>
         private void RTKPosA_KeyDown(object sender, KeyEventArgs e)
         {
-            BasePageGainBaseTextbox.TextInputNumSInt(sender, e);
+            BasePageFixTextbox.TextInputNumSInt(sender, e);
         }
 
         /// <summary>
