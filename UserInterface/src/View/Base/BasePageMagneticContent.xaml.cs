@@ -16,7 +16,7 @@ namespace UserInterface.View.Base
     {
         private BasePage myParent;
         private BasePageThreeMagneticHit ThreeMagneticHit;
-        private BasePageTwoMagneticHit TwoMagnticHit;
+        private BasePageTwoMagneticHit TwoMagneticHit;
 
         private System.Timers.Timer IsChangeEnableReflushTimer;
 
@@ -38,7 +38,7 @@ namespace UserInterface.View.Base
         {
             this.myParent = myParent;
             ThreeMagneticHit = new BasePageThreeMagneticHit();
-            TwoMagnticHit = new BasePageTwoMagneticHit();
+            TwoMagneticHit = new BasePageTwoMagneticHit();
             InitializeComponent();
             initBinding();
             BaseApu1timerInit();
@@ -199,7 +199,7 @@ namespace UserInterface.View.Base
 
         private void LevelCai_MouseEnter(object sender, MouseEventArgs e)
         {
-            myParent.MagneticHitFrame.Navigate(TwoMagnticHit);
+            myParent.MagneticHitFrame.Navigate(TwoMagneticHit);
         }
 
         private void LevelCai_MouseLeave(object sender, MouseEventArgs e)
