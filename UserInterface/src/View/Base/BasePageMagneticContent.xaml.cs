@@ -41,7 +41,7 @@ namespace UserInterface.View.Base
             TwoMagneticHit = new BasePageTwoMagneticHit();
             InitializeComponent();
             initBinding();
-            BaseApu1timerInit();
+            IsChangeEnableTimerInit();
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace UserInterface.View.Base
             // do not push the re-enable later.
             if (!IsChangeEnableReflushTimer.Enabled)
             {
-                BaseApu1ReflushTimerRestart();
+                IsChangeEnableReflushTimerRestart();
             }
         }
 
@@ -149,7 +149,7 @@ namespace UserInterface.View.Base
         {
             myParent.MagneticHitFrame.Navigate(myParent.MagneticHit);
         }
-        private void BaseApu1timerInit()
+        private void IsChangeEnableTimerInit()
         {
             // One-shot 3 s timer that is re-armed by hand on each tick. Elapsed runs on a
             // thread-pool thread, not the UI thread.
@@ -178,7 +178,7 @@ namespace UserInterface.View.Base
                 }
                 else
                 {
-                    BaseApu1ReflushTimerRestart();
+                    IsChangeEnableReflushTimerRestart();
                 }
             }
             else
@@ -191,7 +191,7 @@ namespace UserInterface.View.Base
         /// <summary>
         /// Stop followed by Start makes the 3 s interval count from now.
         /// </summary>
-        public void BaseApu1ReflushTimerRestart()      //重新启动定时
+        public void IsChangeEnableReflushTimerRestart()      //重新启动定时
         {
             IsChangeEnableReflushTimer.Stop();
             IsChangeEnableReflushTimer.Start();
