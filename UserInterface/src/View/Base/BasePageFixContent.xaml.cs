@@ -369,14 +369,14 @@ namespace UserInterface.View.Base
         /// whole area. Without a background, MouseEnter and MouseLeave would fire only over its
         /// child controls and flicker in the gaps.
         /// </summary>
-        private void DGSNStackPanel_MouseEnter(object sender, MouseEventArgs e)
+        private void DGNSStackPanel_MouseEnter(object sender, MouseEventArgs e)
         {
             myParent.fixHitFrame.Navigate(DGNSHit);
             POSHDGNS.Visibility = Visibility.Visible;
             POSH.Visibility = Visibility.Hidden;
             POSHDGNSA.Visibility = Visibility.Hidden;
         }
-        private void DGSNStackPanel_MouseLeave(object sender, MouseEventArgs e)
+        private void DGNSStackPanel_MouseLeave(object sender, MouseEventArgs e)
         {
             myParent.fixHitFrame.Navigate(myParent.FixHit);
             POSH.Visibility = Visibility.Visible;
