@@ -154,32 +154,32 @@ namespace UserInterface.View
             {
 
                 Thread.Sleep(1000);
-                string[] PortNamesOld = SerialPort.GetPortNames();
-                if (PortNamesOld == null) continue;
+                string[] currentPortNames = SerialPort.GetPortNames();
+                if (currentPortNames == null) continue;
 
-                bool isSame = false;
-                // isSame is set to true when the list has changed, either in count or in the name
+                bool isChanged = false;
+                // isChanged is set when the polled list differs, either in count or in the name
                 // at any index. It is not set for the same names in a different order only if each
                 // index still matches. The lock keeps the UI thread from rebuilding the list
                 // during the comparison.
                 lock (portName)
-                if (PortNamesOld.Length != portName.Count)
+                if (currentPortNames.Length != portName.Count)
                 {
-                    isSame = true;
+                    isChanged = true;
                 }
 
                 else
                 {
-                    for (int i = 0; i != PortNamesOld.Length; i++)
+                    for (int i = 0; i != currentPortNames.Length; i++)
                     {
-                        if (!portName[i].Name.Equals(PortNamesOld[i]))
+                        if (!portName[i].Name.Equals(currentPortNames[i]))
                         {
-                            isSame = true;
+                            isChanged = true;
                             break;
                         }
                     }
                 }
-                if (isSame)
+                if (isChanged)
                 {
                     try
                     {
@@ -195,15 +195,15 @@ namespace UserInterface.View
                                     lock (portName)
                                     {
                                         portName.Clear();
-                                        for (int i = 0; i != PortNamesOld.Length; i++)
+                                        for (int i = 0; i != currentPortNames.Length; i++)
                                         {
-                                            portName.Add(new PortInfo(i, PortNamesOld[i]));
+                                            portName.Add(new PortInfo(i, currentPortNames[i]));
                                         }
                                     }
                                     Port.ItemsSource = portName;
                                     // Selecting the last port raises ComboBox_SelectionChanged, so
                                     // a port change triggers a connection to that port.
-                                    Port.SelectedIndex = PortNamesOld.Length - 1;
+                                    Port.SelectedIndex = currentPortNames.Length - 1;
                                 }
                             ));
                         }
@@ -519,18 +519,15 @@ namespace UserInterface.View
                 case (int)ConfigData.Arryments.SeleType.AdvSele:
                     {
                         List<Object> advPages = new List<Object>();
-                        bool isAdv = true;
-                        advPages.Add(isAdv);
+                        advPages.Add(true);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_APU_HEARTBEAT, advPages));
 
                         List<Object> isIMUChecked = new List<Object>();
-                        bool pstate = true;
-                        isIMUChecked.Add(pstate);
+                        isIMUChecked.Add(true);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_IMU_HEARTBEAT, isIMUChecked));
 
                         List<Object> isFirmChecked = new List<Object>();
-                        bool fstate = false;
-                        isFirmChecked.Add(fstate);
+                        isFirmChecked.Add(false);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_ALLCONTROL, isFirmChecked));
                         // Records the last mode sent. It stays 0 until a mode has been sent.
                         this.PageSeleType = type;
@@ -539,18 +536,15 @@ namespace UserInterface.View
                 case (int)ConfigData.Arryments.SeleType.FrimSele:
                     {
                         List<Object> advPages = new List<Object>();
-                        bool isAdv = false;
-                        advPages.Add(isAdv);
+                        advPages.Add(false);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_APU_HEARTBEAT, advPages));
 
                         List<Object> isIMUChecked = new List<Object>();
-                        bool pstate = false;
-                        isIMUChecked.Add(pstate);
+                        isIMUChecked.Add(false);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_IMU_HEARTBEAT, isIMUChecked));
 
                         List<Object> isFirmChecked = new List<Object>();
-                        bool fstate = true;
-                        isFirmChecked.Add(fstate);
+                        isFirmChecked.Add(true);
                         client.excuteAction(new ProxyAction(ProxyActionType.Type.ACTION_UPDATA_ALLCONTROL, isFirmChecked));
                         this.PageSeleType = type;
                         break;

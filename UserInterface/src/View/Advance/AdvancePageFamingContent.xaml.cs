@@ -153,7 +153,7 @@ namespace UserInterface.View.Advance
         //泵电机，按下
         private void PumpELE_Click(object sender, RoutedEventArgs e)
         {
-            String ThisString = "";
+            String notice = "";
             MessageBoxResult NowResult;
             // The switch reads the state from getBackgroundData().Apu2 but writes to
             // ForeGround.AdvancePage.Splash.PumpEleState. States not listed here, such as odd
@@ -163,9 +163,9 @@ namespace UserInterface.View.Advance
                 // States 0 and 6 both start calibration, and only after the user confirms the
                 // power-off warning. Yes moves to 1 and No resets to 0.
                 case 0:
-                     ThisString = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
-                     ThisString += "是否开始电调最大行程标定?";
-                     NowResult = MessageBox.Show(ThisString, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
+                     notice = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
+                     notice += "是否开始电调最大行程标定?";
+                     NowResult = MessageBox.Show(notice, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
                     // If the dialog returns neither Yes nor No, the state is left unchanged.
                     if (NowResult == MessageBoxResult.Yes)
                     {
@@ -185,9 +185,9 @@ namespace UserInterface.View.Advance
                     myParent.myParent.ForeGround.AdvancePage.Splash.PumpEleState = 5;
                     break;
                 case 6:
-                     ThisString = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
-                     ThisString += "是否开始电调最大行程标定?";
-                     NowResult = MessageBox.Show(ThisString, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
+                     notice = "警告:标定前，必须断开水泵电调供电及动力主电源！！！\n";
+                     notice += "是否开始电调最大行程标定?";
+                     NowResult = MessageBox.Show(notice, "水泵电调最大行程标定", MessageBoxButton.YesNo, MessageBoxImage.Warning); ;
                     if (NowResult == MessageBoxResult.Yes)
                     {
                         myParent.myParent.ForeGround.AdvancePage.Splash.PumpEleState =1;
@@ -203,7 +203,7 @@ namespace UserInterface.View.Advance
 
         /// <summary>
         /// One Inputlimit instance serves all four boxes, and its OutOfRangeColor is also the
-        /// colour that XXX compares by reference.
+        /// colour that RecolorByRange compares by reference.
         /// </summary>
         private UserInterface.TextInputIimit.Inputlimit AdvancePageFamingTextbox = new UserInterface.TextInputIimit.Inputlimit();
         private void splashSpeed_TextChanged(object sender, TextChangedEventArgs e)
@@ -220,10 +220,10 @@ namespace UserInterface.View.Advance
         {
             try
             {
-                float temp = Convert.ToSingle(VelMaxRow.Text);
-                if (temp > 1)
+                float bound = Convert.ToSingle(VelMaxRow.Text);
+                if (bound > 1)
                 {
-                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxColum, 15, temp);
+                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxColum, 15, bound);
                 }
                 else
                 {
@@ -232,14 +232,14 @@ namespace UserInterface.View.Advance
                 // After filtering, the row box is rechecked against the new column value, capped
                 // at 10. Example: column 12 checks row against 1 to 10, while column 6 checks it
                 // against 1 to 6.
-                temp = Convert.ToSingle(VelMaxColum.Text);
-                if (temp > 10)
+                bound = Convert.ToSingle(VelMaxColum.Text);
+                if (bound > 10)
                 {
-                    XXX(VelMaxRow, 10, 1);
+                    RecolorByRange(VelMaxRow, 10, 1);
                 }
                 else
                 {
-                    XXX(VelMaxRow, temp, 1);
+                    RecolorByRange(VelMaxRow, bound, 1);
                 }
 
             }
@@ -257,23 +257,23 @@ namespace UserInterface.View.Advance
           
             try
             {
-                float temp = Convert.ToSingle(VelMaxColum.Text);
-                if (temp > 10)
+                float bound = Convert.ToSingle(VelMaxColum.Text);
+                if (bound > 10)
                 {
                     AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxRow, 10, 1);
                 }
                 else
-                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxRow, temp, 1);
+                    AdvancePageFamingTextbox.TextInputNull_Decimal(sender, e, VelMaxRow, bound, 1);
                  // The column box is then rechecked. Its lower bound becomes the row value when
                  // that is above 1, as in VelMaxColum_TextChanged. A row of 1 or less uses 1.
-                 temp = Convert.ToSingle(VelMaxRow.Text);
-                if (temp > 1)
+                 bound = Convert.ToSingle(VelMaxRow.Text);
+                if (bound > 1)
                 {
-                    XXX(VelMaxColum, 15, temp);
+                    RecolorByRange(VelMaxColum, 15, bound);
                 }
                 else
                 {
-                    XXX(VelMaxColum, 15, 1);
+                    RecolorByRange(VelMaxColum, 15, 1);
                 }
             }
             catch
@@ -286,10 +286,10 @@ namespace UserInterface.View.Advance
         /// OutOfRangeColor. A value back in range is restored to LoadingColor only if it is
         /// currently painted with the out-of-range brush, so other colours are kept.
         /// </summary>
-        private void XXX(TextBox Textbox,double max,double min)
+        private void RecolorByRange(TextBox Textbox,double max,double min)
         {
-            double demo = Convert.ToDouble(Textbox.Text);
-            if (demo < min || demo > max)
+            double value = Convert.ToDouble(Textbox.Text);
+            if (value < min || value > max)
             {
                 Textbox.Foreground = AdvancePageFamingTextbox.OutOfRangeColor;
             }

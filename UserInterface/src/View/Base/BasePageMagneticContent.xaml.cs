@@ -16,7 +16,7 @@ namespace UserInterface.View.Base
     {
         private BasePage myParent;
         private BasePageThreeMagneticHit ThreeMagneticHit;
-        private BasePageTwoMagneticHit TwoMagnticHit;
+        private BasePageTwoMagneticHit TwoMagneticHit;
 
         private System.Timers.Timer IsChangeEnableReflushTimer;
 
@@ -38,10 +38,10 @@ namespace UserInterface.View.Base
         {
             this.myParent = myParent;
             ThreeMagneticHit = new BasePageThreeMagneticHit();
-            TwoMagnticHit = new BasePageTwoMagneticHit();
+            TwoMagneticHit = new BasePageTwoMagneticHit();
             InitializeComponent();
             initBinding();
-            BaseApu1timerInit();
+            IsChangeEnableTimerInit();
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace UserInterface.View.Base
             // do not push the re-enable later.
             if (!IsChangeEnableReflushTimer.Enabled)
             {
-                BaseApu1ReflushTimerRestart();
+                IsChangeEnableReflushTimerRestart();
             }
         }
 
@@ -149,7 +149,7 @@ namespace UserInterface.View.Base
         {
             myParent.MagneticHitFrame.Navigate(myParent.MagneticHit);
         }
-        private void BaseApu1timerInit()
+        private void IsChangeEnableTimerInit()
         {
             // One-shot 3 s timer that is re-armed by hand on each tick. Elapsed runs on a
             // thread-pool thread, not the UI thread.
@@ -178,7 +178,7 @@ namespace UserInterface.View.Base
                 }
                 else
                 {
-                    BaseApu1ReflushTimerRestart();
+                    IsChangeEnableReflushTimerRestart();
                 }
             }
             else
@@ -191,7 +191,7 @@ namespace UserInterface.View.Base
         /// <summary>
         /// Stop followed by Start makes the 3 s interval count from now.
         /// </summary>
-        public void BaseApu1ReflushTimerRestart()      //重新启动定时
+        public void IsChangeEnableReflushTimerRestart()      //重新启动定时
         {
             IsChangeEnableReflushTimer.Stop();
             IsChangeEnableReflushTimer.Start();
@@ -199,7 +199,7 @@ namespace UserInterface.View.Base
 
         private void LevelCai_MouseEnter(object sender, MouseEventArgs e)
         {
-            myParent.MagneticHitFrame.Navigate(TwoMagnticHit);
+            myParent.MagneticHitFrame.Navigate(TwoMagneticHit);
         }
 
         private void LevelCai_MouseLeave(object sender, MouseEventArgs e)

@@ -56,7 +56,7 @@ namespace UserInterface.View.Base
         /// Brush fields are created by field initializers, so they exist before either constructor
         /// body runs.
         /// </summary>
-        SolidColorBrush blackBrush = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
+        SolidColorBrush whiteBrush = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
 
         /// <summary>
         /// 初始化textbox输入状态
@@ -604,7 +604,7 @@ namespace UserInterface.View.Base
             myParent.myTable.SelectedIndex = 0;
             // The hint frame and the content frame are navigated separately, so both must be set
             // to return fully to frame selection.
-            myParent.planeHitFrame.Navigate(myParent.hit1);
+            myParent.planeHitFrame.Navigate(myParent.planeHit);
             myParent.planeContentFrame.Navigate(myParent.mainPlane);
         }
 

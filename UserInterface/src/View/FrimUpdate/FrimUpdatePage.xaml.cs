@@ -80,15 +80,13 @@ namespace UserInterface.View.FrimUpdate
         {
             // FindResource throws when the key cannot be found in the resources visible to this
             // page.
-            Style WindowButtonStyle = (Style)this.FindResource("ButtonStyle");
-            UpdataButton.Style = WindowButtonStyle;
+            UpdataButton.Style = (Style)this.FindResource("ButtonStyle");
         }
 
         // 设置按钮样式
         public void UpdataButtonStyle2()
         {
-            Style WindowButtonStyle = (Style)this.FindResource("ButtonStyle2");
-            UpdataButton.Style = WindowButtonStyle;
+            UpdataButton.Style = (Style)this.FindResource("ButtonStyle2");
         }
         #endregion
 
@@ -127,7 +125,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -143,8 +141,8 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 try
                                 {
-                                    FrimInfoData narInfo = (FrimInfoData)this.myUpdataFrimInfo[curNode];
-                                    narInfo.CurSoftName = CurSoftVersion;
+                                    FrimInfoData nodeInfo = this.myUpdataFrimInfo[curNode];
+                                    nodeInfo.CurSoftName = CurSoftVersion;
                                     // This sleep runs on the UI thread while the lock is held, so
                                     // it blocks the page for 100 ms on every version report.
                                     System.Threading.Thread.Sleep(100);
@@ -271,7 +269,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到了存储的位置
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -335,7 +333,7 @@ namespace UserInterface.View.FrimUpdate
 
                                 // A new row starts with state "完成更新" and zero progress, so it
                                 // reads as idle until an update begins.
-                                FrimInfoData narVersionInfo = new FrimInfoData
+                                FrimInfoData newInfo = new FrimInfoData
                                 {
                                     NodeId = recvNodeType,
                                     FrimName = ToolNodeName,
@@ -346,14 +344,14 @@ namespace UserInterface.View.FrimUpdate
                                 };
                                 // Version choices made in the row's combo box are passed through
                                 // ImChange to ExcuteAction and on to the client.
-                                narVersionInfo.ImChange += new System.EventHandler<ProxyAction>(this.ExcuteAction);
+                                newInfo.ImChange += new System.EventHandler<ProxyAction>(this.ExcuteAction);
 
                                 // 插入节点
                                 try
                                 {
                                     // Insert can throw if the index ends up past the end; the row
                                     // is then dropped silently.
-                                    this.myUpdataFrimInfo.Insert(curNode, narVersionInfo);
+                                    this.myUpdataFrimInfo.Insert(curNode, newInfo);
                                 }
                                 catch
                                 {
@@ -364,9 +362,9 @@ namespace UserInterface.View.FrimUpdate
                                 // 更新这个地方的信息就行了
                                 try
                                 {
-                                    FrimInfoData narfirmInfo = this.myUpdataFrimInfo[curNode];
-                                    narfirmInfo.FrimName = ToolNodeName;
-                                    narfirmInfo.CurSoftName = ToolCurSoftName;
+                                    FrimInfoData nodeInfo = this.myUpdataFrimInfo[curNode];
+                                    nodeInfo.FrimName = ToolNodeName;
+                                    nodeInfo.CurSoftName = ToolCurSoftName;
                                 }
                                 catch
                                 {
@@ -398,7 +396,7 @@ namespace UserInterface.View.FrimUpdate
                 {
                     for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                     {
-                        FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                        FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                         // 找到存储的节点
                         if (myInfo.NodeId.Equals(ToolNode))
@@ -475,7 +473,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -542,7 +540,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -614,7 +612,7 @@ namespace UserInterface.View.FrimUpdate
                             {
                                 for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                 {
-                                    FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                    FrimInfoData myInfo = this.myUpdataFrimInfo[i];
 
                                     // 找到存储的节点
                                     if (myInfo.NodeId.Equals(recvNodeType))
@@ -721,7 +719,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -741,7 +739,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -761,7 +759,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -781,7 +779,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -801,7 +799,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -821,7 +819,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -841,7 +839,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -861,7 +859,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -881,7 +879,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -901,7 +899,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -921,7 +919,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -941,7 +939,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -961,7 +959,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -981,7 +979,7 @@ namespace UserInterface.View.FrimUpdate
                                     {
                                         for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                         {
-                                            FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                            FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                             if(myInfo.NodeId.Equals(recvNodeType))
                                             {
                                                 try
@@ -1034,7 +1032,7 @@ namespace UserInterface.View.FrimUpdate
                                 {
                                     for (int i = 0; i != this.myUpdataFrimInfo.Count; i++)
                                     {
-                                        FrimInfoData myInfo = (FrimInfoData)this.myUpdataFrimInfo[i];
+                                        FrimInfoData myInfo = this.myUpdataFrimInfo[i];
                                         // All rows are marked "准备升级" and reset to zero, not just a
                                         // selected one.
                                         myInfo.UpdataState = "准备升级";
