@@ -7,13 +7,13 @@ namespace PhysicalInterface.Connection.Synchronization
     public class SynchronizationBuffer
     {
         byte[] buffer;
-        int position;
+        int capacity;
         int index;
 
         public SynchronizationBuffer(int size)//(int size)：指定字符数组长度
         {
             buffer = new byte[size];
-            position = size;
+            capacity = size;
             index = 0;
         }
 
@@ -26,7 +26,7 @@ namespace PhysicalInterface.Connection.Synchronization
             {
                 // The >= test keeps at least one slot unused. With size 10 and index 5, adding 5
                 // bytes is refused, while adding 4 bytes succeeds.
-                if (index + len >= position)    //index为数据存取所指的位置
+                if (index + len >= capacity)    //index为数据存取所指的位置
                 {
                     return false;
                 }
