@@ -414,7 +414,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Imu.Acc.Accable = msg.accNeedCaliFlag;
 
             this.Imu.Gyr.Gyrable = msg.gyrNeedCaliFlag;
-            this.Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag = msg.doubleAnetnnaUsingFlag;
+            this.Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag = msg.doubleAntennaUsingFlag;
 
             this.Imu.Pos.GpsPosition.GNSUsing_Flag = msg.GNSUsingFlag;
             this.Imu.Pos.GpsPosition.DGNSUsing_Flag = msg.DGNSUsingFlag;

@@ -57,7 +57,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
 
         public byte gyrNeedCaliFlag = 0;              /*gyr need calibration flag*/
 
-        public byte doubleAnetnnaUsingFlag = 0;       /*双天线处理标志位*/
+        public byte doubleAntennaUsingFlag = 0;       /*双天线处理标志位*/
 
         public byte GNSUsingFlag = 0;
         public byte DGNSUsingFlag = 0;
@@ -157,7 +157,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
             packet.payload.putByte(magnic_state);
             packet.payload.putByte(accNeedCaliFlag);             /*acc need calibration flag*/
             packet.payload.putByte(gyrNeedCaliFlag);
-            packet.payload.putByte(doubleAnetnnaUsingFlag);
+            packet.payload.putByte(doubleAntennaUsingFlag);
             packet.payload.putByte(GNSUsingFlag);
             packet.payload.putByte(DGNSUsingFlag);
             packet.payload.putShort(xGPS_DGNS);
@@ -214,7 +214,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
             magnic_state = payload.getByte();
             accNeedCaliFlag = payload.getByte();          /*acc need calibration flag*/
             gyrNeedCaliFlag = payload.getByte();          /*gyr need calibration flag*/
-            doubleAnetnnaUsingFlag = payload.getByte();
+            doubleAntennaUsingFlag = payload.getByte();
             GNSUsingFlag = payload.getByte();
             DGNSUsingFlag = payload.getByte();
             xGPS_DGNS = payload.getShort();
