@@ -1029,7 +1029,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.yGPS_DGNS = Imu.Pos.GpsPosition.DYPoint;
             msg.zGPS_DGNS = Imu.Pos.GpsPosition.DZPoint;
             msg.LidarEnableFlag = Imu.Lider.LiderState;
-            msg.LidarStateContorl = Imu.Lider.LiderControl;
+            msg.LidarStateControl = Imu.Lider.LiderControl;
             msg.alt_lsr = Imu.Lider.Liderheight;
             msg.baro_new = Imu.Baro.Height_new;
         }

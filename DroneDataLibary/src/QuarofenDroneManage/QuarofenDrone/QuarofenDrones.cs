@@ -423,7 +423,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Imu.Pos.GpsPosition.DZPoint = msg.zGPS_DGNS;
 
             this.Imu.Lider.LiderState = msg.LidarEnableFlag;//激光雷达使能
-            this.Imu.Lider.LiderControl = msg.LidarStateContorl;//激光雷达状态
+            this.Imu.Lider.LiderControl = msg.LidarStateControl;//激光雷达状态
             this.Imu.Lider.Liderheight = msg.alt_lsr;//激光雷达高度
 
             this.Imu.Baro.Height_new = msg.baro_new;//气压高

@@ -1165,12 +1165,12 @@ namespace UserInterface.Modle.ForeGround
                 imu.magnic_state =parent.getBackgroundData().Imu.Magnetic.MagneticState;
 
      
-                imu.LidarStateContorl = 0;
+                imu.LidarStateControl = 0;
                 // Lidar control goes out as 1 only when LanceControl is true, and as 0 otherwise.
                 if (advancePageData.Lance.LanceControl == true)
-                    imu.LidarStateContorl = 1;// actionState 启动 关闭标志位，1：启动，0：关闭。
+                    imu.LidarStateControl = 1;// actionState 启动 关闭标志位，1：启动，0：关闭。
                 else
-                    imu.LidarStateContorl = 0;
+                    imu.LidarStateControl = 0;
 
                 // The enable flag copies the lance switch, the same value UpdateDataAPU2 sends as
                 // lance_state.

@@ -67,7 +67,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
         public short zGPS_DGNS = 0;
 
         public byte LidarEnableFlag = 0;              /* Enable Flag for Lidar Srf-10*/
-        public byte LidarStateContorl = 0;            /*True or False send data, default 5Hz*/
+        public byte LidarStateControl = 0;            /*True or False send data, default 5Hz*/
         public short alt_lsr = 0;
 
         public int baro_new = 0;
@@ -164,7 +164,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
             packet.payload.putShort(yGPS_DGNS);
             packet.payload.putShort(zGPS_DGNS);
             packet.payload.putByte(LidarEnableFlag);
-            packet.payload.putByte(LidarStateContorl);
+            packet.payload.putByte(LidarStateControl);
             packet.payload.putShort(alt_lsr);
             packet.payload.putInt(baro_new);
             for (int i = 0; i != 8; i++)
@@ -221,7 +221,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
             yGPS_DGNS = payload.getShort();
             zGPS_DGNS = payload.getShort();
             LidarEnableFlag = payload.getByte();
-            LidarStateContorl = payload.getByte();
+            LidarStateControl = payload.getByte();
             alt_lsr = payload.getShort();
             baro_new = payload.getInt();
             for (int i = 0; i != 8; i++)
