@@ -209,7 +209,7 @@ namespace PhysicalInterface.Connection
             for (int i = 0; i < bufferSize; i++)
             {
                 // Returns a packet only when the byte completes a frame; otherwise null.
-                var receivedPacket = parser.mavlink_parse_char(buffer[i]);
+                var receivedPacket = parser.parse_char(buffer[i]);
                 if (receivedPacket != null)
                 {
                     packMes mes = new packMes(receivedPacket);

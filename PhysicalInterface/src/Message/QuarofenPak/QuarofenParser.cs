@@ -32,7 +32,7 @@ namespace PhysicalInterface.Message.QuarofenPak
         /// completes a valid tail, and null for every other byte. The same QuarofenPacket instance
         /// stays in use until the next header starts a new one.
         /// </summary>
-        public QuarofenPacket mavlink_parse_char(byte c)    //进行数据帧的判断（byte）收到后，进行解析并返回有效包
+        public QuarofenPacket parse_char(byte c)    //进行数据帧的判断（byte）收到后，进行解析并返回有效包
         {
             msg_received = false;
             switch (state)
