@@ -23,7 +23,7 @@ namespace PhysicalInterface.Message.QuarofenPak
         //进行数据包格式和有效性的判断
         private Quarofen_states state;
         private bool msg_received;    //该数据帧是否收到
-        private QuarofenPacket m;
+        private QuarofenPacket packet;
 
         public QuarofenStatus stats = new QuarofenStatus();
 
@@ -53,7 +53,7 @@ namespace PhysicalInterface.Message.QuarofenPak
                         state = Quarofen_states.QUAROFEN_PARSE_STATE_FRMCTRL;
                         // A fresh packet is created for each frame, so packets already returned
                         // are not changed by later bytes.
-                        m = new QuarofenPacket();
+                        packet = new QuarofenPacket();
                     }
                     else if (c != QuarofenPacket.Quarofen_Head_MSB)
                     {
@@ -62,37 +62,37 @@ namespace PhysicalInterface.Message.QuarofenPak
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_FRMCTRL:
-                    m.frmctrl = c;
+                    packet.frmctrl = c;
                     state = Quarofen_states.QUAROFEN_PARSE_STATE_DESTNODE;
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_DESTNODE:
-                    m.DstNode = c;
+                    packet.DstNode = c;
                     state = Quarofen_states.QUAROFEN_PARSE_STATE_SRCNODE;
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_SRCNODE:
-                    m.SrcNode = c;
+                    packet.SrcNode = c;
                     state = Quarofen_states.QUAROFEN_PARSE_STATE_PAYLOADLEN;
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_PAYLOADLEN:
-                    m.payloadlen = c;
+                    packet.payloadlen = c;
                     // The function code arrives low byte first. Control moves to UAFN_LSB here and
                     // only then to UAFN_MSB, not in the order the enum lists them.
                     state = Quarofen_states.QUAROFEN_PARSE_STATE_UAFN_LSB;
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_UAFN_LSB:
-                    m.uAFN_LSB = c;
+                    packet.uAFN_LSB = c;
                     state = Quarofen_states.QUAROFEN_PARSE_STATE_UAFN_MSB;
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_UAFN_MSB:
-                    m.uAFN_MSB = c;
+                    packet.uAFN_MSB = c;
                     // A zero-length payload skips the body state and goes straight to the
                     // checksum.
-                    if (m.payloadlen == 0)
+                    if (packet.payloadlen == 0)
                     {
                         state = Quarofen_states.QUAROFEN_PARSE_STATE_CRC_LSB;
                     }
@@ -103,8 +103,8 @@ namespace PhysicalInterface.Message.QuarofenPak
                     break;
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_BOADY:
-                    m.payload.add(c);
-                    if (m.payloadIsFilled())
+                    packet.payload.add(c);
+                    if (packet.payloadIsFilled())
                     {
                         state = Quarofen_states.QUAROFEN_PARSE_STATE_CRC_LSB;
                     }
@@ -114,8 +114,8 @@ namespace PhysicalInterface.Message.QuarofenPak
                 // MSB state checks against that same value.
                 case Quarofen_states.QUAROFEN_PARSE_STATE_CRC_LSB:
                     #region
-                    m.generateCRC();    //进行校验计算和赋值
-                    if (c != m.crc.getLSB())
+                    packet.generateCRC();    //进行校验计算和赋值
+                    if (c != packet.crc.getLSB())
                     {
                         msg_received = false;
                         state = Quarofen_states.QUAROFEN_PARSE_STATE_HEADER_MSB; //重新判断复位状态 QUAROFEN_PARSE_STATE_HEADER_MSB
@@ -124,7 +124,7 @@ namespace PhysicalInterface.Message.QuarofenPak
                         if (c == QuarofenPacket.Quarofen_Head_MSB)
                         {
                             state = Quarofen_states.QUAROFEN_PARSE_STATE_HEADER_LSB;
-                            m.crc.start_checksum();
+                            packet.crc.start_checksum();
                         }
                         stats.crcError();
                     }
@@ -137,14 +137,14 @@ namespace PhysicalInterface.Message.QuarofenPak
 
                 case Quarofen_states.QUAROFEN_PARSE_STATE_CRC_MSB:
                     #region
-                    if (c != m.crc.getMSB())
+                    if (c != packet.crc.getMSB())
                     {
                         msg_received = false;
                         state = Quarofen_states.QUAROFEN_PARSE_STATE_HEADER_MSB; //重新判断复位状态 QUAROFEN_PARSE_STATE_HEADER_MSB
                         if (c == QuarofenPacket.Quarofen_Head_MSB)
                         {
                             state = Quarofen_states.QUAROFEN_PARSE_STATE_HEADER_LSB;
-                            m.crc.start_checksum();
+                            packet.crc.start_checksum();
                         }
                         stats.crcError();
                     }
@@ -172,7 +172,7 @@ namespace PhysicalInterface.Message.QuarofenPak
                     if (c == QuarofenPacket.Quarofen_Tail_LSB)
                     {
                         msg_received = true;
-                        stats.newPacket(m);
+                        stats.newPacket(packet);
                     }
                     // The state returns to header search whether the tail LSB matched or not. A
                     // packet is counted and returned only when it matched.
@@ -181,7 +181,7 @@ namespace PhysicalInterface.Message.QuarofenPak
             }
             if (msg_received)
             {
-                return m;
+                return packet;
             }
             return null;
         }
