@@ -90,20 +90,20 @@ namespace PhysicalInterface.Connection
                     // absent from the old snapshot.
                     Parallel.For(0, PortNames.Length, i =>
                         {
-                            // bNew is set to true when the name is already in the old snapshot, so
-                            // !bNew marks the new port.
-                            bool bNew=false;
+                            // bKnown is set to true when the name is already in the old snapshot, so
+                            // !bKnown marks the new port.
+                            bool bKnown=false;
                             for (int j = 0; j < PortNamesOld.Length; j++)
                             {
                                 if (PortNames[i] == PortNamesOld[j])
                                 {
-                                    bNew = true;
+                                    bKnown = true;
                                     break;
                                 }
 
 
                             } 
-                            if (!bNew)
+                            if (!bKnown)
                             {
                                 sNewPortName = PortNames[i];
                             }
