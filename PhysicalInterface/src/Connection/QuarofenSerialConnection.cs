@@ -40,13 +40,13 @@ namespace PhysicalInterface.Connection
                 return;
             }
             this.myConnection = myConnection;
-            String strValue = null;
+            String strPortName = null;
             String strBaudRate = null;
-            para.ParamsBundle.TryGetValue("extra_com_name", out strValue);
+            para.ParamsBundle.TryGetValue("extra_com_name", out strPortName);
             para.ParamsBundle.TryGetValue("extra_com_baud_rate", out strBaudRate);
-            if (strValue != null)
+            if (strPortName != null)
             {
-                mySerial.PortName = strValue; 
+                mySerial.PortName = strPortName; 
             }
             if (strBaudRate != null)
             {
