@@ -174,8 +174,7 @@ namespace PhysicalInterface.Connection
             {
                 // The original IOException is replaced, so its details are not passed to the
                 // caller.
-                System.IO.IOException ioe = new System.IO.IOException("接受异常");
-                throw ioe;
+                throw new System.IO.IOException("接受异常");
             }
         }
 
@@ -193,8 +192,7 @@ namespace PhysicalInterface.Connection
             }
             catch (System.IO.IOException)
             {
-                System.IO.IOException ioe = new System.IO.IOException("发送异常");
-                throw ioe;
+                throw new System.IO.IOException("发送异常");
             }
         }
 
