@@ -36,7 +36,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// </summary>
         public override QuarofenPacket pack()
         {
-            QuarofenPacket packet = new QuarofenPacket
+            return new QuarofenPacket
             {
                 frmctrl = QUAROFEN_MAG_TYPE,
                 DstNode = DNode,
@@ -45,10 +45,6 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
                 uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xff),
                 uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xff),
             };
-
-
-            return packet;
-
         }
 
         /// <summary>
