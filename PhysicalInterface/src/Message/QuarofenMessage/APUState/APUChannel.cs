@@ -12,7 +12,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
         public static byte QUAROFEN_MAG_TYPE = 0;
         public static byte DNode = 5;
         public static byte SNode = 1;
-        public static ushort GCS_APU_DATA_CHANNEL = 12293;
+        public static ushort GCS_APU_DATA_CHANNEL = (ushort)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_CHANNEL;
         /// <summary>
         /// 3 version + 1 enable + 1 type + 8 GUID + 4 TS + 12 shorts (24) = 41.
         /// </summary>

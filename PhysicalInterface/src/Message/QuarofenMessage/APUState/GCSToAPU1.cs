@@ -26,7 +26,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
         /// <summary>
         /// AFH--日常--uAFN报文类型 GCS->APU--GCS下发参数修改
         /// </summary>
-        public static ushort APU_GCS_CMD_STATE = 0x3003;
+        public static ushort APU_GCS_CMD_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE1;
 
         /// <summary>
         /// 5--APU状态--报文长度-----默认长度

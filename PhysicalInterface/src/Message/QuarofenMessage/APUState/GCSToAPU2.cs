@@ -15,7 +15,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
 
         public static byte SNode = 1;
 
-        public static ushort GCS_APU_CMD_STATE = 0x3004;
+        public static ushort GCS_APU_CMD_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE2;
 
         /// <summary>
         /// The sum of the field sizes that pack writes: 146 bytes of fields plus the 52-byte

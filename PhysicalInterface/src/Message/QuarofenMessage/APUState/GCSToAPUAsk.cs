@@ -18,7 +18,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
 
         public static byte SNode = 1;
 
-        public static ushort GCS_APU_CMD_STATE = 0x3001;
+        public static ushort GCS_APU_CMD_STATE = (ushort)QuarofenMessageUtil.QuarofenCmdAction.APU_GCS_DATA_ASK;
 
         /// <summary>
         /// 3 + 1 + 1 + 8 + 4 = 17 bytes. This must match what pack writes.

@@ -14,7 +14,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
         public static byte DNode = 5;
         public static byte SNode = 2;
 
-        public static ushort IMU_GCS_DATA_STATE = 8450;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.IMU_GCS_DATA_STATE;
         /// <summary>
         /// Byte total of the fields in pack order: 3 version, 1 enable, 1 type, 8 GUID, 4 TS, 2
         /// state bytes, 17 shorts (34), 8 flag bytes, 3 shorts (6), 2 lidar bytes, 1 short (2), 1

@@ -10,7 +10,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public byte[] Version = new byte[3];
         public static byte QUAROFEN_MAG_TYPE = 0;
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = 21846;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.RESP_POOL_DEVICE_INFO;
         public byte[] payload;
         public RespPoolDeviceInfo()
         {

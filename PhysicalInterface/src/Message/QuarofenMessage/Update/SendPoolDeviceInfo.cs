@@ -15,9 +15,9 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public static byte SNode = 0x5;        // 5: FROM GCS;            
         public byte[] Version = new byte[3];
         /// <summary>
-        /// 0x55&lt;&lt;8 | 0x55 = 0x5555, the msgID this type is decoded from when frmctrl is 1.
+        /// 0x5555, the msgID this type is decoded from when frmctrl is 1.
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = 0x55<<8 | 0x55;//发
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenCmdAction.SEND_POOL_DEVICE_INFO;//发
 
         public SendPoolDeviceInfo(byte DstNode)
         {

@@ -10,9 +10,9 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public static byte SNode = 0x93;
 
         /// <summary>
-        /// 0x84&lt;&lt;8 | 0x08 = 0x8408, matched in unpack as unchecked((short)0x8408).
+        /// 0x8408, matched in unpack as unchecked((short)0x8408).
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = 0x84<<8 | 0x08;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ANS;
 
         public UpdataAns(QuarofenPacket quarofenPacket)
         {

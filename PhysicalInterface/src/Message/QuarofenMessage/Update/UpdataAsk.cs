@@ -16,7 +16,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// </summary>
         public byte DNode = 147;//目标节点
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = 0x8407;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ASK;
 
         public UpdataAsk()
         { 

@@ -10,10 +10,10 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public static byte SNode = 0x5;        // 5: FROM GCS;            
         public byte[] Version = new byte[3];
         /// <summary>
-        /// 0x55&lt;&lt;8 | 0x62 = 0x5562, found under both frmctrl 0 and 1 in
+        /// 0x5562, found under both frmctrl 0 and 1 in
         /// QuarofenPacket.unpack.
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = 0x55<<8 | 0x62;//发
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS;//发
         public byte[] payload;
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// <summary>
         /// B6D--IMU--uAFN报文类型 IMU->GCS--下传运行状态数据
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = 0x5563;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_0;
 
 
         public byte[] Version = new Byte[3];//帧版本，3字节版本号，例如固件版本V2.00.0084，则Version[0]=0x00，

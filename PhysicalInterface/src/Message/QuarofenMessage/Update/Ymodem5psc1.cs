@@ -18,7 +18,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// </summary>
         public byte DNode = 1;
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = 0x5564;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_1;
         public byte[] Version = new byte[3];//控制系统版本号
 
 

@@ -13,7 +13,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public byte[] Version = new byte[3];
         public static byte QUAROFEN_MAG_TYPE = 0;
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = 21861;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_2;
         public byte[] payload;
 
         ////////////
