@@ -40,13 +40,13 @@ namespace PhysicalInterface.Parameter
                 case ConnectionTypes.Type.UDP:
                     // With no settings or no port key the UDP id falls back to port 14550, giving
                     // "udp.14550".
-                    int port = 14550;
+                    int port = ConnectionTypes.DEFAULT_UDP_SERVER_PORT;
                     if (paramsBundle != null)
                     {
                         String portString;
                         if (!paramsBundle.TryGetValue("extra_udp_server_port", out portString))
                         {
-                            port = 14550;
+                            port = ConnectionTypes.DEFAULT_UDP_SERVER_PORT;
                         }
                         else
                         {
@@ -73,7 +73,7 @@ namespace PhysicalInterface.Parameter
 
                 case ConnectionTypes.Type.TCP:
                     String ip = null;
-                    int tcpPort = 5763;
+                    int tcpPort = ConnectionTypes.DEFAULT_TCP_SERVER_PORT;
                     if (paramsBundle != null)
                     {
                         if (!paramsBundle.TryGetValue("extra_tcp_server_ip", out ip))
@@ -83,7 +83,7 @@ namespace PhysicalInterface.Parameter
                         String tcpPortString;
                         if (!paramsBundle.TryGetValue("extra_tcp_server_port", out tcpPortString))
                         {
-                            tcpPort = 5763;
+                            tcpPort = ConnectionTypes.DEFAULT_TCP_SERVER_PORT;
                         }
                         else
                         {
