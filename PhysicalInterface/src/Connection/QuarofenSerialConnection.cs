@@ -31,7 +31,7 @@ namespace PhysicalInterface.Connection
         {
             if (mySerial == null)
             {
-                mySerial = new SerialPort("COM1", 115200);
+                mySerial = new SerialPort(ConnectionTypes.DEFAULT_COM_NAME, ConnectionTypes.DEFAULT_COM_BAUD_RATE);
             }
             // With a null connection the constructor returns early. In that case PortNamesOld and
             // myConnection are never set.
