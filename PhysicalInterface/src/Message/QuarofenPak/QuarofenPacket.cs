@@ -120,42 +120,42 @@ namespace PhysicalInterface.Message.QuarofenPak
             // in each table. An unknown pair gives null.
             switch (frmctrl)
             {
-                case 0:
+                case (byte)QuarofenMessageUtil.QuarofenMessageType.data:
                     switch (msgID)
                     {
-                        case 0x2102:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.IMU_GCS_DATA_STATE:
                             return new GCSToIMU(this);
-                        case 0x3003:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE1:
                             return new GCSToAPU1(this);
-                        case 0x3004:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE2:
                             return new GCSToAPU2(this);
-                        case 0x3005:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_CHANNEL:
                             return new APUChannel(this);
-                        case 0x5562:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
                             return new Ymodem1psc(this);
-                        case 0x5563:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_0:
                             return new Ymodem5psc0(this);
-                        case 0x5564:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_1:
                             return new Ymodem5psc1(this);
-                        case 0x5565:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_2:
                             return new Ymodem5psc2(this);
-                        case 0x5566:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_3:
                             return new Ymodem5psc3(this);
-                        case 0x5567:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_4:
                             return new Ymodem5psc4(this);
-                        case 0x5556:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.RESP_POOL_DEVICE_INFO:
                             return new RespPoolDeviceInfo(this);
                         default:
                             return null;
                     }
-                case 0x01:
+                case (byte)QuarofenMessageUtil.QuarofenMessageType.cmd:
                     switch (msgID)
                     {
-                        case unchecked((short)0x8408):
+                        case unchecked((short)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ANS):
                             return new UpdataAns(this);
-                        case 0x5555:
+                        case (short)QuarofenMessageUtil.QuarofenCmdAction.SEND_POOL_DEVICE_INFO:
                             return new SendPoolDeviceInfo(this);
-                        case 0x5562:
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
                             return new Ymodem1psc(this);
                         default:
                             return null;

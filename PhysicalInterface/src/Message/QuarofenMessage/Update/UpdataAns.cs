@@ -10,7 +10,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public static byte SNode = 0x93;
 
         /// <summary>
-        /// 0x8408, matched in unpack as unchecked((short)0x8408).
+        /// 0x8408, matched in QuarofenPacket.unpack as unchecked((short)AFN_UPGRADE_ANS).
         /// </summary>
         public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ANS;
 
