@@ -66,7 +66,6 @@ namespace PhysicalInterface.Connection
             {
                 TcpClient tcpclient = asyncresult.AsyncState as TcpClient;
                 tcpclient.EndConnect(asyncresult);
-                Socket socket = tcpclient.Client;
             }
             catch (Exception ex)
             {
