@@ -10,7 +10,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public byte[] Version = new byte[3];
         public static byte QUAROFEN_MAG_TYPE = 0;
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.RESP_POOL_DEVICE_INFO;
+        public static ushort RESP_POOL_DEVICE_INFO = (ushort)QuarofenMessageUtil.QuarofenDataAction.RESP_POOL_DEVICE_INFO;
         public byte[] payload;
         public RespPoolDeviceInfo()
         {
@@ -42,8 +42,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
                 DstNode = DNode,
                 SrcNode = SNode,
                 payloadlen = payloadlen,
-                uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xff),
-                uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xff),
+                uAFN_MSB = (byte)((RESP_POOL_DEVICE_INFO >> 8) & 0xff),
+                uAFN_LSB = (byte)(RESP_POOL_DEVICE_INFO & 0xff),
             };
         }
 

@@ -17,7 +17,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// <summary>
         /// 0x5555, the msgID this type is decoded from when frmctrl is 1.
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenCmdAction.SEND_POOL_DEVICE_INFO;//发
+        public static ushort SEND_POOL_DEVICE_INFO = (ushort)QuarofenMessageUtil.QuarofenCmdAction.SEND_POOL_DEVICE_INFO;//发
 
         public SendPoolDeviceInfo(byte DstNode)
         {
@@ -49,8 +49,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
             packet.DstNode = DNode;
             packet.SrcNode = SNode;
             packet.payloadlen = payloadlen;
-            packet.uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xFF);
-            packet.uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xFF);
+            packet.uAFN_MSB = (byte)((SEND_POOL_DEVICE_INFO >> 8) & 0xFF);
+            packet.uAFN_LSB = (byte)(SEND_POOL_DEVICE_INFO & 0xFF);
 
             return packet;
         }

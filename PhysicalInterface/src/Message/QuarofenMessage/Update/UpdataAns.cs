@@ -12,7 +12,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// <summary>
         /// 0x8408, matched in QuarofenPacket.unpack as unchecked((short)AFN_UPGRADE_ANS).
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ANS;
+        public static ushort AFN_UPGRADE_ANS = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ANS;
 
         public UpdataAns(QuarofenPacket quarofenPacket)
         {
@@ -35,8 +35,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
                 DstNode = DNode,
                 SrcNode = SNode,
                 payloadlen = 0,
-                uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xFF),
-                uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xFF)
+                uAFN_MSB = (byte)((AFN_UPGRADE_ANS >> 8) & 0xFF),
+                uAFN_LSB = (byte)(AFN_UPGRADE_ANS & 0xFF)
             };
         }
 

@@ -16,7 +16,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// </summary>
         public byte DNode = 147;//目标节点
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ASK;
+        public static ushort AFN_UPGRADE_ASK = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ASK;
 
         public UpdataAsk()
         { 
@@ -33,8 +33,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
             // The request has no body, so the length is zero and nothing is written to the
             // payload.
             quarofenPacket.payloadlen = 0;
-            quarofenPacket.uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xff);
-            quarofenPacket.uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xff);
+            quarofenPacket.uAFN_MSB = (byte)((AFN_UPGRADE_ASK >> 8) & 0xff);
+            quarofenPacket.uAFN_LSB = (byte)(AFN_UPGRADE_ASK & 0xff);
           
             return quarofenPacket;
 

@@ -13,7 +13,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// 0x5562, found under both frmctrl 0 and 1 in
         /// QuarofenPacket.unpack.
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS;//发
+        public static ushort SEND_RESP_YMODEM_1PCS = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS;//发
         public byte[] payload;
 
         /// <summary>
@@ -56,8 +56,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
             packet.DstNode = DNode;
             packet.SrcNode = SNode;
             packet.payloadlen = payloadlen;
-            packet.uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xFF);
-            packet.uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xFF);
+            packet.uAFN_MSB = (byte)((SEND_RESP_YMODEM_1PCS >> 8) & 0xFF);
+            packet.uAFN_LSB = (byte)(SEND_RESP_YMODEM_1PCS & 0xFF);
             for (int i = 0; i != this.payloadlen; i++)
             {
                 packet.payload.putByte(this.payload[i]);

@@ -27,7 +27,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// <summary>
         /// B6D--IMU--uAFN报文类型 IMU->GCS--下传运行状态数据
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_0;
+        public static ushort SEND_YMODEM_5PCS_0 = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_0;
 
 
         public byte[] Version = new Byte[3];//帧版本，3字节版本号，例如固件版本V2.00.0084，则Version[0]=0x00，
@@ -85,8 +85,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
            quarofenPacket.DstNode = this.DNode;
            quarofenPacket.SrcNode = SNode;
            quarofenPacket.payloadlen = this.payloadlen;
-           quarofenPacket.uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0x00FF);
-           quarofenPacket.uAFN_LSB = (byte)((IMU_GCS_DATA_STATE) & 0x00FF);
+           quarofenPacket.uAFN_MSB = (byte)((SEND_YMODEM_5PCS_0 >> 8) & 0x00FF);
+           quarofenPacket.uAFN_LSB = (byte)((SEND_YMODEM_5PCS_0) & 0x00FF);
            for (int i = 0; i != this.payloadlen; i++)
            {
                quarofenPacket.payload.putByte(this.payload[i]);

@@ -18,7 +18,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         /// </summary>
         public byte DNode = 1;
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_1;
+        public static ushort SEND_YMODEM_5PCS_1 = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_1;
         public byte[] Version = new byte[3];//控制系统版本号
 
 
@@ -72,8 +72,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
             // The header length equals the number of bytes written below, at most 255 because
             // payloadlen is a byte.
             quarofenPacket.payloadlen = payloadlen;
-            quarofenPacket.uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xff);
-            quarofenPacket.uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xff);
+            quarofenPacket.uAFN_MSB = (byte)((SEND_YMODEM_5PCS_1 >> 8) & 0xff);
+            quarofenPacket.uAFN_LSB = (byte)(SEND_YMODEM_5PCS_1 & 0xff);
 
             for (int i = 0; i != payloadlen; i++)
             {

@@ -13,7 +13,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public byte[] Version = new byte[3];
         public static byte QUAROFEN_MAG_TYPE = 0;
         public static byte SNode = 5;
-        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_3;
+        public static ushort SEND_YMODEM_5PCS_3 = (ushort)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_3;
         public byte[] payload;
 
         ////////////
@@ -51,8 +51,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
                 DstNode = DNode,
                 SrcNode = SNode,
                 payloadlen = payloadlen,
-                uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xff),
-                uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xff),
+                uAFN_MSB = (byte)((SEND_YMODEM_5PCS_3 >> 8) & 0xff),
+                uAFN_LSB = (byte)(SEND_YMODEM_5PCS_3 & 0xff),
             };
 
             for (int i = 0; i != payloadlen; i++)
