@@ -857,7 +857,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                 return false;
             if (msg.m_vel_max_colum != msg1.m_vel_max_colum)
                 return false;
-            if (msg.m_floweter != msg1.m_floweter)
+            if (msg.m_flowmeter != msg1.m_flowmeter)
                 return false;
             if (msg.Protect_height_state != msg1.Protect_height_state)
                 return false;
@@ -1147,7 +1147,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.m_land_width = Apu2.Splash.LandWidth;
             msg.m_vel_max_row = Apu2.Splash.VelMaxRow;
             msg.m_vel_max_colum = Apu2.Splash.VelMaxColum;
-            msg.m_floweter = Apu2.Splash.Flowmeter;
+            msg.m_flowmeter = Apu2.Splash.Flowmeter;
             msg.m_pumpEleState = Apu2.Splash.BumpEleState;
             msg.m_floweterTpye = Apu2.Splash.FloweterTpye;
             msg.Protect_height_state = Apu2.Protect.ProtectHeightState;

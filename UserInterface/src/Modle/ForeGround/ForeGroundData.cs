@@ -923,7 +923,7 @@ namespace UserInterface.Modle.ForeGround
 
               
                 // The flowmeter and pump settings are sent without a range check.
-                apu2.m_floweter = advancePageData.Splash.FlowSwitch;
+                apu2.m_flowmeter = advancePageData.Splash.FlowSwitch;
                 apu2.m_pumpEleState = advancePageData.Splash.PumpEleState;
                 apu2.m_floweterTpye = advancePageData.Splash.FlowmeterTpye;
 

@@ -155,7 +155,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
         public byte Ser_Lat_Rang;
 
         public byte Ser_Fre_Type;
-        public byte m_floweter;
+        public byte m_flowmeter;
 
         public byte m_pumpEleState;
 
@@ -318,7 +318,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             quarofenPacket.payload.putByte(Ser_Lat_Rang);
             quarofenPacket.payload.putByte(Ser_Fre_Type);
 
-            quarofenPacket.payload.putByte(m_floweter);
+            quarofenPacket.payload.putByte(m_flowmeter);
 
             quarofenPacket.payload.putByte(m_pumpEleState);
             quarofenPacket.payload.putShort(m_WarningVolate1);
@@ -429,7 +429,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             Ser_Lat_Rang = payload.getByte();
             Ser_Fre_Type = payload.getByte();
 
-            m_floweter = payload.getByte();
+            m_flowmeter = payload.getByte();
             m_pumpEleState = payload.getByte();
 
             m_WarningVolate1 = payload.getShort();
