@@ -1149,7 +1149,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.m_vel_max_colum = Apu2.Splash.VelMaxColum;
             msg.m_flowmeter = Apu2.Splash.Flowmeter;
             msg.m_pumpEleState = Apu2.Splash.BumpEleState;
-            msg.m_floweterTpye = Apu2.Splash.FloweterTpye;
+            msg.m_flowmeterType = Apu2.Splash.FloweterTpye;
             msg.Protect_height_state = Apu2.Protect.ProtectHeightState;
             msg.Protect_height = Apu2.Protect.ProtectHeight;
             msg.Protect_time_state = Apu2.Protect.ProtectTimeState;

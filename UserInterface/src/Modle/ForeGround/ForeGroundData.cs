@@ -925,7 +925,7 @@ namespace UserInterface.Modle.ForeGround
                 // The flowmeter and pump settings are sent without a range check.
                 apu2.m_flowmeter = advancePageData.Splash.FlowSwitch;
                 apu2.m_pumpEleState = advancePageData.Splash.PumpEleState;
-                apu2.m_floweterTpye = advancePageData.Splash.FlowmeterTpye;
+                apu2.m_flowmeterType = advancePageData.Splash.FlowmeterTpye;
 
 
                 // The page flag is inverted before sending, so true goes out as 0 and false as 1.

@@ -168,7 +168,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
         public byte m_LEDWarning;
 
         public byte m_ELECailState;
-        public short m_floweterTpye;
+        public short m_flowmeterType;
 
         /// <summary>
         /// The reserve pads the payload to QUAROFEN_MSG_LENGTH. pack and unpack both loop over exactly
@@ -326,7 +326,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             quarofenPacket.payload.putShort(m_CaiVolate);
             quarofenPacket.payload.putByte(m_LEDWarning);
             quarofenPacket.payload.putByte(m_ELECailState);
-            quarofenPacket.payload.putShort(m_floweterTpye);
+            quarofenPacket.payload.putShort(m_flowmeterType);
             // Writes the reserve so that the payload reaches 198 bytes.
             for (int i = 0; i != 52; i++)
             {
@@ -437,7 +437,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             m_CaiVolate = payload.getShort();
             m_LEDWarning = payload.getByte();
             m_ELECailState = payload.getByte();
-            m_floweterTpye = payload.getShort();
+            m_flowmeterType = payload.getShort();
 
             // Reads the trailing reserve so that all 198 bytes are consumed.
             for (int i = 0; i != 52; i++)
