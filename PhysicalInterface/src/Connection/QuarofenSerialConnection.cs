@@ -31,7 +31,7 @@ namespace PhysicalInterface.Connection
         {
             if (mySerial == null)
             {
-                mySerial = new SerialPort("COM1", 115200);
+                mySerial = new SerialPort(ConnectionTypes.DEFAULT_COM_NAME, ConnectionTypes.DEFAULT_COM_BAUD_RATE);
             }
             // With a null connection the constructor returns early. In that case PortNamesOld and
             // myConnection are never set.
@@ -40,13 +40,13 @@ namespace PhysicalInterface.Connection
                 return;
             }
             this.myConnection = myConnection;
-            String strValue = null;
+            String strPortName = null;
             String strBaudRate = null;
-            para.ParamsBundle.TryGetValue("extra_com_name", out strValue);
+            para.ParamsBundle.TryGetValue("extra_com_name", out strPortName);
             para.ParamsBundle.TryGetValue("extra_com_baud_rate", out strBaudRate);
-            if (strValue != null)
+            if (strPortName != null)
             {
-                mySerial.PortName = strValue; 
+                mySerial.PortName = strPortName; 
             }
             if (strBaudRate != null)
             {
@@ -90,20 +90,20 @@ namespace PhysicalInterface.Connection
                     // absent from the old snapshot.
                     Parallel.For(0, PortNames.Length, i =>
                         {
-                            // bNew is set to true when the name is already in the old snapshot, so
-                            // !bNew marks the new port.
-                            bool bNew=false;
+                            // bKnown is set to true when the name is already in the old snapshot, so
+                            // !bKnown marks the new port.
+                            bool bKnown=false;
                             for (int j = 0; j < PortNamesOld.Length; j++)
                             {
                                 if (PortNames[i] == PortNamesOld[j])
                                 {
-                                    bNew = true;
+                                    bKnown = true;
                                     break;
                                 }
 
 
                             } 
-                            if (!bNew)
+                            if (!bKnown)
                             {
                                 sNewPortName = PortNames[i];
                             }
@@ -174,8 +174,7 @@ namespace PhysicalInterface.Connection
             {
                 // The original IOException is replaced, so its details are not passed to the
                 // caller.
-                System.IO.IOException ioe = new System.IO.IOException("接受异常");
-                throw ioe;
+                throw new System.IO.IOException("接受异常");
             }
         }
 
@@ -193,8 +192,7 @@ namespace PhysicalInterface.Connection
             }
             catch (System.IO.IOException)
             {
-                System.IO.IOException ioe = new System.IO.IOException("发送异常");
-                throw ioe;
+                throw new System.IO.IOException("发送异常");
             }
         }
 

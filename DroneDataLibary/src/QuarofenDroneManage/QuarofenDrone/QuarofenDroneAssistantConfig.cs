@@ -857,7 +857,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                 return false;
             if (msg.m_vel_max_colum != msg1.m_vel_max_colum)
                 return false;
-            if (msg.m_floweter != msg1.m_floweter)
+            if (msg.m_flowmeter != msg1.m_flowmeter)
                 return false;
             if (msg.Protect_height_state != msg1.Protect_height_state)
                 return false;
@@ -1022,14 +1022,14 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.magnic_begincalit = Imu.Magnetic.MagneticBegin;
             msg.accNeedCaliFlag = Imu.Acc.Accable;
             msg.gyrNeedCaliFlag = Imu.Gyr.Gyrable;
-            msg.doubleAnetnnaUsingFlag = Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag;
+            msg.doubleAntennaUsingFlag = Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag;
             msg.GNSUsingFlag = Imu.Pos.GpsPosition.GNSUsing_Flag;
             msg.DGNSUsingFlag = Imu.Pos.GpsPosition.DGNSUsing_Flag;
             msg.xGPS_DGNS = Imu.Pos.GpsPosition.DXPoint;
             msg.yGPS_DGNS = Imu.Pos.GpsPosition.DYPoint;
             msg.zGPS_DGNS = Imu.Pos.GpsPosition.DZPoint;
             msg.LidarEnableFlag = Imu.Lider.LiderState;
-            msg.LidarStateContorl = Imu.Lider.LiderControl;
+            msg.LidarStateControl = Imu.Lider.LiderControl;
             msg.alt_lsr = Imu.Lider.Liderheight;
             msg.baro_new = Imu.Baro.Height_new;
         }
@@ -1147,9 +1147,9 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.m_land_width = Apu2.Splash.LandWidth;
             msg.m_vel_max_row = Apu2.Splash.VelMaxRow;
             msg.m_vel_max_colum = Apu2.Splash.VelMaxColum;
-            msg.m_floweter = Apu2.Splash.Flowmeter;
+            msg.m_flowmeter = Apu2.Splash.Flowmeter;
             msg.m_pumpEleState = Apu2.Splash.BumpEleState;
-            msg.m_floweterTpye = Apu2.Splash.FloweterTpye;
+            msg.m_flowmeterType = Apu2.Splash.FloweterTpye;
             msg.Protect_height_state = Apu2.Protect.ProtectHeightState;
             msg.Protect_height = Apu2.Protect.ProtectHeight;
             msg.Protect_time_state = Apu2.Protect.ProtectTimeState;

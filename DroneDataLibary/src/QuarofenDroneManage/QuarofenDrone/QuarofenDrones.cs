@@ -414,7 +414,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Imu.Acc.Accable = msg.accNeedCaliFlag;
 
             this.Imu.Gyr.Gyrable = msg.gyrNeedCaliFlag;
-            this.Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag = msg.doubleAnetnnaUsingFlag;
+            this.Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag = msg.doubleAntennaUsingFlag;
 
             this.Imu.Pos.GpsPosition.GNSUsing_Flag = msg.GNSUsingFlag;
             this.Imu.Pos.GpsPosition.DGNSUsing_Flag = msg.DGNSUsingFlag;
@@ -423,7 +423,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Imu.Pos.GpsPosition.DZPoint = msg.zGPS_DGNS;
 
             this.Imu.Lider.LiderState = msg.LidarEnableFlag;//激光雷达使能
-            this.Imu.Lider.LiderControl = msg.LidarStateContorl;//激光雷达状态
+            this.Imu.Lider.LiderControl = msg.LidarStateControl;//激光雷达状态
             this.Imu.Lider.Liderheight = msg.alt_lsr;//激光雷达高度
 
             this.Imu.Baro.Height_new = msg.baro_new;//气压高
@@ -586,9 +586,9 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Apu2.Splash.LandWidth = msg.m_land_width;
             this.Apu2.Splash.VelMaxRow = msg.m_vel_max_row;
             this.Apu2.Splash.VelMaxColum = msg.m_vel_max_colum;
-            this.Apu2.Splash.Flowmeter = msg.m_floweter;
+            this.Apu2.Splash.Flowmeter = msg.m_flowmeter;
             this.Apu2.Splash.BumpEleState = msg.m_pumpEleState;
-            this.Apu2.Splash.FloweterTpye = msg.m_floweterTpye;
+            this.Apu2.Splash.FloweterTpye = msg.m_flowmeterType;
 
             //保护
             this.Apu2.Protect.ProtectHeightState = msg.Protect_height_state;

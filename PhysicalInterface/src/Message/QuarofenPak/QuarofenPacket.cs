@@ -1,272 +1,169 @@
 using System;
-using System.Text;
+using PhysicalInterface.Message;
+using PhysicalInterface.Message.QuarofenMessage;
+using PhysicalInterface.Message.QuarofenMessage.Update;
+using PhysicalInterface.Message.QuarofenMessage.APUState;
+using PhysicalInterface.Message.QuarofenMessage.IMUState;
 
 namespace PhysicalInterface.Message.QuarofenPak
 {
     /// <summary>
-    /// Fixed 65536-byte buffer with a write position (size) and a separate read index, both
-    /// little-endian. Writing past the buffer throws IndexOutOfRangeException.
+    /// Frame layout: FE EF head, frmctrl, DstNode, SrcNode, payloadlen, uAFN LSB then MSB, payload,
+    /// CRC LSB then MSB, EF FE tail.
     /// </summary>
-    public class QuarofenPayload
+    public class QuarofenPacket : Packet
     {
-        static byte UNSIGNED_BYTE_MIN_VALUE = 0;
-        static short UNSIGNED_BYTE_MAX_VALUE = 255;
+        // Fields: Part of Interface;
+        public static byte Quarofen_Head_MSB = 0xFE;
+        public static byte Quarofen_Head_LSB = 0xEF;
+        public static byte Quarofen_Tail_MSB = 0xEF;
+        public static byte Quarofen_Tail_LSB = 0xFE;
 
-        static short UNSIGNED_SHORT_MIN_VALUE = 0;
-        static int UNSIGNED_SHORT_MAX_VALUE = 65535;
+        // Fields: no Part of Interface;
+        public byte frmctrl { get; set; }
+        public byte DstNode { get; set; }
+        public byte SrcNode { get; set; }
+        public byte payloadlen { get; set; }
+        public byte uAFN_MSB { get; set; }
+        public byte uAFN_LSB { get; set; }
+        public QuarofenPayload payload;
+        public CRC16Generater crc;
 
-        static int UNSIGNED_INT_MIN_VALUE = 0;
-        static long UNSIGNED_INT_MAX_VALUE = 4294967295L;//4.29E9
-
-        static long UNSIGNED_LONG_MIN_VALUE = 0;
-
-
-        public static int MAX_PAYLOAD_SIZE = 65536;
-
-        byte[] payload;
-        int position;
-        /// <summary>
-        /// Read cursor, independent of the write position; readers must call resetIndex before
-        /// decoding from the start.
-        /// </summary>
-        public int index;
-
-        public QuarofenPayload()
+        public QuarofenPacket()
         {
-            payload = new byte[MAX_PAYLOAD_SIZE];
-            position = 0;
-        }
-
-        public byte[] getData()
-        {
-            return payload;
+            payload = new QuarofenPayload();
         }
 
         /// <summary>
-        /// Number of bytes written so far, not the buffer capacity.
+        /// Also counts as full at MAX_PAYLOAD_SIZE - 1, so a bad length byte cannot let the payload
+        /// grow without bound.
         /// </summary>
-        public int size()
+        public override bool payloadIsFilled()
         {
-            return position;
-        }
-
-        public void add(byte b)
-        {
-            payload[position] = b;
-            position++;
-        }
-
-        public void add(sbyte b)
-        {
-            payload[position] = (byte)b;
-            position++;
-        }
-
-
-
-        //索引清零 
-
-        public void resetIndex()
-        {
-            index = 0;
-        }
-
-        //数据包收取；
-
-        public byte getByte()
-        {
-            byte b = 0;
-            b = (byte)((payload[index] & 0xff) | 0x00);
-            index = index + 1;
-            return b;
-        }
-
-        public sbyte getSbyte()
-        {
-            sbyte b = 0;
-            b = (sbyte)((payload[index] & 0xff) | 0x00);
-            index = index + 1;
-            return b;
-        }
-
-        public short getShort()
-        {
-            short s = 0;
-            // Low byte first: bytes 0x34, 0x12 give 0x1234. The cast keeps the sign, so 0xFF, 0xFF
-            // gives -1.
-            s = (short)((payload[index + 1] & 0xff) << 8);
-            s |= (short)((payload[index] & 0xff) | 0x00);
-            index = index + 2;
-            return s;
-        }
-
-        public ushort getUnsignedShort()
-        {
-            return (ushort)this.getShort();
-        }
-
-
-        public int getInt()
-        {
-
-            int i = 0;
-            // Little-endian 32-bit read; the shift of byte 3 into the top bits sets the sign.
-            i = (payload[index + 3] & 0xff) << 24;
-            i |= (payload[index + 2] & 0xff) << 16;
-            i |= (payload[index + 1] & 0xff) << 8;
-            i |= (payload[index + 0] & 0xff) | 0x00;
-            index = index + 4;
-            return i;
-        }
-
-        public uint getUnsignedInt()
-        {
-            return (uint)this.getInt();
-        }
-
-
-        public long getLong()
-        {
-            long longValue = 0;
-            // The 0xffffL mask keeps each byte between 0 and 255, so the eight bytes combine with
-            // no sign spill.
-            longValue = (payload[index + 7] & 0xffffL) << 56;
-            longValue |= (payload[index + 6] & 0xffffL) << 48;
-            longValue |= (payload[index + 5] & 0xffffL) << 40;
-            longValue |= (payload[index + 4] & 0xffffL) << 32;
-            longValue |= (payload[index + 3] & 0xffffL) << 24;
-            longValue |= (payload[index + 2] & 0xffffL) << 16;
-            longValue |= (payload[index + 1] & 0xffffL) << 8;
-            longValue |= (payload[index + 0] & 0xffffL) | 0x00;
-            index = index + 8;
-            return longValue;
-        }
-
-        public ulong getUnsignedLong()
-        {
-            return (ulong)(this.getLong());
-        }
-
-        /// <summary>
-        /// Big-endian counterpart of getLong: byte 0 is the most significant.
-        /// </summary>
-        public long getLongReverse()
-        {
-            long longValue = 0;
-            longValue = (payload[index + 0] & 0xffffL) << 56;
-            longValue |= (payload[index + 1] & 0xffffL) << 48;
-            longValue |= (payload[index + 2] & 0xffffL) << 40;
-            longValue |= (payload[index + 3] & 0xffffL) << 32;
-            longValue |= (payload[index + 4] & 0xffffL) << 24;
-            longValue |= (payload[index + 5] & 0xffffL) << 16;
-            longValue |= (payload[index + 6] & 0xffffL) << 8;
-            longValue |= (payload[index + 7] & 0xffffL) | 0x00;
-            index = index + 8;
-            return longValue;
-        }
-
-        public float getFloat()
-        {
-            // BitConverter follows machine byte order, which matches the little-endian layout on
-            // x86 builds.
-            float f = BitConverter.ToSingle(payload, index);
-            index = index + 4;
-            return f;
-        }
-
-        //////////////////
-        public void putByte(byte data)
-        {
-            this.add(data);
-        }
-
-        public void putByte(sbyte data)
-        {
-            this.add(data);
-        }
-
-        /// <summary>
-        /// Writes the low byte first, the reverse of the read order in getShort's shift lines but
-        /// the same wire layout.
-        /// </summary>
-        public void putShort(short data)
-        {
-            this.add((byte)(data));
-            this.add((byte)(data >> 8));
-        }
-
-        public void putUnsignedShort(ushort data)
-        {
-            this.putShort((short)data);
-        }
-
-
-        public void putInt(int data)
-        {
-            this.add((byte)(data));
-            this.add((byte)(data >> 8));
-            this.add((byte)(data >> 16));
-            this.add((byte)(data >> 24));
-        }
-
-        public void putUnsignedInt(uint data)
-        {
-            this.putInt((int)data);
-        }
-
-
-        public void putLong(long data)
-        {
-            this.add((byte)(data));
-            this.add((byte)(data >> 8));
-            this.add((byte)(data >> 16));
-            this.add((byte)(data >> 24));
-            this.add((byte)(data >> 32));
-            this.add((byte)(data >> 40));
-            this.add((byte)(data >> 48));
-            this.add((byte)(data >> 56));
-        }
-
-        public void putUnsignedLong(ulong data)
-        {
-            this.putLong((long)data);
-        }
-
-        public void putFloat(float data)
-        {
-            byte[] temp = BitConverter.GetBytes(data);
-            for (int i = 0; i != 4; i++)
+            if (payload.size() >= QuarofenPayload.MAX_PAYLOAD_SIZE - 1)
             {
-                this.putByte(temp[i]);
+                return true;
+            }
+            if (payload.size() == payloadlen)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// CRC covers the six header bytes and the payload, not the head or tail markers.
+        /// </summary>
+        public override void generateCRC()
+        {
+            if (crc == null)
+            {
+                crc = new CRC16Generater();
+            }
+            else
+            {
+                crc.start_checksum();
+            }
+
+            crc.Calc_CRC16(frmctrl & 0xFF);
+            crc.Calc_CRC16(DstNode & 0xFF);
+            crc.Calc_CRC16(SrcNode & 0xFF);
+            crc.Calc_CRC16(payloadlen & 0xFF);
+            // LSB goes before MSB, the same order as in the frame.
+            crc.Calc_CRC16(uAFN_LSB & 0xFF);
+            crc.Calc_CRC16(uAFN_MSB & 0xFF);
+
+            payload.resetIndex();
+            for (int i = 0; i < payload.size(); i++)
+            {
+                crc.Calc_CRC16(payload.getByte() & 0xFF);
             }
         }
-    }
 
-
-
-    /// <summary>
-    /// Counters for received packets and checksum failures; the plain ++ is not atomic across
-    /// threads.
-    /// </summary>
-    internal class QuarofenStatus
-    {
-        public int receivedPacketCount;
-        public int crcErrorCount;
-
-        public void newPacket(QuarofenPacket packet)
+        public override byte[] encodePacket()
         {
-            receivedPacketCount++;
+
+            // 8 header bytes, the payload and 4 bytes of CRC and tail; for payloadlen 3 that is 15
+            // bytes. A payload longer than payloadlen would overflow the buffer.
+            byte[] buffer = new byte[8 + payloadlen + 4];
+            int Index = 0;
+            buffer[Index++] = Quarofen_Head_MSB;
+            buffer[Index++] = Quarofen_Head_LSB;
+
+            buffer[Index++] = frmctrl;
+            buffer[Index++] = DstNode;
+            buffer[Index++] = SrcNode;
+            buffer[Index++] = payloadlen;
+
+            buffer[Index++] = uAFN_LSB;
+            buffer[Index++] = uAFN_MSB;
+
+            for (int i = 0; i < payload.size(); i++)
+            {
+                buffer[Index++] = payload.getData()[i];
+            }
+            generateCRC();
+            buffer[Index++] = (byte)crc.getLSB();
+            buffer[Index++] = (byte)crc.getMSB();
+            buffer[Index++] = Quarofen_Tail_MSB;
+            buffer[Index++] = Quarofen_Tail_LSB;
+
+            return buffer;
         }
 
-        public void crcError()
+        public override Messages unpack()
         {
-            crcErrorCount++;
-        }
+            // msgID is built from MSB and LSB. For example, MSB 0x84 and LSB 0x08 give 0x8408,
+            // which does not fit a positive short, hence the unchecked case below.
+            short msgID = (short)((uAFN_MSB << 8 & 0xFF00) + (uAFN_LSB & 0xFF));
+            // frmctrl picks the direction table, 0 or 1; the same msgID can map to different types
+            // in each table. An unknown pair gives null.
+            switch (frmctrl)
+            {
+                case (byte)QuarofenMessageUtil.QuarofenMessageType.data:
+                    switch (msgID)
+                    {
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.IMU_GCS_DATA_STATE:
+                            return new GCSToIMU(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE1:
+                            return new GCSToAPU1(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE2:
+                            return new GCSToAPU2(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_CHANNEL:
+                            return new APUChannel(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
+                            return new Ymodem1psc(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_0:
+                            return new Ymodem5psc0(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_1:
+                            return new Ymodem5psc1(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_2:
+                            return new Ymodem5psc2(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_3:
+                            return new Ymodem5psc3(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_YMODEM_5PCS_4:
+                            return new Ymodem5psc4(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.RESP_POOL_DEVICE_INFO:
+                            return new RespPoolDeviceInfo(this);
+                        default:
+                            return null;
+                    }
+                case (byte)QuarofenMessageUtil.QuarofenMessageType.cmd:
+                    switch (msgID)
+                    {
+                        case unchecked((short)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ANS):
+                            return new UpdataAns(this);
+                        case (short)QuarofenMessageUtil.QuarofenCmdAction.SEND_POOL_DEVICE_INFO:
+                            return new SendPoolDeviceInfo(this);
+                        case (short)QuarofenMessageUtil.QuarofenDataAction.SEND_RESP_YMODEM_1PCS:
+                            return new Ymodem1psc(this);
+                        default:
+                            return null;
+                    }
+                default:
+                    return null;
 
-        public void ResetStats()
-        {
-            crcErrorCount = 0;
-            receivedPacketCount = 0;
+            }
         }
     }
 }

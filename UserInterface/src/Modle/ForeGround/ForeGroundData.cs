@@ -923,9 +923,9 @@ namespace UserInterface.Modle.ForeGround
 
               
                 // The flowmeter and pump settings are sent without a range check.
-                apu2.m_floweter = advancePageData.Splash.FlowSwitch;
+                apu2.m_flowmeter = advancePageData.Splash.FlowSwitch;
                 apu2.m_pumpEleState = advancePageData.Splash.PumpEleState;
-                apu2.m_floweterTpye = advancePageData.Splash.FlowmeterType;
+                apu2.m_flowmeterType = advancePageData.Splash.FlowmeterType;
 
 
                 // The page flag is inverted before sending, so true goes out as 0 and false as 1.
@@ -1156,7 +1156,7 @@ namespace UserInterface.Modle.ForeGround
                 // The three usage flags are sent without a range check.
                 imu.GNSUsingFlag = Convert.ToByte(basePageData.FixGnsPos.GnsUsingFlag);
                 imu.DGNSUsingFlag = Convert.ToByte(basePageData.FixGnsPos.DgnsUsingFlag);
-                imu.doubleAnetnnaUsingFlag = Convert.ToByte(basePageData.FixGnsPos.DoubleAnetnnaUsingFlag);
+                imu.doubleAntennaUsingFlag = Convert.ToByte(basePageData.FixGnsPos.DoubleAnetnnaUsingFlag);
 
                 imu.magnic_calitype = basePageData.Magnetic.Calitype;
                 imu.magnic_begincalit = basePageData.Magnetic.BeginCali;
@@ -1165,12 +1165,12 @@ namespace UserInterface.Modle.ForeGround
                 imu.magnic_state =parent.getBackgroundData().Imu.Magnetic.MagneticState;
 
      
-                imu.LidarStateContorl = 0;
+                imu.LidarStateControl = 0;
                 // Lidar control goes out as 1 only when LanceControl is true, and as 0 otherwise.
                 if (advancePageData.Lance.LanceControl == true)
-                    imu.LidarStateContorl = 1;// actionState 启动 关闭标志位，1：启动，0：关闭。
+                    imu.LidarStateControl = 1;// actionState 启动 关闭标志位，1：启动，0：关闭。
                 else
-                    imu.LidarStateContorl = 0;
+                    imu.LidarStateControl = 0;
 
                 // The enable flag copies the lance switch, the same value UpdateDataAPU2 sends as
                 // lance_state.

@@ -15,7 +15,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
 
         public static byte SNode = 1;
 
-        public static ushort GCS_APU_CMD_STATE = 0x3004;
+        public static ushort GCS_APU_CMD_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_STATE2;
 
         /// <summary>
         /// The sum of the field sizes that pack writes: 146 bytes of fields plus the 52-byte
@@ -155,7 +155,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
         public byte Ser_Lat_Rang;
 
         public byte Ser_Fre_Type;
-        public byte m_floweter;
+        public byte m_flowmeter;
 
         public byte m_pumpEleState;
 
@@ -168,7 +168,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
         public byte m_LEDWarning;
 
         public byte m_ELECailState;
-        public short m_floweterTpye;
+        public short m_flowmeterType;
 
         /// <summary>
         /// The reserve pads the payload to QUAROFEN_MSG_LENGTH. pack and unpack both loop over exactly
@@ -318,7 +318,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             quarofenPacket.payload.putByte(Ser_Lat_Rang);
             quarofenPacket.payload.putByte(Ser_Fre_Type);
 
-            quarofenPacket.payload.putByte(m_floweter);
+            quarofenPacket.payload.putByte(m_flowmeter);
 
             quarofenPacket.payload.putByte(m_pumpEleState);
             quarofenPacket.payload.putShort(m_WarningVolate1);
@@ -326,7 +326,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             quarofenPacket.payload.putShort(m_CaiVolate);
             quarofenPacket.payload.putByte(m_LEDWarning);
             quarofenPacket.payload.putByte(m_ELECailState);
-            quarofenPacket.payload.putShort(m_floweterTpye);
+            quarofenPacket.payload.putShort(m_flowmeterType);
             // Writes the reserve so that the payload reaches 198 bytes.
             for (int i = 0; i != 52; i++)
             {
@@ -429,7 +429,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             Ser_Lat_Rang = payload.getByte();
             Ser_Fre_Type = payload.getByte();
 
-            m_floweter = payload.getByte();
+            m_flowmeter = payload.getByte();
             m_pumpEleState = payload.getByte();
 
             m_WarningVolate1 = payload.getShort();
@@ -437,7 +437,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.APUState
             m_CaiVolate = payload.getShort();
             m_LEDWarning = payload.getByte();
             m_ELECailState = payload.getByte();
-            m_floweterTpye = payload.getShort();
+            m_flowmeterType = payload.getShort();
 
             // Reads the trailing reserve so that all 198 bytes are consumed.
             for (int i = 0; i != 52; i++)

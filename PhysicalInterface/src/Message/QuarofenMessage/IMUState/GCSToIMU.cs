@@ -14,7 +14,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
         public static byte DNode = 5;
         public static byte SNode = 2;
 
-        public static ushort IMU_GCS_DATA_STATE = 8450;
+        public static ushort IMU_GCS_DATA_STATE = (ushort)QuarofenMessageUtil.QuarofenDataAction.IMU_GCS_DATA_STATE;
         /// <summary>
         /// Byte total of the fields in pack order: 3 version, 1 enable, 1 type, 8 GUID, 4 TS, 2
         /// state bytes, 17 shorts (34), 8 flag bytes, 3 shorts (6), 2 lidar bytes, 1 short (2), 1
@@ -57,7 +57,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
 
         public byte gyrNeedCaliFlag = 0;              /*gyr need calibration flag*/
 
-        public byte doubleAnetnnaUsingFlag = 0;       /*双天线处理标志位*/
+        public byte doubleAntennaUsingFlag = 0;       /*双天线处理标志位*/
 
         public byte GNSUsingFlag = 0;
         public byte DGNSUsingFlag = 0;
@@ -67,7 +67,7 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
         public short zGPS_DGNS = 0;
 
         public byte LidarEnableFlag = 0;              /* Enable Flag for Lidar Srf-10*/
-        public byte LidarStateContorl = 0;            /*True or False send data, default 5Hz*/
+        public byte LidarStateControl = 0;            /*True or False send data, default 5Hz*/
         public short alt_lsr = 0;
 
         public int baro_new = 0;
@@ -157,14 +157,14 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
             packet.payload.putByte(magnic_state);
             packet.payload.putByte(accNeedCaliFlag);             /*acc need calibration flag*/
             packet.payload.putByte(gyrNeedCaliFlag);
-            packet.payload.putByte(doubleAnetnnaUsingFlag);
+            packet.payload.putByte(doubleAntennaUsingFlag);
             packet.payload.putByte(GNSUsingFlag);
             packet.payload.putByte(DGNSUsingFlag);
             packet.payload.putShort(xGPS_DGNS);
             packet.payload.putShort(yGPS_DGNS);
             packet.payload.putShort(zGPS_DGNS);
             packet.payload.putByte(LidarEnableFlag);
-            packet.payload.putByte(LidarStateContorl);
+            packet.payload.putByte(LidarStateControl);
             packet.payload.putShort(alt_lsr);
             packet.payload.putInt(baro_new);
             for (int i = 0; i != 8; i++)
@@ -214,14 +214,14 @@ namespace PhysicalInterface.Message.QuarofenMessage.IMUState
             magnic_state = payload.getByte();
             accNeedCaliFlag = payload.getByte();          /*acc need calibration flag*/
             gyrNeedCaliFlag = payload.getByte();          /*gyr need calibration flag*/
-            doubleAnetnnaUsingFlag = payload.getByte();
+            doubleAntennaUsingFlag = payload.getByte();
             GNSUsingFlag = payload.getByte();
             DGNSUsingFlag = payload.getByte();
             xGPS_DGNS = payload.getShort();
             yGPS_DGNS = payload.getShort();
             zGPS_DGNS = payload.getShort();
             LidarEnableFlag = payload.getByte();
-            LidarStateContorl = payload.getByte();
+            LidarStateControl = payload.getByte();
             alt_lsr = payload.getShort();
             baro_new = payload.getInt();
             for (int i = 0; i != 8; i++)

@@ -10,9 +10,9 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
         public static byte SNode = 0x93;
 
         /// <summary>
-        /// 0x84&lt;&lt;8 | 0x08 = 0x8408, matched in unpack as unchecked((short)0x8408).
+        /// 0x8408, matched in QuarofenPacket.unpack as unchecked((short)AFN_UPGRADE_ANS).
         /// </summary>
-        public static ushort IMU_GCS_DATA_STATE = 0x84<<8 | 0x08;
+        public static ushort AFN_UPGRADE_ANS = (ushort)QuarofenMessageUtil.QuarofenDataAction.AFN_UPGRADE_ANS;
 
         public UpdataAns(QuarofenPacket quarofenPacket)
         {
@@ -35,8 +35,8 @@ namespace PhysicalInterface.Message.QuarofenMessage.Update
                 DstNode = DNode,
                 SrcNode = SNode,
                 payloadlen = 0,
-                uAFN_MSB = (byte)((IMU_GCS_DATA_STATE >> 8) & 0xFF),
-                uAFN_LSB = (byte)(IMU_GCS_DATA_STATE & 0xFF)
+                uAFN_MSB = (byte)((AFN_UPGRADE_ANS >> 8) & 0xFF),
+                uAFN_LSB = (byte)(AFN_UPGRADE_ANS & 0xFF)
             };
         }
 
