@@ -173,8 +173,6 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         }
         #endregion
 
-        #region [func 6]
-
         /// <summary>
         /// 此事件相应驱动层上图通讯协议 ，编辑后，可实现向驱动层传输上图通讯协议
         /// </summary>
@@ -238,7 +236,6 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         }
 
 
-        #endregion
         public void onDroneEventListener(object client, DroneEventsType e)
         {
             // Every event type that reaches this handler is listed in the switch below, but only
