@@ -47,7 +47,7 @@ namespace DroneDataLibary.General
             BinaryFormatter serializer = new BinaryFormatter();
             // The binder limits which types may be created while reading the byte array.
             serializer.Binder = new AllowedTypesBinder();
-            returnMember = (Object)serializer.Deserialize(memStream);
+            returnMember = serializer.Deserialize(memStream);
             memStream.Close();
             return returnMember;
         }

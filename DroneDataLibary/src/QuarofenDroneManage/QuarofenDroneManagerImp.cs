@@ -108,7 +108,7 @@ namespace DroneDataLibary.QuarofenDroneManage
                         GCSToAPU1 msg1 = action.getData()[0] as GCSToAPU1;
                         // If that element is not a GCSToAPU1, msg1 is null and the pack call
                         // throws.
-                        packMes message = new packMes(((QuarofenMessages)msg1).pack());
+                        packMes message = new packMes(msg1.pack());
                         outStream.sendMessage(message);
                     }
                     break;
@@ -116,7 +116,7 @@ namespace DroneDataLibary.QuarofenDroneManage
                     {
                         // Same rule as APU1: the first data element must be a GCSToAPU2.
                         GCSToAPU2 msg1 = action.getData()[0] as GCSToAPU2;
-                        packMes message = new packMes(((QuarofenMessages)msg1).pack());
+                        packMes message = new packMes(msg1.pack());
                         outStream.sendMessage(message);
                     }
                     break;
@@ -124,7 +124,7 @@ namespace DroneDataLibary.QuarofenDroneManage
                     {
                         // Same rule again: the first data element must be a GCSToIMU.
                         GCSToIMU msg1 = action.getData()[0] as GCSToIMU;
-                        packMes message = new packMes(((QuarofenMessages)msg1).pack());
+                        packMes message = new packMes(msg1.pack());
                         outStream.sendMessage(message);
                     }
                     break;

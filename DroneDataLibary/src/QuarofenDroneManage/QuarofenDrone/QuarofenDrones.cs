@@ -177,7 +177,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         // cast yields null and msg.pack() throws.
                         GCSToAPU1 msg = action.getData()[0] as GCSToAPU1;
                         
-                        packMes mes = new packMes((Packet)msg.pack());
+                        packMes mes = new packMes(msg.pack());
 
                         this.Client.sendMessage(mes);
                     }
@@ -190,7 +190,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         // cast yields null and msg.pack() throws.
                         GCSToAPU2 msg = action.getData()[0] as GCSToAPU2;
                         
-                        packMes mes = new packMes((Packet)msg.pack());
+                        packMes mes = new packMes(msg.pack());
 
                         this.Client.sendMessage(mes);
                     }
@@ -203,7 +203,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         // cast yields null and msg.pack() throws.
                         GCSToIMU msg = action.getData()[0] as GCSToIMU;
                         
-                        packMes mes = new packMes((Packet)msg.pack());
+                        packMes mes = new packMes(msg.pack());
 
                         this.Client.sendMessage(mes);
                     }
@@ -226,7 +226,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             QuarofenMessages quarofenMessage = message as QuarofenMessages;
             // Only the low byte of frmctrl selects the frame type. For example, 0x0102 is treated
             // as 0x02.
-            int nMessageType = (int)(quarofenMessage.frmctrl & 0xFF);//转换为了整型
+            int nMessageType = (quarofenMessage.frmctrl & 0xFF);//转换为了整型
             // The AFN is built from two bytes with the MSB in the high byte. For example, MSB 0x01
             // and LSB 0x23 give 0x0123.
             int nAFN = (((quarofenMessage.uAFN_MSB << 8) & 0xFF00) + (quarofenMessage.uAFN_LSB & 0xFF));
