@@ -24,7 +24,6 @@ namespace DroneDataLibary.QuarofenDroneManage
 
         public override ProxyEvent onDroneEventListener(DroneEventsType e)
         {
-            QuarofenDroneEventsType type=new QuarofenDroneEventsType(e.Type);
             ProxyEvent tmp = null;
             switch (e.Type)
             {

@@ -55,8 +55,6 @@ namespace DroneDataLibary.DroneManage.Drone{
             {
                 return;
             }
-            var value = connParams.ConnectionType;
-			var obj=connParams.ParamsBundle;
 			// An existing connection is reused; one is created only for API_QUAROFEN, and any
 			// other type leaves the client with no connection, so open does nothing.
 			if(Conn==null){

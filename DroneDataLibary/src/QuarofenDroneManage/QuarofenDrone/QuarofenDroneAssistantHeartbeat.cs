@@ -215,8 +215,6 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         #region IDroneEventObserver 成员
         public void onDroneEventListener(object client, DroneEventsType e)
         {
-            QuarofenDroneEventsType type = new QuarofenDroneEventsType(e.Type);
-
             switch (e.Type)
             {
                 case "connecting":

@@ -240,8 +240,6 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         {
             // Every event type that reaches this handler is listed in the switch below, but only
             // "disconnected" does any work; the others are accepted and ignored.
-            QuarofenDroneEventsType type = new QuarofenDroneEventsType(e.Type);
-
             switch (e.Type)
             {
                 case "connecting":

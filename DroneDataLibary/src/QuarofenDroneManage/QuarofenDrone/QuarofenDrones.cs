@@ -114,13 +114,10 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         }
 
         /// <summary>
-        /// Only the event type string is examined. Every branch currently does nothing, and the
-        /// constructed type object is not used.
+        /// Only the event type string is examined. Every branch currently does nothing.
         /// </summary>
         public override void onDroneEventListener(Object client, DroneEventsType e)
         {
-            QuarofenDroneEventsType type = new QuarofenDroneEventsType(e.Type);
-
             switch (e.Type)
             {
                 case "connecting":
