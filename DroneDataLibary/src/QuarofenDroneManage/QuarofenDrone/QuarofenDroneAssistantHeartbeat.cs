@@ -251,9 +251,9 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                     // check can leave one flag cleared, and then ready waits for the next beat.
                     if (this.apu3Time == 0x01 && this.apu2Time == 0x01 && this.apu1Time == 0x01)
                     {
-                        // Writes 1, the value of HeartBeatState.Connected. Only the caller that
-                        // sees Idle here raises the first-beat event.
-                        if (Interlocked.Exchange(ref this.myApuState, 1) == (int)HeartBeatState.Idle)
+                        // Writes HeartBeatState.Connected. Only the caller that sees Idle here
+                        // raises the first-beat event.
+                        if (Interlocked.Exchange(ref this.myApuState, (int)HeartBeatState.Connected) == (int)HeartBeatState.Idle)
                         {
                             QuarofenDroneEventsType e1 = new QuarofenDroneEventsType("quarofen_assistant_apu_heartbeat_frist");
                             this.droneManage.onDroneEvent(e1, null);
@@ -283,7 +283,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
 
                     if (this.apu3Time == 0x01 && this.apu2Time == 0x01 && this.apu1Time == 0x01)
                     {
-                        if (Interlocked.Exchange(ref this.myApuState, 1) == (int)HeartBeatState.Idle)
+                        if (Interlocked.Exchange(ref this.myApuState, (int)HeartBeatState.Connected) == (int)HeartBeatState.Idle)
                         {
                             QuarofenDroneEventsType e1 = new QuarofenDroneEventsType("quarofen_assistant_apu_heartbeat_frist");
                             this.droneManage.onDroneEvent(e1, null);  
@@ -309,7 +309,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
 
                     if (this.apu3Time == 0x01 && this.apu2Time == 0x01 && this.apu1Time == 0x01)
                     {
-                        if (Interlocked.Exchange(ref this.myApuState, 1) == (int)HeartBeatState.Idle)
+                        if (Interlocked.Exchange(ref this.myApuState, (int)HeartBeatState.Connected) == (int)HeartBeatState.Idle)
                         {
                             QuarofenDroneEventsType e1 = new QuarofenDroneEventsType("quarofen_assistant_apu_heartbeat_frist");
                             this.droneManage.onDroneEvent(e1, null);  
@@ -335,7 +335,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         // A single inertial unit, so there is no all-channel gate. Every beat
                         // raises ready, and only the first beat after a silent spell raises
                         // first-beat.
-                        if (Interlocked.Exchange(ref this.myImuState, 1) == (int)HeartBeatState.Idle)
+                        if (Interlocked.Exchange(ref this.myImuState, (int)HeartBeatState.Connected) == (int)HeartBeatState.Idle)
                         {
                             QuarofenDroneEventsType e1 = new QuarofenDroneEventsType("quarofen_assistant_imu_heartbeat_frist");
                             this.droneManage.onDroneEvent(e1, null);  
@@ -416,7 +416,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
 
 
         /// <summary>
-        /// Connected equals 1, the literal that is written into the state fields above.
+        /// The state fields above start Idle, take Connected on a beat and Idle again on a long timeout.
         /// </summary>
         private enum HeartBeatState
         {
