@@ -101,8 +101,8 @@ namespace DroneDataLibary.Proxy
         /// </summary>
         private void asynchronousExecuteAction(object para)
         {
-            ProxyAction ittr = (ProxyAction)para; 
-            imp.executeAction(ittr, this.droneMgr);
+            ProxyAction action = (ProxyAction)para; 
+            imp.executeAction(action, this.droneMgr);
         }
         protected void connect(ConnectionParameter connParams, IDroneEventObserver listener)
         {

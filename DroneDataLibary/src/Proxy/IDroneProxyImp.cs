@@ -13,7 +13,7 @@ namespace DroneDataLibary.Proxy
         public abstract Byte[] getAttribute(ProxyDataType e, IDroneAtributeGet attr);
          
         public  abstract ProxyEvent onDroneEventListener(DroneEventsType e);
-        public abstract void executeAction(ProxyAction action, IDroneExcuteAction ittr);
+        public abstract void executeAction(ProxyAction action, IDroneExcuteAction executor);
     }
 
 

@@ -112,11 +112,11 @@ namespace DroneDataLibary.QuarofenDroneManage
             }
             return tmp;
         }
-        public override void executeAction(ProxyAction action, IDroneExcuteAction ittr)
+        public override void executeAction(ProxyAction action, IDroneExcuteAction executor)
         {
-            if (ittr != null)
+            if (executor != null)
             {
-                ittr.executeAction(action);
+                executor.executeAction(action);
             }
         }
     }

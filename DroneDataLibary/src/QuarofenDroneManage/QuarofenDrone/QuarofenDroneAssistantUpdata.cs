@@ -388,8 +388,8 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             // The first data item turns upgrading on when true, creating one
                             // upgrader, and off when false, disposing it; repeated requests of the
                             // same kind do nothing.
-                            bool e = (bool)action.getData()[0];
-                            if (e == true)
+                            bool enable = (bool)action.getData()[0];
+                            if (enable == true)
                             {
 
                                 #region 开启！！

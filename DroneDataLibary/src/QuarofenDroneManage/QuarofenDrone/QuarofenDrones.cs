@@ -84,23 +84,23 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         /// </summary>
         public override byte[] getAttribute(ProxyDataType attributeType)
         {
-            byte[] Obj = null;
+            byte[] snapshot = null;
 
             switch (attributeType.type)
             {
                 case ProxyDataType.Type.DATA_ASSISTANT_IMU:
 
-                    Obj = GeneralSerial.Serialize(this.Imu);
+                    snapshot = GeneralSerial.Serialize(this.Imu);
 
                     break;
 
                 case ProxyDataType.Type.DATA_ASSISTANT_APU1:
-                    Obj = GeneralSerial.Serialize(this.Apu1);
+                    snapshot = GeneralSerial.Serialize(this.Apu1);
 
                     break;
 
                 case ProxyDataType.Type.DATA_ASSISTANT_APU2:
-                    Obj = GeneralSerial.Serialize(this.Apu2);
+                    snapshot = GeneralSerial.Serialize(this.Apu2);
                     break;
 
 
@@ -110,7 +110,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             }
 
 
-            return Obj;
+            return snapshot;
         }
 
         /// <summary>
@@ -270,10 +270,10 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_CHANNEL:
 
                             //转换类型
-                            APUChannel Casemsg = (APUChannel)message;
+                            APUChannel Channelmsg = (APUChannel)message;
                             //处理APU数据
-                            processApuchannel(Casemsg);
-                            this.config.onMessageReceived(Casemsg);
+                            processApuchannel(Channelmsg);
+                            this.config.onMessageReceived(Channelmsg);
                             break;
 
                         // Update-protocol replies go only to the update helper. They do not change
