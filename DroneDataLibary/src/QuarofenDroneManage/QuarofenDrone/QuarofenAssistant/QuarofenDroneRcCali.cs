@@ -130,7 +130,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant{
     /// stay null until assigned.
     /// </summary>
     class QuarofenAssistantManage {
-        private QuarofenDroneSerCali serCail;
+        private QuarofenDroneSerCali serCali;
         private QuarofenDroneType type;
         private QuarofenDroneInstallPosition position;
         private QuarofenDroneGain gain;

@@ -17,7 +17,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
         public const int QUAROFEN_COPTER_X4_8 = 6;
         public const int QUAROFEN_COPTER_I8 = 7;
         public const int QUAROFEN_COPTER_V8 = 8;
-        public const int QUAROFEN_COPTER_UESR_DEFINED = 9;
+        public const int QUAROFEN_COPTER_USER_DEFINED = 9;
 
         public const int QUAROFEN_SWASH_H1 = 0;
         public const int QUAROFEN_SWASH_H4 = 1;
@@ -25,7 +25,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
         public const int QUAROFEN_SWASH_HR3 = 3;
         public const int QUAROFEN_SWASH_H3 = 4;
         public const int QUAROFEN_SWASH_H140 = 5;
-        public const int QUAROFEN_SWASH_UESR_DEFINED = 6;
+        public const int QUAROFEN_SWASH_USER_DEFINED = 6;
 
         private int myDroneType;
         private byte mySubDroneType;
