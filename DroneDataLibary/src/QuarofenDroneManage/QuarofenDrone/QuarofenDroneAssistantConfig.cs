@@ -1022,7 +1022,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.magnic_begincalit = Imu.Magnetic.MagneticBegin;
             msg.accNeedCaliFlag = Imu.Acc.Accable;
             msg.gyrNeedCaliFlag = Imu.Gyr.Gyrable;
-            msg.doubleAnetnnaUsingFlag = Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag;
+            msg.doubleAnetnnaUsingFlag = Imu.Pos.GpsPosition.DGNSAntennaUsing_Flag;
             msg.GNSUsingFlag = Imu.Pos.GpsPosition.GNSUsing_Flag;
             msg.DGNSUsingFlag = Imu.Pos.GpsPosition.DGNSUsing_Flag;
             msg.xGPS_DGNS = Imu.Pos.GpsPosition.DXPoint;

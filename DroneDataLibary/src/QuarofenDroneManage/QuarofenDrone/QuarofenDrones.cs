@@ -411,7 +411,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Imu.Acc.Accable = msg.accNeedCaliFlag;
 
             this.Imu.Gyr.Gyrable = msg.gyrNeedCaliFlag;
-            this.Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag = msg.doubleAnetnnaUsingFlag;
+            this.Imu.Pos.GpsPosition.DGNSAntennaUsing_Flag = msg.doubleAnetnnaUsingFlag;
 
             this.Imu.Pos.GpsPosition.GNSUsing_Flag = msg.GNSUsingFlag;
             this.Imu.Pos.GpsPosition.DGNSUsing_Flag = msg.DGNSUsingFlag;

@@ -43,7 +43,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
         private Int16 yPoint;
         private Int16 zPoint;
         private Int16 aPoint;
-        private Byte DGNSAnetnnaUsingFlag;
+        private Byte DGNSAntennaUsingFlag;
         private Byte GNSUsingFlag;
         private Byte DGNSUsingFlag;
         private Int16 D_xPoint;
@@ -105,10 +105,10 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
             set { DGNSUsingFlag = value; }
         }
 
-        public Byte DGNSAnetnnaUsing_Flag
+        public Byte DGNSAntennaUsing_Flag
         {
-            get { return DGNSAnetnnaUsingFlag; }
-            set { DGNSAnetnnaUsingFlag = value; }
+            get { return DGNSAntennaUsingFlag; }
+            set { DGNSAntennaUsingFlag = value; }
         }
     }
 
