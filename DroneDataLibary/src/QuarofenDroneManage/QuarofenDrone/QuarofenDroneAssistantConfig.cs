@@ -246,8 +246,8 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             list_1.Add("160"); list_2.Add(Convert.ToString(Imu.Pos.GpsPosition.DYPoint));
             list_1.Add("161"); list_2.Add(Convert.ToString(Imu.Pos.GpsPosition.DZPoint));
             list_1.Add("162"); list_2.Add(Convert.ToString(Imu.Lider.LiderState));
-            // FloweterTpye is written last and read back from the last index, 163.
-            list_1.Add("163"); list_2.Add(Convert.ToString(Apu2.Splash.FloweterTpye));
+            // FlowmeterType is written last and read back from the last index, 163.
+            list_1.Add("163"); list_2.Add(Convert.ToString(Apu2.Splash.FlowmeterType));
             //访问配置文件，写入ini格式模式
             writer.WriteConfigToFile(ConfigFile.UserConfigIni, list_1, list_2);
         }
@@ -440,9 +440,9 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             Imu.Pos.GpsPosition.DYPoint = Convert.ToInt16(data[160]);
             Imu.Pos.GpsPosition.DZPoint = Convert.ToInt16(data[161]);
             Imu.Lider.LiderState = Convert.ToByte(data[162]);
-            // FloweterTpye comes from the last index, 163, which matches its position at the end
+            // FlowmeterType comes from the last index, 163, which matches its position at the end
             // of write.
-            Apu2.Splash.FloweterTpye = Convert.ToInt16(data[163]);
+            Apu2.Splash.FlowmeterType = Convert.ToInt16(data[163]);
             return true;
         }
 
@@ -626,7 +626,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             Imu.Pos.GpsPosition.DYPoint = Convert.ToInt16(data[160]);
             Imu.Pos.GpsPosition.DZPoint = Convert.ToInt16(data[161]);
             Imu.Lider.LiderState = Convert.ToByte(data[162]);
-            Apu2.Splash.FloweterTpye = Convert.ToInt16(data[163]);
+            Apu2.Splash.FlowmeterType = Convert.ToInt16(data[163]);
             return true;
         }
 
@@ -1149,7 +1149,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.m_vel_max_colum = Apu2.Splash.VelMaxColum;
             msg.m_floweter = Apu2.Splash.Flowmeter;
             msg.m_pumpEleState = Apu2.Splash.BumpEleState;
-            msg.m_floweterTpye = Apu2.Splash.FloweterTpye;
+            msg.m_floweterTpye = Apu2.Splash.FlowmeterType;
             msg.Protect_height_state = Apu2.Protect.ProtectHeightState;
             msg.Protect_height = Apu2.Protect.ProtectHeight;
             msg.Protect_time_state = Apu2.Protect.ProtectTimeState;

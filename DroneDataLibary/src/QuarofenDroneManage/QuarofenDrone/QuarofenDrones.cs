@@ -585,7 +585,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Apu2.Splash.VelMaxColum = msg.m_vel_max_colum;
             this.Apu2.Splash.Flowmeter = msg.m_floweter;
             this.Apu2.Splash.BumpEleState = msg.m_pumpEleState;
-            this.Apu2.Splash.FloweterTpye = msg.m_floweterTpye;
+            this.Apu2.Splash.FlowmeterType = msg.m_floweterTpye;
 
             //保护
             this.Apu2.Protect.ProtectHeightState = msg.Protect_height_state;

@@ -236,7 +236,7 @@ namespace UserInterface.Modle.ForeGround
             //电调标定状态
             this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.BumpEleState);
             //流量计类型 
-            this.splash.FlowmeterTpye = backdata.Apu2.Splash.FloweterTpye;
+            this.splash.FlowmeterTpye = backdata.Apu2.Splash.FlowmeterType;
             //悬停保护状态
             this.protect.ProtectState = backdata.Apu2.Protect.ProtectTimeState;
             //悬停保护高度值
@@ -462,7 +462,7 @@ namespace UserInterface.Modle.ForeGround
             //电调标定状态
             this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.BumpEleState);
             //流量计类型 
-            this.splash.FlowmeterTpye = backdata.Apu2.Splash.FloweterTpye;
+            this.splash.FlowmeterTpye = backdata.Apu2.Splash.FlowmeterType;
             //悬停保护状态
             this.protect.ProtectState = backdata.Apu2.Protect.ProtectTimeState;
             //悬停保护高度值

@@ -60,17 +60,17 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
         }
 
         //流量计型号
-        private short myFloweterTpye = 0x0820;
+        private short myFlowmeterType = 0x0820;
 
-        public short FloweterTpye
+        public short FlowmeterType
         {
             get
             {
-                return myFloweterTpye;
+                return myFlowmeterType;
             }
             set
             {
-                myFloweterTpye = value;
+                myFlowmeterType = value;
             }
         }
     }
