@@ -1136,7 +1136,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         //生成飞控管理器的Apu2state参数
         private void processApu2data(QuarofenAssistantApu2 Apu2, out PhysicalInterface.Message.QuarofenMessage.APUState.GCSToAPU2 msg)
         {
-            // Fields that are not stored in the ini file, such as BumpEleState, Volate and
+            // Fields that are not stored in the ini file, such as PumpEleState, Volate and
             // CaiVolate, keep whatever values the new QuarofenAssistantApu2 holds.
             msg = new GCSToAPU2();
             msg.Version[0] = 1; msg.Version[1] = 0; msg.Version[2] = 1;
@@ -1148,7 +1148,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             msg.m_vel_max_row = Apu2.Splash.VelMaxRow;
             msg.m_vel_max_colum = Apu2.Splash.VelMaxColum;
             msg.m_floweter = Apu2.Splash.Flowmeter;
-            msg.m_pumpEleState = Apu2.Splash.BumpEleState;
+            msg.m_pumpEleState = Apu2.Splash.PumpEleState;
             msg.m_floweterTpye = Apu2.Splash.FlowmeterType;
             msg.Protect_height_state = Apu2.Protect.ProtectHeightState;
             msg.Protect_height = Apu2.Protect.ProtectHeight;

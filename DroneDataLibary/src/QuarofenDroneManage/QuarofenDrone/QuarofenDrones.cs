@@ -584,7 +584,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Apu2.Splash.VelMaxRow = msg.m_vel_max_row;
             this.Apu2.Splash.VelMaxColum = msg.m_vel_max_colum;
             this.Apu2.Splash.Flowmeter = msg.m_floweter;
-            this.Apu2.Splash.BumpEleState = msg.m_pumpEleState;
+            this.Apu2.Splash.PumpEleState = msg.m_pumpEleState;
             this.Apu2.Splash.FlowmeterType = msg.m_floweterTpye;
 
             //保护

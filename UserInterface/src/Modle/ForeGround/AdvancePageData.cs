@@ -234,7 +234,7 @@ namespace UserInterface.Modle.ForeGround
             //实时回显是否打开
             this.splash.FlowSwitch = backdata.Apu2.Splash.Flowmeter;
             //电调标定状态
-            this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.BumpEleState);
+            this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.PumpEleState);
             //流量计类型 
             this.splash.FlowmeterTpye = backdata.Apu2.Splash.FlowmeterType;
             //悬停保护状态
@@ -460,7 +460,7 @@ namespace UserInterface.Modle.ForeGround
             //实时回显是否打开
             this.splash.FlowSwitch = backdata.Apu2.Splash.Flowmeter;
             //电调标定状态
-            this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.BumpEleState);
+            this.splash.PumpEleState = Convert.ToByte(backdata.Apu2.Splash.PumpEleState);
             //流量计类型 
             this.splash.FlowmeterTpye = backdata.Apu2.Splash.FlowmeterType;
             //悬停保护状态
@@ -661,7 +661,7 @@ namespace UserInterface.Modle.ForeGround
         public void onQuarofenAssistantApu2Change(object sender, QuarofenAssistantApu2 e)
         {
             //启动电调状态
-            switch (e.Splash.BumpEleState)
+            switch (e.Splash.PumpEleState)
             {
                 // This handler writes outside the mask brackets, unlike the Systhronic methods. It
                 // sets display texts, plus the state reset in the default branch; the calibration

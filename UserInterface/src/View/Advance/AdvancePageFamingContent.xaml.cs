@@ -158,7 +158,7 @@ namespace UserInterface.View.Advance
             // The switch reads the state from getBackgroundData().Apu2 but writes to
             // ForeGround.AdvancePage.Splash.PumpEleState. States not listed here, such as odd
             // values, leave the click with no effect.
-            switch (myParent.myParent.getBackgroundData().Apu2.Splash.BumpEleState)
+            switch (myParent.myParent.getBackgroundData().Apu2.Splash.PumpEleState)
             {
                 // States 0 and 6 both start calibration, and only after the user confirms the
                 // power-off warning. Yes moves to 1 and No resets to 0.

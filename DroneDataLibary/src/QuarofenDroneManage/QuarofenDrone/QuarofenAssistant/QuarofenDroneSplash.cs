@@ -52,11 +52,11 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
             set { myFlowmeter = value; }
         }
 
-        private byte myBumpEleState;
-        public byte BumpEleState
+        private byte myPumpEleState;
+        public byte PumpEleState
         {
-            get { return myBumpEleState; }
-            set { myBumpEleState = value; }
+            get { return myPumpEleState; }
+            set { myPumpEleState = value; }
         }
 
         //流量计型号
