@@ -23,9 +23,9 @@ namespace DroneDataLibary.DroneManage
         public DroneEventsType()
         { }
 
-        public DroneEventsType(string tmp)
+        public DroneEventsType(string type)
         {
-            this.type = tmp;
+            this.type = type;
         }
         public string Type
         {

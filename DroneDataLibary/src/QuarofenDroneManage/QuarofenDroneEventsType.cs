@@ -37,13 +37,13 @@ namespace DroneDataLibary.QuarofenDroneManage
         public QuarofenDroneEventsType()
         { }
 
-        public QuarofenDroneEventsType(string tmp):base(tmp)
+        public QuarofenDroneEventsType(string type):base(type)
         {
 
         }
-        public QuarofenDroneEventsType(string tmp, List<object> data)
+        public QuarofenDroneEventsType(string type, List<object> data)
         {
-            this.Type = tmp;
+            this.Type = type;
             this.Data = data;
         }
     }
