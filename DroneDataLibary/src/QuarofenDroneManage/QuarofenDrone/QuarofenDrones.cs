@@ -16,7 +16,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
     /// <summary>
     /// Keeps the latest IMU, APU1 and APU2 state for one drone. Incoming messages update it and are
     /// forwarded to the helpers. Parameter uploads go out only while the configuration helper
-    /// reports Normal.
+    /// reports idle.
     /// </summary>
     class QuarofenDrones : GeneralDrone
     {
