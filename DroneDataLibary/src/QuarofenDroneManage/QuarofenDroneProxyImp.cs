@@ -24,7 +24,6 @@ namespace DroneDataLibary.QuarofenDroneManage
 
         public override ProxyEvent onDroneEventListener(DroneEventsType e)
         {
-            QuarofenDroneEventsType type=new QuarofenDroneEventsType(e.Type);
             ProxyEvent tmp = null;
             switch (e.Type)
             {
@@ -113,11 +112,11 @@ namespace DroneDataLibary.QuarofenDroneManage
             }
             return tmp;
         }
-        public override void executeAction(ProxyAction action, IDroneExcuteAction ittr)
+        public override void executeAction(ProxyAction action, IDroneExcuteAction executor)
         {
-            if (ittr != null)
+            if (executor != null)
             {
-                ittr.executeAction(action);
+                executor.executeAction(action);
             }
         }
     }

@@ -173,8 +173,6 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         }
         #endregion
 
-        #region [func 6]
-
         /// <summary>
         /// 此事件相应驱动层上图通讯协议 ，编辑后，可实现向驱动层传输上图通讯协议
         /// </summary>
@@ -238,13 +236,10 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         }
 
 
-        #endregion
         public void onDroneEventListener(object client, DroneEventsType e)
         {
             // Every event type that reaches this handler is listed in the switch below, but only
             // "disconnected" does any work; the others are accepted and ignored.
-            QuarofenDroneEventsType type = new QuarofenDroneEventsType(e.Type);
-
             switch (e.Type)
             {
                 case "connecting":
@@ -393,8 +388,8 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                             // The first data item turns upgrading on when true, creating one
                             // upgrader, and off when false, disposing it; repeated requests of the
                             // same kind do nothing.
-                            bool e = (bool)action.getData()[0];
-                            if (e == true)
+                            bool enable = (bool)action.getData()[0];
+                            if (enable == true)
                             {
 
                                 #region 开启！！

@@ -16,7 +16,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
     /// <summary>
     /// Keeps the latest IMU, APU1 and APU2 state for one drone. Incoming messages update it and are
     /// forwarded to the helpers. Parameter uploads go out only while the configuration helper
-    /// reports Normal.
+    /// reports idle.
     /// </summary>
     class QuarofenDrones : GeneralDrone
     {
@@ -84,23 +84,23 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         /// </summary>
         public override byte[] getAttribute(ProxyDataType attributeType)
         {
-            byte[] Obj = null;
+            byte[] snapshot = null;
 
             switch (attributeType.type)
             {
                 case ProxyDataType.Type.DATA_ASSISTANT_IMU:
 
-                    Obj = GeneralSerial.Serialize(this.Imu);
+                    snapshot = GeneralSerial.Serialize(this.Imu);
 
                     break;
 
                 case ProxyDataType.Type.DATA_ASSISTANT_APU1:
-                    Obj = GeneralSerial.Serialize(this.Apu1);
+                    snapshot = GeneralSerial.Serialize(this.Apu1);
 
                     break;
 
                 case ProxyDataType.Type.DATA_ASSISTANT_APU2:
-                    Obj = GeneralSerial.Serialize(this.Apu2);
+                    snapshot = GeneralSerial.Serialize(this.Apu2);
                     break;
 
 
@@ -110,17 +110,14 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             }
 
 
-            return Obj;
+            return snapshot;
         }
 
         /// <summary>
-        /// Only the event type string is examined. Every branch currently does nothing, and the
-        /// constructed type object is not used.
+        /// Only the event type string is examined. Every branch currently does nothing.
         /// </summary>
         public override void onDroneEventListener(Object client, DroneEventsType e)
         {
-            QuarofenDroneEventsType type = new QuarofenDroneEventsType(e.Type);
-
             switch (e.Type)
             {
                 case "connecting":
@@ -177,7 +174,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         // cast yields null and msg.pack() throws.
                         GCSToAPU1 msg = action.getData()[0] as GCSToAPU1;
                         
-                        packMes mes = new packMes((Packet)msg.pack());
+                        packMes mes = new packMes(msg.pack());
 
                         this.Client.sendMessage(mes);
                     }
@@ -190,7 +187,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         // cast yields null and msg.pack() throws.
                         GCSToAPU2 msg = action.getData()[0] as GCSToAPU2;
                         
-                        packMes mes = new packMes((Packet)msg.pack());
+                        packMes mes = new packMes(msg.pack());
 
                         this.Client.sendMessage(mes);
                     }
@@ -203,7 +200,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         // cast yields null and msg.pack() throws.
                         GCSToIMU msg = action.getData()[0] as GCSToIMU;
                         
-                        packMes mes = new packMes((Packet)msg.pack());
+                        packMes mes = new packMes(msg.pack());
 
                         this.Client.sendMessage(mes);
                     }
@@ -226,7 +223,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             QuarofenMessages quarofenMessage = message as QuarofenMessages;
             // Only the low byte of frmctrl selects the frame type. For example, 0x0102 is treated
             // as 0x02.
-            int nMessageType = (int)(quarofenMessage.frmctrl & 0xFF);//转换为了整型
+            int nMessageType = (quarofenMessage.frmctrl & 0xFF);//转换为了整型
             // The AFN is built from two bytes with the MSB in the high byte. For example, MSB 0x01
             // and LSB 0x23 give 0x0123.
             int nAFN = (((quarofenMessage.uAFN_MSB << 8) & 0xFF00) + (quarofenMessage.uAFN_LSB & 0xFF));
@@ -273,10 +270,10 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
                         case QuarofenMessageUtil.QuarofenDataAction.APU_GCS_DATA_CHANNEL:
 
                             //转换类型
-                            APUChannel Casemsg = (APUChannel)message;
+                            APUChannel Channelmsg = (APUChannel)message;
                             //处理APU数据
-                            processApuchannel(Casemsg);
-                            this.config.onMessageReceived(Casemsg);
+                            processApuchannel(Channelmsg);
+                            this.config.onMessageReceived(Channelmsg);
                             break;
 
                         // Update-protocol replies go only to the update helper. They do not change
@@ -414,7 +411,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Imu.Acc.Accable = msg.accNeedCaliFlag;
 
             this.Imu.Gyr.Gyrable = msg.gyrNeedCaliFlag;
-            this.Imu.Pos.GpsPosition.DGNSAnetnnaUsing_Flag = msg.doubleAntennaUsingFlag;
+            this.Imu.Pos.GpsPosition.DGNSAntennaUsing_Flag = msg.doubleAntennaUsingFlag;
 
             this.Imu.Pos.GpsPosition.GNSUsing_Flag = msg.GNSUsingFlag;
             this.Imu.Pos.GpsPosition.DGNSUsing_Flag = msg.DGNSUsingFlag;
@@ -587,8 +584,8 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
             this.Apu2.Splash.VelMaxRow = msg.m_vel_max_row;
             this.Apu2.Splash.VelMaxColum = msg.m_vel_max_colum;
             this.Apu2.Splash.Flowmeter = msg.m_flowmeter;
-            this.Apu2.Splash.BumpEleState = msg.m_pumpEleState;
-            this.Apu2.Splash.FloweterTpye = msg.m_flowmeterType;
+            this.Apu2.Splash.PumpEleState = msg.m_pumpEleState;
+            this.Apu2.Splash.FlowmeterType = msg.m_flowmeterType;
 
             //保护
             this.Apu2.Protect.ProtectHeightState = msg.Protect_height_state;

@@ -52,25 +52,25 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone.QuarofenAssistant
             set { myFlowmeter = value; }
         }
 
-        private byte myBumpEleState;
-        public byte BumpEleState
+        private byte myPumpEleState;
+        public byte PumpEleState
         {
-            get { return myBumpEleState; }
-            set { myBumpEleState = value; }
+            get { return myPumpEleState; }
+            set { myPumpEleState = value; }
         }
 
         //流量计型号
-        private short myFloweterTpye = 0x0820;
+        private short myFlowmeterType = 0x0820;
 
-        public short FloweterTpye
+        public short FlowmeterType
         {
             get
             {
-                return myFloweterTpye;
+                return myFlowmeterType;
             }
             set
             {
-                myFloweterTpye = value;
+                myFlowmeterType = value;
             }
         }
     }
