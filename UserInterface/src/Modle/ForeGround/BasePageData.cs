@@ -598,7 +598,7 @@ namespace UserInterface.Modle.ForeGround
             // The usage flags are copied without any colour change, so they are never highlighted.
             fixGnsPos.GnsUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.GNSUsing_Flag);
             fixGnsPos.DgnsUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.DGNSUsing_Flag);
-            fixGnsPos.DoubleAnetnnaUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.DGNSAntennaUsing_Flag);
+            fixGnsPos.DoubleAntennaUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.DGNSAntennaUsing_Flag);
 
             // The calibration type from the read-back is stored so the page matches the compass
             // data.
@@ -717,7 +717,7 @@ namespace UserInterface.Modle.ForeGround
 
             fixGnsPos.GnsUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.GNSUsing_Flag);
             fixGnsPos.DgnsUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.DGNSUsing_Flag);
-            fixGnsPos.DoubleAnetnnaUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.DGNSAntennaUsing_Flag);
+            fixGnsPos.DoubleAntennaUsingFlag = Convert.ToBoolean(backdata.Imu.Pos.GpsPosition.DGNSAntennaUsing_Flag);
 
             magnetic.Calitype = backdata.Imu.Magnetic.MagneticType;
 

@@ -1156,7 +1156,7 @@ namespace UserInterface.Modle.ForeGround
                 // The three usage flags are sent without a range check.
                 imu.GNSUsingFlag = Convert.ToByte(basePageData.FixGnsPos.GnsUsingFlag);
                 imu.DGNSUsingFlag = Convert.ToByte(basePageData.FixGnsPos.DgnsUsingFlag);
-                imu.doubleAntennaUsingFlag = Convert.ToByte(basePageData.FixGnsPos.DoubleAnetnnaUsingFlag);
+                imu.doubleAntennaUsingFlag = Convert.ToByte(basePageData.FixGnsPos.DoubleAntennaUsingFlag);
 
                 imu.magnic_calitype = basePageData.Magnetic.Calitype;
                 imu.magnic_begincalit = basePageData.Magnetic.BeginCali;

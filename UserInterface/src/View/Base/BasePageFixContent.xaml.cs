@@ -104,9 +104,9 @@ namespace UserInterface.View.Base
             RTKPosY.SetBinding(TextBox.IsEnabledProperty, new Binding() { Source = myParent.myParent.ForeGround.BasePage.FixGnsPos, Path = new PropertyPath("DgnsUsingFlag"), Mode = BindingMode.TwoWay });
             RTKPosZ.SetBinding(TextBox.IsEnabledProperty, new Binding() { Source = myParent.myParent.ForeGround.BasePage.FixGnsPos, Path = new PropertyPath("DgnsUsingFlag"), Mode = BindingMode.TwoWay });
 
-            // The heading angle is enabled by DoubleAnetnnaUsingFlag alone. It can be editable
+            // The heading angle is enabled by DoubleAntennaUsingFlag alone. It can be editable
             // while the RTK position boxes are disabled, and the reverse.
-            RTKPosA.SetBinding(TextBox.IsEnabledProperty, new Binding() { Source = myParent.myParent.ForeGround.BasePage.FixGnsPos, Path = new PropertyPath("DoubleAnetnnaUsingFlag"), Mode = BindingMode.TwoWay });
+            RTKPosA.SetBinding(TextBox.IsEnabledProperty, new Binding() { Source = myParent.myParent.ForeGround.BasePage.FixGnsPos, Path = new PropertyPath("DoubleAntennaUsingFlag"), Mode = BindingMode.TwoWay });
         }
 
         /// <summary>

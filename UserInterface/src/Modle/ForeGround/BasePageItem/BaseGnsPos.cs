@@ -25,7 +25,7 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
         public bool mask;
         private bool gnsUsingFlag;
         private bool dgnsUsingFlag;
-        private bool doubleAnetnnaUsingFlag;
+        private bool doubleAntennaUsingFlag;
         /// <summary>
         /// There is one colour object per position field; the flags have none.
         /// </summary>
@@ -87,20 +87,20 @@ namespace UserInterface.Modle.ForeGround.BasePageItem
             get { return dgnsUsingFlag; }
         }
 
-        public bool DoubleAnetnnaUsingFlag
+        public bool DoubleAntennaUsingFlag
         {
             set {
-                if (doubleAnetnnaUsingFlag != value)
+                if (doubleAntennaUsingFlag != value)
                 {
-                    doubleAnetnnaUsingFlag = value;
-                    NotifyPropertyChange("DoubleAnetnnaUsingFlag");
+                    doubleAntennaUsingFlag = value;
+                    NotifyPropertyChange("DoubleAntennaUsingFlag");
                 }
                 if(!mask)
                 {
                     BaseData.UpdateDataImu();
                 }
             }
-            get { return doubleAnetnnaUsingFlag; }
+            get { return doubleAntennaUsingFlag; }
         }
 
         /// <summary>
