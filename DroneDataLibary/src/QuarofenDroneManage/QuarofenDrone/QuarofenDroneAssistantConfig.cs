@@ -78,7 +78,7 @@ namespace DroneDataLibary.QuarofenDroneManage.QuarofenDrone
         //写入配置文件
         private void write(QuarofenAssistantApu1 Apu1, QuarofenAssistantApu2 Apu2, QuarofenAssistantImu Imu)
         {
-            // keys and values are paired by position. read and
+            // The keys and values are paired by position. read and
             // readdef take the values back by position in the file, not by key, so the order of
             // these Add calls must stay in step with the data[] indexes there.
             List<string> keys = new List<string>();
